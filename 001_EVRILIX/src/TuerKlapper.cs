@@ -1,0 +1,102 @@
+using UnityEngine;
+
+/// <summary>
+/// Opens the door while the pilot may board and is not yet inside; shuts it otherwise.
+/// </summary>
+public class TuerKlapper : MonoBehaviour
+{
+		public oeffnungsState oeffnungsStatus = oeffnungsState.geschlossen;
+
+		public float ausklappGrad;
+
+		public float einklappGrad;
+
+		/// <summary>
+		/// rueckwaerts swaps the turn direction for doors hinged the other way.
+		/// </summary>
+		public bool rueckwaerts;
+
+		/// <summary>
+		/// Degrees per frame, so door speed follows the frame rate.
+		/// </summary>
+		private float tuerspeed = 4f;
+
+		public PilotScript pilotscript;
+	
+		// Update is called once per frame
+		void Update ()
+		{
+				switch (oeffnungsStatus) {
+				case oeffnungsState.geoeffnet:
+						// Either condition starts closing, even before the door has fully opened.
+						if (!pilotscript.einsteigCheck (false) || pilotscript.istImFlieger()) {
+								oeffnungsStatus = oeffnungsState.schliesst;
+						}
+						break;
+				case oeffnungsState.geschlossen:
+						if (pilotscript.einsteigCheck (false) && !pilotscript.istImFlieger()) {
+								oeffnungsStatus = oeffnungsState.oeffnet;
+						}
+						break;
+				case oeffnungsState.oeffnet:
+						oeffnen ();
+						break;
+				case oeffnungsState.schliesst:
+						schliessen ();
+						break;
+				}
+		}
+
+		//schließt  die Tür
+		private void schliessen ()
+		{
+				Vector3 lk = transform.localEulerAngles;
+				if (rueckwaerts) {
+						if (lk.z < einklappGrad) {
+								lk.z += tuerspeed;
+						} else {
+								lk.z = einklappGrad;
+								oeffnungsStatus=oeffnungsState.geschlossen;
+						}
+				} else {
+						// Below 350 keeps a wrapped angle near 360 from driving the door on
+						// forever.
+						if (lk.z > einklappGrad && lk.z<350) {
+								lk.z -= tuerspeed;
+						} else {
+								lk.z = einklappGrad;
+								oeffnungsStatus=oeffnungsState.geschlossen;
+						}
+				}
+				transform.localEulerAngles = lk;
+		}
+
+		//öffnet die Tür
+		private void oeffnen ()
+		{
+				Vector3 lk = transform.localEulerAngles;
+				if (rueckwaerts) {
+						if (lk.z > ausklappGrad) {
+								lk.z -= tuerspeed;
+						} else {
+								lk.z = ausklappGrad;
+								oeffnungsStatus=oeffnungsState.geoeffnet;
+						}
+				} else {
+						if (lk.z < ausklappGrad) {
+								lk.z += tuerspeed;
+						} else {
+								lk.z = ausklappGrad;
+								oeffnungsStatus=oeffnungsState.geoeffnet;
+						}
+				}
+				transform.localEulerAngles = lk;
+		}
+
+		public enum oeffnungsState{
+				geoeffnet,
+				schliesst,
+				geschlossen,
+				oeffnet
+		}
+}
