@@ -1,0 +1,79 @@
+// Engine stand-in (animation): Animation and Animator keep the current state and its length, and
+// the state's time moves on with the frames; nothing is posed.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+
+	public class AnimationState
+	{
+		public string name;
+		public float time;
+		public float length = 1f;
+		public float speed = 1f;
+		public bool enabled;
+		public WrapMode wrapMode;
+	}
+
+	public class Animation : Behaviour, IEnumerable
+	{
+		readonly Dictionary<string, AnimationState> m_States = new Dictionary<string, AnimationState>();
+		string m_Current;
+		float m_Started;
+		public WrapMode wrapMode;
+
+		public AnimationState this[string name]
+		{
+			get
+			{
+				if (!m_States.TryGetValue(name, out AnimationState s)) m_States[name] = s = new AnimationState { name = name };
+				if (name == m_Current) s.time = (Time.time - m_Started) * s.speed;
+				return s;
+			}
+		}
+		public bool isPlaying { get { return m_Current != null && (this[m_Current].time < this[m_Current].length || this[m_Current].wrapMode == WrapMode.Loop || wrapMode == WrapMode.Loop); } }
+		public bool IsPlaying(string name) { return m_Current == name && isPlaying; }
+		public bool Play() { return m_Current != null && Play(m_Current); }
+		public bool Play(string name) { m_Current = name; m_Started = Time.time; this[name].enabled = true; return true; }
+		public void CrossFade(string name) { Play(name); }
+		public void CrossFade(string name, float fade) { Play(name); }
+		public void Stop() { m_Current = null; }
+		public void Stop(string name) { if (m_Current == name) m_Current = null; }
+		public IEnumerator GetEnumerator() { return m_States.Values.GetEnumerator(); }
+	}
+
+	public struct AnimatorStateInfo
+	{
+		internal string m_Name;
+		internal float m_Time;
+		public bool IsName(string name) { return m_Name == name || (m_Name != null && m_Name.EndsWith("." + name)); }
+		public bool IsTag(string tag) { return m_Name == tag; }
+		public float normalizedTime { get { return m_Time; } }
+		public float length { get { return 1f; } }
+	}
+
+	public class Animator : Behaviour
+	{
+		readonly Dictionary<string, float> m_Floats = new Dictionary<string, float>();
+		readonly Dictionary<string, bool> m_Bools = new Dictionary<string, bool>();
+		string m_State = "";
+		float m_Started;
+		public float speed = 1f;
+
+		public void Play(string state) { m_State = state; m_Started = Time.time; }
+		public void CrossFade(string state, float fade) { Play(state); }
+		public void SetFloat(string name, float v) { m_Floats[name] = v; }
+		public float GetFloat(string name) { return m_Floats.TryGetValue(name, out float v) ? v : 0f; }
+		public void SetBool(string name, bool v) { m_Bools[name] = v; }
+		public bool GetBool(string name) { return m_Bools.TryGetValue(name, out bool v) && v; }
+		public void SetInteger(string name, int v) { m_Floats[name] = v; }
+		/// <summary>A trigger plays the state of the same name.</summary>
+		public void SetTrigger(string name) { Play(name); }
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer)
+		{
+			return new AnimatorStateInfo { m_Name = m_State, m_Time = (Time.time - m_Started) * speed };
+		}
+	}
+}

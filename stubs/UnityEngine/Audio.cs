@@ -1,0 +1,52 @@
+// Engine stand-in (audio): sources hold their clip, volume and state and play nothing; WWW reads a
+// local file at once.
+using System.IO;
+
+namespace UnityEngine
+{
+	public enum AudioType { UNKNOWN, OGGVORBIS, WAV, MPEG }
+
+	public class AudioClip : Object
+	{
+		public float length = 1f;
+	}
+
+	public class AudioSource : Behaviour
+	{
+		bool m_Playing;
+		public AudioClip clip;
+		public float volume = 1f;
+		public float pitch = 1f;
+		public bool loop;
+		public bool mute;
+		public bool playOnAwake = true;
+		public bool isPlaying { get { return m_Playing; } }
+		public void Play() { m_Playing = clip != null; }
+		public void Stop() { m_Playing = false; }
+		public void Pause() { m_Playing = false; }
+		public void PlayOneShot(AudioClip c) { }
+		public void PlayOneShot(AudioClip c, float volumeScale) { }
+	}
+
+	public class AudioListener : Behaviour
+	{
+		public static float volume { get; set; } = 1f;
+	}
+
+	/// <summary>Reads a file:// address (or a path) at once; nothing is fetched from a network.</summary>
+	public class WWW
+	{
+		readonly string m_Url;
+		public WWW(string url) { m_Url = url; }
+		public bool isDone { get { return true; } }
+		public string url { get { return m_Url; } }
+		string LocalPath { get { return m_Url.StartsWith("file://") ? m_Url.Substring(7) : m_Url; } }
+		public string error { get { return File.Exists(LocalPath) ? null : "not found: " + m_Url; } }
+		public string text { get { return File.Exists(LocalPath) ? File.ReadAllText(LocalPath) : ""; } }
+		public AudioClip GetAudioClip(bool threeD, bool stream, AudioType type)
+		{
+			return new AudioClip { name = Path.GetFileNameWithoutExtension(LocalPath) };
+		}
+		public AudioClip GetAudioClip(bool threeD) { return GetAudioClip(threeD, false, AudioType.UNKNOWN); }
+	}
+}

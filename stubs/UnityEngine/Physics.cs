@@ -1,0 +1,326 @@
+// Engine stand-in (physics), plainly: colliders are boxes (a TerrainCollider is its terrain's flat
+// ground), raycasts hit them, rigidbodies move by their velocity with gravity and stop on the ground,
+// and overlapping colliders send OnTriggerEnter/Stay/Exit when one of them is a trigger.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
+
+	public struct RaycastHit
+	{
+		public Vector3 point;
+		public Vector3 normal;
+		public float distance;
+		public Collider collider;
+		public Transform transform { get { return collider != null ? collider.transform : null; } }
+		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
+	}
+
+	public class Collider : Component
+	{
+		public bool enabled = true;
+		public bool isTrigger;
+		public Rigidbody attachedRigidbody
+		{
+			get { for (Transform t = transform; t != null; t = t.parent) { Rigidbody r = t.GetComponent<Rigidbody>(); if (r != null) return r; } return null; }
+		}
+		/// <summary>Local box of the collider: centre and size before the transform's scale.</summary>
+		internal virtual Bounds LocalBox { get { return new Bounds(Vector3.zero, Vector3.one); } }
+		public virtual Bounds bounds
+		{
+			get
+			{
+				Bounds l = LocalBox;
+				Vector3 e = l.extents, c = transform.TransformPoint(l.center);
+				Vector3 s = transform.lossyScale;
+				e = new Vector3(e.x * Math.Abs(s.x), e.y * Math.Abs(s.y), e.z * Math.Abs(s.z));
+				Quaternion q = transform.rotation;
+				Vector3 ax = q * new Vector3(e.x, 0, 0), ay = q * new Vector3(0, e.y, 0), az = q * new Vector3(0, 0, e.z);
+				Vector3 w = new Vector3(Math.Abs(ax.x) + Math.Abs(ay.x) + Math.Abs(az.x), Math.Abs(ax.y) + Math.Abs(ay.y) + Math.Abs(az.y), Math.Abs(ax.z) + Math.Abs(ay.z) + Math.Abs(az.z));
+				return new Bounds(c, w * 2f);
+			}
+		}
+		public bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
+		{
+			hit = new RaycastHit();
+			Bounds b = bounds;
+			Vector3 min = b.min, max = b.max;
+			float t0 = 0f, t1 = maxDistance;
+			int axis = -1; float sign = 0;
+			for (int i = 0; i < 3; i++)
+			{
+				float o = ray.origin[i], d = ray.direction[i];
+				if (Math.Abs(d) < 1e-8f) { if (o < min[i] || o > max[i]) return false; continue; }
+				float a = (min[i] - o) / d, c = (max[i] - o) / d;
+				float near = Math.Min(a, c), far = Math.Max(a, c);
+				if (near > t0) { t0 = near; axis = i; sign = -Math.Sign(d); }
+				t1 = Math.Min(t1, far);
+				if (t0 > t1) return false;
+			}
+			hit.distance = t0; hit.point = ray.GetPoint(t0); hit.collider = this;
+			Vector3 n = Vector3.zero; if (axis >= 0) n[axis] = sign; else n = -ray.direction;
+			hit.normal = n;
+			return true;
+		}
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 center;
+		public Vector3 size = Vector3.one;
+		internal override Bounds LocalBox { get { return new Bounds(center, size); } }
+	}
+	public class SphereCollider : Collider
+	{
+		public Vector3 center;
+		public float radius = 0.5f;
+		internal override Bounds LocalBox { get { return new Bounds(center, Vector3.one * radius * 2f); } }
+	}
+	public class CapsuleCollider : Collider
+	{
+		public Vector3 center;
+		public float radius = 0.5f, height = 2f;
+		internal override Bounds LocalBox { get { return new Bounds(center, new Vector3(radius * 2f, height, radius * 2f)); } }
+	}
+	public class MeshCollider : Collider { }
+
+	/// <summary>Its terrain's flat ground: the terrain's area at the object's height, one metre thick below.</summary>
+	public class TerrainCollider : Collider
+	{
+		public TerrainData terrainData;
+		public override Bounds bounds
+		{
+			get
+			{
+				TerrainData d = terrainData ?? GetComponent<Terrain>()?.terrainData ?? new TerrainData();
+				Vector3 p = transform.position;
+				return new Bounds(p + new Vector3(d.size.x / 2f, -0.5f, d.size.z / 2f), new Vector3(d.size.x, 1f, d.size.z));
+			}
+		}
+	}
+
+	public struct WheelHit
+	{
+		public Collider collider;
+		public Vector3 point;
+	}
+
+	public class WheelCollider : Collider
+	{
+		public float radius = 0.3f;
+		public float suspensionDistance = 0.1f;
+		public float motorTorque, brakeTorque, steerAngle, rpm;
+		/// <summary>True when ground lies within the wheel's radius and suspension below it.</summary>
+		public bool GetGroundHit(out WheelHit hit)
+		{
+			hit = new WheelHit();
+			if (Physics.Raycast(transform.position, Vector3.down, out RaycastHit r, radius + suspensionDistance + 0.05f, -1, this))
+			{
+				hit.collider = r.collider; hit.point = r.point;
+				return true;
+			}
+			return false;
+		}
+		public bool isGrounded { get { return GetGroundHit(out WheelHit h); } }
+	}
+
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity;
+		public Vector3 angularVelocity;
+		public float mass = 1f;
+		public float drag;
+		public float angularDrag = 0.05f;
+		public bool useGravity = true;
+		public bool isKinematic;
+		public bool freezeRotation;
+		public Vector3 centerOfMass;
+		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
+		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
+		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
+		public void AddForce(Vector3 f, ForceMode mode)
+		{
+			switch (mode)
+			{
+				case ForceMode.Force: velocity += f / mass * Time.fixedDeltaTime; break;
+				case ForceMode.Acceleration: velocity += f * Time.fixedDeltaTime; break;
+				case ForceMode.Impulse: velocity += f / mass; break;
+				default: velocity += f; break;
+			}
+		}
+		public void AddRelativeForce(Vector3 f) { AddForce(transform.TransformDirection(f)); }
+		public void AddTorque(Vector3 t) { angularVelocity += t / mass * Time.fixedDeltaTime; }
+		public void AddRelativeTorque(Vector3 t) { AddTorque(transform.TransformDirection(t)); }
+		public void MovePosition(Vector3 p) { transform.position = p; }
+		public void MoveRotation(Quaternion q) { transform.rotation = q; }
+		public void Sleep() { velocity = Vector3.zero; angularVelocity = Vector3.zero; }
+		public void WakeUp() { }
+	}
+
+	public class ControllerColliderHit
+	{
+		public Collider collider;
+		public CharacterController controller;
+		public Vector3 point;
+		public Vector3 moveDirection;
+		public GameObject gameObject { get { return collider.gameObject; } }
+		public Transform transform { get { return collider.transform; } }
+		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
+	}
+
+	/// <summary>Moves its object and stands it on whatever ground lies below; touching colliders get OnControllerColliderHit.</summary>
+	public class CharacterController : Collider
+	{
+		public float height = 2f, radius = 0.5f, stepOffset = 0.3f, slopeLimit = 45f;
+		public Vector3 center;
+		public bool isGrounded { get; private set; }
+		public Vector3 velocity { get; private set; }
+		internal override Bounds LocalBox { get { return new Bounds(center, new Vector3(radius * 2f, height, radius * 2f)); } }
+
+		public CollisionFlags Move(Vector3 motion)
+		{
+			Vector3 before = transform.position;
+			float foot = height / 2f - center.y;
+			Vector3 p = before + motion;
+			CollisionFlags flags = CollisionFlags.None;
+			isGrounded = false;
+			Vector3 from = new Vector3(p.x, Math.Max(p.y, before.y) + stepOffset + height, p.z);
+			if (Physics.Raycast(from, Vector3.down, out RaycastHit hit, from.y - (p.y - foot) + 0.01f, -1, this))
+			{
+				p.y = hit.point.y + foot;
+				isGrounded = true;
+				flags |= CollisionFlags.Below;
+				foreach (MonoBehaviour mb in GetComponents<MonoBehaviour>())
+					EngineLoop.Call(mb, "OnControllerColliderHit", new object[] { new ControllerColliderHit { collider = hit.collider, controller = this, point = hit.point, moveDirection = motion.normalized } });
+			}
+			transform.position = p;
+			velocity = Time.deltaTime > 0 ? (p - before) / Time.deltaTime : Vector3.zero;
+			return flags;
+		}
+		public bool SimpleMove(Vector3 speed) { Move(speed * Time.deltaTime + Physics.gravity * Time.deltaTime); return isGrounded; }
+	}
+
+	public static class Physics
+	{
+		public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
+		static readonly HashSet<(Collider, Collider)> s_Touching = new HashSet<(Collider, Collider)>();
+
+		static List<Collider> All()
+		{
+			List<Collider> l = new List<Collider>();
+			foreach (GameObject go in EngineLoop.Alive())
+				if (go.activeInHierarchy)
+					foreach (Collider c in go.GetComponents<Collider>()) if (c.enabled) l.Add(c);
+			return l;
+		}
+
+		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) { return Raycast(ray.origin, ray.direction, out hit, maxDistance, -1, null); }
+		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray, out hit, float.PositiveInfinity); }
+		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask) { return Raycast(ray.origin, ray.direction, out hit, maxDistance, layerMask, null); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance, int layerMask) { return Raycast(origin, direction, out hit, maxDistance, layerMask, null); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) { return Raycast(origin, direction, out hit, maxDistance, -1, null); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast(origin, direction, out hit, float.PositiveInfinity, -1, null); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return Raycast(origin, direction, out RaycastHit h, maxDistance, -1, null); }
+
+		/// <summary>The nearest non-trigger collider on the ray, skipping those of the excluded collider's object.</summary>
+		internal static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance, int layerMask, Collider exclude)
+		{
+			hit = new RaycastHit();
+			bool found = false;
+			Ray ray = new Ray(origin, direction);
+			foreach (Collider c in All())
+			{
+				if (c.isTrigger || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
+				if (exclude != null && c.transform.root == (object)exclude.transform.root) continue;
+				if (c.Raycast(ray, out RaycastHit h, maxDistance) && (!found || h.distance < hit.distance)) { hit = h; found = true; }
+			}
+			return found;
+		}
+
+		internal static void Step(float dt)
+		{
+			foreach (GameObject go in EngineLoop.Alive())
+			{
+				if (!go.activeInHierarchy) continue;
+				Rigidbody rb = go.GetComponent<Rigidbody>();
+				if (rb == null || rb.isKinematic) continue;
+				if (rb.useGravity) rb.velocity += gravity * dt;
+				if (rb.drag > 0) rb.velocity *= Math.Max(0f, 1f - rb.drag * dt);
+				Vector3 from = go.transform.position, to = from + rb.velocity * dt;
+				Collider own = go.GetComponentInChildren<Collider>();
+				float lowest = own != null ? from.y - own.bounds.min.y : 0f;
+				if (rb.velocity.y < 0 && Raycast(new Vector3(to.x, from.y, to.z), Vector3.down, out RaycastHit hit, lowest + (from.y - to.y) + 0.01f, -1, own ?? rb.GetComponent<Collider>()))
+				{
+					to.y = hit.point.y + lowest;
+					rb.velocity = new Vector3(rb.velocity.x, 0f, rb.velocity.z);
+				}
+				go.transform.position = to;
+				if (!rb.freezeRotation && rb.angularVelocity.sqrMagnitude > 0)
+				{
+					go.transform.rotation = Quaternion.AngleAxis(rb.angularVelocity.magnitude * dt * Mathf.Rad2Deg, rb.angularVelocity) * go.transform.rotation;
+					rb.angularVelocity *= Math.Max(0f, 1f - rb.angularDrag * dt);
+				}
+			}
+			Triggers();
+		}
+
+		static bool Moves(Collider c) { return c.attachedRigidbody != null || c is CharacterController; }
+
+		static void Triggers()
+		{
+			List<Collider> all = All();
+			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
+			for (int i = 0; i < all.Count; i++)
+				for (int j = i + 1; j < all.Count; j++)
+				{
+					Collider a = all[i], b = all[j];
+					if (!(a.isTrigger || b.isTrigger) || !(Moves(a) || Moves(b))) continue;
+					if (a.attachedRigidbody != null && a.attachedRigidbody == b.attachedRigidbody) continue;
+					if (a.bounds.Intersects(b.bounds)) now.Add((a, b));
+				}
+			foreach (var p in now) Send(p, s_Touching.Contains(p) ? "OnTriggerStay" : "OnTriggerEnter");
+			foreach (var p in new List<(Collider, Collider)>(s_Touching))
+				if (!now.Contains(p)) Send(p, "OnTriggerExit");
+			s_Touching.Clear();
+			foreach (var p in now) s_Touching.Add(p);
+		}
+
+		static void Send((Collider, Collider) p, string message)
+		{
+			Deliver(p.Item1, p.Item2, message);
+			Deliver(p.Item2, p.Item1, message);
+		}
+
+		static void Deliver(Collider to, Collider other, string message)
+		{
+			if (Object.IsNull(to) || Object.IsNull(other)) return;
+			HashSet<GameObject> targets = new HashSet<GameObject> { to.gameObject };
+			Rigidbody rb = to.attachedRigidbody;
+			if (rb != null) targets.Add(rb.gameObject);
+			foreach (GameObject go in targets)
+				foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+					if (mb.enabled && mb.m_Started) EngineLoop.Call(mb, message, new object[] { other });
+		}
+	}
+
+	public class TerrainData : Object
+	{
+		public Vector3 size = new Vector3(1000f, 600f, 1000f);
+		public float GetHeight(int x, int y) { return 0f; }
+	}
+
+	public class Terrain : Behaviour
+	{
+		public TerrainData terrainData = new TerrainData();
+		public float heightmapPixelError = 5f, basemapDistance = 1000f, detailObjectDistance = 80f, detailObjectDensity = 1f;
+		public float treeDistance = 2000f, treeBillboardDistance = 50f, treeCrossFadeLength = 5f;
+		public int treeMaximumFullLODCount = 50, heightmapMaximumLOD;
+		public bool castShadows;
+		public static Terrain activeTerrain { get { return Object.FindObjectOfType(typeof(Terrain)) as Terrain; } }
+		/// <summary>The ground is flat: its height is the terrain object's own.</summary>
+		public float SampleHeight(Vector3 p) { return transform.position.y; }
+	}
+}
