@@ -32,8 +32,8 @@ namespace UnityEngine
 			EngineLoop.QueueLoad(name, op);
 			return op;
 		}
-		public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
-		public static void Quit() { Console.WriteLine("Application.Quit"); EngineLoop.QuitRequested = true; }
+		public static void OpenURL(string url) { EngineLoop.Out.WriteLine("OpenURL: " + url); }
+		public static void Quit() { EngineLoop.Out.WriteLine("Application.Quit"); EngineLoop.QuitRequested = true; }
 		public static void CaptureScreenshot(string file) { Screen.WriteBlankPng(file); }
 	}
 
@@ -63,7 +63,7 @@ namespace UnityEngine
 		public static void SetResolution(int w, int h, bool full)
 		{
 			width = w; height = h; fullScreen = full;
-			Console.WriteLine("Bildschirm: " + w + " x " + h + (full ? " Vollbild" : " Fenster"));
+			EngineLoop.Out.WriteLine("Bildschirm: " + w + " x " + h + (full ? " Vollbild" : " Fenster"));
 		}
 
 		internal static void Reset() { width = 1920; height = 1080; fullScreen = true; }
@@ -74,7 +74,7 @@ namespace UnityEngine
 			string dir = Path.GetDirectoryName(Path.GetFullPath(file));
 			Directory.CreateDirectory(dir);
 			File.WriteAllBytes(file, Png.Blank(width, height));
-			Console.WriteLine("Screenshot: " + file);
+			EngineLoop.Out.WriteLine("Screenshot: " + file);
 		}
 	}
 
@@ -92,7 +92,7 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static bool isDebugBuild { get { return false; } }
-		public static void Log(object message) { Console.WriteLine(message == null ? "Null" : message.ToString()); }
+		public static void Log(object message) { EngineLoop.Out.WriteLine(message == null ? "Null" : message.ToString()); }
 		public static void LogWarning(object message) { Log(message); }
 		public static void LogError(object message) { Log(message); }
 		public static void LogException(Exception e) { Log(e); }

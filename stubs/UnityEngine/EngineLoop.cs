@@ -29,6 +29,8 @@ namespace UnityEngine
 		/// <summary>Exceptions thrown by scripts; each is printed and the frame goes on.</summary>
 		public static readonly List<Exception> Errors = new List<Exception>();
 		public static bool QuitRequested;
+		/// <summary>Where the engine prints (Debug.Log, errors, OpenURL, Quit).</summary>
+		public static System.IO.TextWriter Out = Console.Out;
 
 		class InvokeEntry { public MonoBehaviour Owner; public string Method; public float Due; public float Repeat; }
 		class Routine { public MonoBehaviour Owner; public Stack<IEnumerator> Stack = new Stack<IEnumerator>(); public string Name; public float WaitUntil; public Coroutine WaitFor; public WWW WaitWww; public Coroutine Handle; }
@@ -43,7 +45,7 @@ namespace UnityEngine
 		public static Type FindType(string name)
 		{
 			if (s_Types.TryGetValue(name, out Type t)) return t;
-			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+			foreach (Assembly a in System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(EngineLoop).Assembly).Assemblies)
 			{
 				Type[] types;
 				try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(x => x != null).ToArray(); }
@@ -131,7 +133,7 @@ namespace UnityEngine
 		static void Report(Exception e)
 		{
 			Errors.Add(e);
-			Console.WriteLine("Fehler im Skript: " + e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+			Out.WriteLine("Script error: " + e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
 		}
 
 		static IEnumerable<MonoBehaviour> Running()
