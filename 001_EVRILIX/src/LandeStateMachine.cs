@@ -5,6 +5,7 @@ using UnityEngine;
 /// back, then home. Only runs while active and not finished.
 /// </summary>
 public class LandeStateMachine : MissionStateMachine {
+	private const int STATE_START = 0, STATE_FLY_TO_ZIEL = 1, STATE_LAND = 2, STATE_B_ZURUECK = 3, STATE_B_FLY_TO_HOME = 4, STATE_B_COMPLETE = 5, STATE_NOSUCCESS = 6;
 	private PilotScript pilot = null;
 	private string ausladeText = string.Empty;
 	
