@@ -94,7 +94,8 @@ public class BuschEnums : MonoBehaviour
         verletzterElefant = 50,
         verletztesZebra = 51,
         verletzteGiraffe = 52,
-        verletzteGazelle = 53
+        verletzteGazelle = 53,
+        landen = 54
     }
 
     /// <summary>
