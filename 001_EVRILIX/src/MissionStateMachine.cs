@@ -255,7 +255,7 @@ public class MissionStateMachine : MonoBehaviour
 		return erfolgreich;
 	}
 
-	public void showMessage(string message, float dauer)
+	public void showMessage(string message, float dauer = 3.5f)
 	{
 		missionsGUI.showMessage(message, dauer);
 	}
@@ -329,8 +329,8 @@ public class MissionStateMachine : MonoBehaviour
 	/// </summary>
 	void einparken(bool neustart)
 	{
-		currentPlane.transform.position = startbahn.flugzeugPositionator.position;
-		currentPlane.transform.rotation = Quaternion.Euler(startbahn.flugzeugPositionator.rotation.eulerAngles);
+		currentPlane.transform.position = startbahn.flugzeugPositionator.transform.position;
+		currentPlane.transform.rotation = Quaternion.Euler(startbahn.flugzeugPositionator.transform.rotation.eulerAngles);
 		if (tempSteuerscript == null)
 		{
 			tempSteuerscript = ((SteuerScript)GameObject.Find("_MAIN").GetComponent("SteuerScript"));
