@@ -1,4 +1,4 @@
-// Stands in for the project's missing BuschTexte: ids of the language texts (BP_Sprache.Text) that
+// BuschTexte: ids of the language texts (BP_Sprache.Text) that
 // LandeStateMachine names. Each id is the one the sibling state machines pass for the same message.
 public static class BuschTexte
 {

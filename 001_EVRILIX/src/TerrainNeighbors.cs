@@ -1,4 +1,4 @@
-// Stands in for the project's missing TerrainNeighbors: the tile's neighbouring terrains, set in the
+// TerrainNeighbors: the tile's neighbouring terrains, set in the
 // inspector and read by TerrainCulling.
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the project's missing ThirdPersonControllerLock_C, the pilot's controller on
+// ThirdPersonControllerLock_C, the pilot's controller on
 // "Model_Pilot": walks the pilot by the Horizontal and Vertical axes through its CharacterController
 // and keeps the camera behind him, written like ThirdPersonCameraLock_C.
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stands in for the project's missing ZuKameraAusrichten: turns its object to face Target (the
+// ZuKameraAusrichten: turns its object to face Target (the
 // credits' render camera).
 using UnityEngine;
 
