@@ -1,4 +1,4 @@
-// Stands in for the project's own PlayerClass, which is missing from the first commit; written from its callers.
+// PlayerClass, the player's profile, written from its callers.
 using UnityEngine;
 using System.IO;
 
