@@ -225,6 +225,16 @@ namespace UnityEngine
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast(origin, direction, out hit, float.PositiveInfinity, -1, null); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return Raycast(origin, direction, out RaycastHit h, maxDistance, -1, null); }
 
+		/// <summary>Every non-trigger collider on the ray, in no particular order.</summary>
+		public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance)
+		{
+			List<RaycastHit> hits = new List<RaycastHit>();
+			Ray ray = new Ray(origin, direction);
+			foreach (Collider c in All())
+				if (!c.isTrigger && c.Raycast(ray, out RaycastHit h, maxDistance)) hits.Add(h);
+			return hits.ToArray();
+		}
+
 		/// <summary>The nearest non-trigger collider on the ray, skipping those of the excluded collider's object.</summary>
 		internal static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance, int layerMask, Collider exclude)
 		{
