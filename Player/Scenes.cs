@@ -13,6 +13,7 @@ public static class Scenes
 		{
 			case Runner.FirstScene: new GameObject("VorStart").AddComponent<VorStart>(); break;
 			case "Start_Screen": StartScreen(); break;
+			case "Menue": Menue(); break;
 			default: EngineLoop.Out.WriteLine("Scene not built here: " + name); break;
 		}
 	}
@@ -22,6 +23,14 @@ public static class Scenes
 	{
 		GuiToken();
 		new GameObject("StartSetup").AddComponent<StartSetupScript>();
+	}
+
+	/// <summary>The main menu: "Main_Menue" with the menu and its yes/no dialog, kept across scenes.</summary>
+	static void Menue()
+	{
+		GameObject go = new GameObject("Main_Menue");
+		Blanks(go.AddComponent<MenueScript>());
+		go.AddComponent<BP_Popup>();
 	}
 
 	/// <summary>"GUIToken": the GUI's textures, the options and the language texts, linked to the options.</summary>

@@ -176,14 +176,20 @@ namespace UnityEngine
 		public static void Box(Rect r, string text, GUIStyle style) { Record("Box", text, r); }
 		public static void Box(Rect r, Texture t) { Record("Box", Name(t), r); }
 
-		public static bool Button(Rect r, string text) { return Hit(Record("Button", text, r)); }
-		public static bool Button(Rect r, string text, GUIStyle style) { return Button(r, text); }
+		/// <summary>A button without text is recorded under its style's background texture.</summary>
+		static string Caption(string text, GUIStyle style)
+		{
+			return string.IsNullOrEmpty(text) && style.normal.background != null ? style.normal.background.name : text;
+		}
+
+		public static bool Button(Rect r, string text) { return Button(r, text, skin.button); }
+		public static bool Button(Rect r, string text, GUIStyle style) { return Hit(Record("Button", Caption(text, style), r)); }
 		public static bool Button(Rect r, Texture t) { return Hit(Record("Button", Name(t), r)); }
 		public static bool Button(Rect r, Texture t, GUIStyle style) { return Button(r, t); }
 		public static bool Button(Rect r, GUIContent c) { return Hit(Record("Button", c.text ?? Name(c.image), r)); }
 		public static bool Button(Rect r, GUIContent c, GUIStyle style) { return Button(r, c); }
 		public static bool RepeatButton(Rect r, string text) { return Button(r, text); }
-		public static bool RepeatButton(Rect r, string text, GUIStyle style) { return Button(r, text); }
+		public static bool RepeatButton(Rect r, string text, GUIStyle style) { return Button(r, text, style); }
 		public static bool RepeatButton(Rect r, Texture t) { return Button(r, t); }
 		public static bool RepeatButton(Rect r, Texture t, GUIStyle style) { return Button(r, t); }
 
