@@ -5,7 +5,7 @@ using System.IO;
 using System.Reflection;
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
 	public static void Build(string name)
 	{
@@ -14,6 +14,13 @@ public static class Scenes
 			case Runner.FirstScene: new GameObject("VorStart").AddComponent<VorStart>(); break;
 			case "Start_Screen": StartScreen(); break;
 			case "Menue": Menue(); break;
+			case "MenueIm": MenueIm(); break;
+			case "Credits": Credits(); break;
+			case "Flug": Flug(); break;
+			case "AuslaufTerrain": AuslaufTerrain(); break;
+			case "NuajLevel": NuajLevel(); break;
+			case "uniStormLevel": UniStormLevel(); break;
+			case "terrain2": Terrain2(); break;
 			default: EngineLoop.Out.WriteLine("Scene not built here: " + name); break;
 		}
 	}
@@ -23,14 +30,6 @@ public static class Scenes
 	{
 		GuiToken();
 		new GameObject("StartSetup").AddComponent<StartSetupScript>();
-	}
-
-	/// <summary>The main menu: "Main_Menue" with the menu and its yes/no dialog, kept across scenes.</summary>
-	static void Menue()
-	{
-		GameObject go = new GameObject("Main_Menue");
-		Blanks(go.AddComponent<MenueScript>());
-		go.AddComponent<BP_Popup>();
 	}
 
 	/// <summary>"GUIToken": the GUI's textures, the options and the language texts, linked to the options.</summary>
@@ -51,10 +50,10 @@ public static class Scenes
 	}
 
 	/// <summary>A file of 001_EVRILIX/Resources as the inspector's TextAsset.</summary>
-	static TextAsset Text(string path) { return TextAsset.FromFile(Path.Combine(Resources.Root, path)); }
+	internal static TextAsset Text(string path) { return TextAsset.FromFile(Path.Combine(Resources.Root, path)); }
 
 	/// <summary>Fills each empty texture and font field, and each empty slot of a texture array, with a blank named after it.</summary>
-	static void Blanks(Component c)
+	internal static void Blanks(Component c)
 	{
 		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 		{
