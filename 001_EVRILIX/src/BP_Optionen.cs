@@ -55,11 +55,10 @@ public class BP_Optionen : MonoBehaviour
 			}
 			if(EffObAudio!=null)
 			{
-				// The factor multiplies the current volume, so calling this repeatedly keeps
-				// lowering it rather than setting it.
-				EffObAudio.rainSound.audio.volume=EffObAudio.rainSound.audio.volume*ELautf;
-				EffObAudio.windSound.audio.volume=EffObAudio.windSound.audio.volume*ELautf;
-				EffObAudio.windSnowSound.audio.volume=EffObAudio.windSnowSound.audio.volume*ELautf;
+				// The factor is the sounds' volume, so each call sets it anew.
+				EffObAudio.rainSound.audio.volume=ELautf;
+				EffObAudio.windSound.audio.volume=ELautf;
+				EffObAudio.windSnowSound.audio.volume=ELautf;
 			}
 		}
 	}
