@@ -11,7 +11,7 @@ public static partial class Scenes
 		go.AddComponent<BP_Popup>();
 	}
 
-	/// <summary>The menu scene loaded when a game is left.</summary>
+	/// <summary>The menu scene loaded when a game is left: "Main_Menue" and "GUIToken" are kept across scenes, so it holds nothing the scripts look up.</summary>
 	static void MenueIm()
 	{
 	}
