@@ -32,10 +32,11 @@ public static partial class Scenes
 		new GameObject("StartSetup").AddComponent<StartSetupScript>();
 	}
 
-	/// <summary>"GUIToken": the GUI's textures, the options and the language texts, linked to the options.</summary>
+	/// <summary>"GUIToken" (so named and tagged): the GUI's textures, the options and the language texts, linked to the options.</summary>
 	static void GuiToken()
 	{
 		GameObject go = new GameObject("GUIToken");
+		go.tag = "GUIToken";
 		BP_GUI_Token token = go.AddComponent<BP_GUI_Token>();
 		token.ButtonBG = new Texture2D[4];
 		token.ButtonBG_h = new Texture2D[4];
