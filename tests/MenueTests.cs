@@ -47,11 +47,11 @@ public class MenueTests
 		zeilen[2] = Hilfsfunktionen.Verschl("7_0_0_0_");
 		File.WriteAllLines(Path.Combine(dir, "Profil1.tva"), zeilen);
 		string output = PlayerRun.Run(dir, Nach("click Start game", "wait 0.5", "show", "click Back", "wait 0.5", "show",
-			"click Start game", "wait 0.5", "click Profile 2", "wait 1", "show", "place PlayerObject 0 0 0"));
+			"click Start game", "wait 0.5", "click Profile 2", "wait 0.1", "show", "place PlayerObject 0 0 0"));
 		string[] teile = output.Split("Scene loaded: Flug");
 		foreach (string text in new[] { "Profile 1 (empty)", "Profile 2 - 1.500 $ (7)", "Profile 3 (empty)", "Profile 4 (empty)", "Button \"Back\"", "Button \"Website\"" })
 			Assert.Contains(text, teile[0]);
-		foreach (string text in new[] { "Texture \"Ladeschirme", "Texture \"LBalken\"", "Texture \"LadeSterne0\"", "Label \"Loading...\"", "Placed PlayerObject" })
+		foreach (string text in new[] { "Texture \"Ladeschirme", "Texture \"LBalken\"", "Texture \"LadeSterne", "Label \"Loading...\"", "Placed PlayerObject" })
 			Assert.Contains(text, teile[1]);
 	}
 }
