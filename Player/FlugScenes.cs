@@ -234,9 +234,9 @@ public static partial class Scenes
 
 	/// <summary>
 	/// The mission markers: "MissionsZiel" and "Landehelfer_0".."_8" with their arrows, the walk
-	/// targets "Laufziel" (with every object LaufZielPfeilClass switches and the drop zone
-	/// "Abwurfzonenobjekt") and "FlugzeugLaufziel", "LaufzielMover" and "IndikatorObjekt" with its
-	/// fire.
+	/// target "Laufziel" (with every object LaufZielPfeilClass switches there and the drop zone
+	/// "Abwurfzonenobjekt"), the way back to the plane "FlugzeugLaufziel" (only its arrow is used),
+	/// "LaufzielMover" and "IndikatorObjekt" with its fire.
 	/// </summary>
 	static void Missionsobjekte(LandebahnClass startbahn)
 	{
@@ -260,8 +260,9 @@ public static partial class Scenes
 				zonenRaum.size = new Vector3(200f, 400f, 200f);
 				pfeil.abwurfzone = zone;
 			}
-			foreach (FieldInfo f in typeof(LaufZielPfeilClass).GetFields(BindingFlags.Instance | BindingFlags.Public))
-				if (f.FieldType == typeof(GameObject) && f.GetValue(pfeil) == null) f.SetValue(pfeil, Neu(f.Name, go.transform, Vector3.zero));
+			if (name == "Laufziel")
+				foreach (FieldInfo f in typeof(LaufZielPfeilClass).GetFields(BindingFlags.Instance | BindingFlags.Public))
+					if (f.FieldType == typeof(GameObject) && f.GetValue(pfeil) == null) f.SetValue(pfeil, Neu(f.Name, go.transform, Vector3.zero));
 		}
 		new GameObject("LaufzielMover");
 
@@ -323,7 +324,7 @@ public static partial class Scenes
 	/// Rigidbody, FlugzeugClass, FlugzeugHeadClass, LandingGear and the body's collider (its
 	/// bottom at the root); a ControlSurface per surface (the wings on Roll, the tail fins on Yaw,
 	/// the elevator on Pitch), the engines, the nose wheel and a WheelBrake at each main wheel's
-	/// hub; the six crash colliders above the ground, the pilot's door, the centres of gravity and
+	/// hub; the six crash colliders clear of the ground even at the most nose-up pitch on the wheels, the pilot's door, the centres of gravity and
 	/// the smoke. Plane 0 stands on the start runway, the others are parked inactive where
 	/// PlaneChanger parks them.
 	/// </summary>
@@ -380,8 +381,8 @@ public static partial class Scenes
 			f.bremseRechts = Teil<WheelBrake>("RadRechts", t, new Vector3(1.2f, 0.4f, 0.5f));
 
 			string[] crashNamen = { "Crash_Nase", "Crash_Heck", "Crash_FluegelLinks", "Crash_FluegelRechts", "Crash_Dach", "Crash_Bauch" };
-			Vector3[] crashOrte = { new Vector3(0f, 1f, 3.6f), new Vector3(0f, 1.4f, -3.6f), new Vector3(-5.5f, 1.6f, 0f), new Vector3(5.5f, 1.6f, 0f), new Vector3(0f, 2.1f, 0.5f), new Vector3(0f, 0.55f, 0f) };
-			Vector3[] crashGroessen = { new Vector3(1f, 1f, 0.6f), new Vector3(0.6f, 0.8f, 0.6f), new Vector3(1f, 0.4f, 1.5f), new Vector3(1f, 0.4f, 1.5f), new Vector3(1.2f, 0.4f, 2f), new Vector3(1.2f, 0.3f, 3f) };
+			Vector3[] crashOrte = { new Vector3(0f, 1.2f, 3.6f), new Vector3(0f, 2.2f, -3.4f), new Vector3(-5.5f, 1.6f, 0f), new Vector3(5.5f, 1.6f, 0f), new Vector3(0f, 2.1f, 0.5f), new Vector3(0f, 0.9f, 0f) };
+			Vector3[] crashGroessen = { new Vector3(1f, 0.6f, 0.6f), new Vector3(0.4f, 0.4f, 0.4f), new Vector3(1f, 0.4f, 1.5f), new Vector3(1f, 0.4f, 1.5f), new Vector3(1.2f, 0.4f, 2f), new Vector3(1f, 0.3f, 2f) };
 			for (int i = 0; i < 6; i++)
 			{
 				BoxCollider box = Teil<BoxCollider>(crashNamen[i], t, crashOrte[i]);
