@@ -75,6 +75,7 @@ namespace UnityEngine
 
 		internal static void Added(Component c)
 		{
+			if (c is Camera cam) Camera.s_All.Add(cam);
 			if (c is MonoBehaviour mb)
 			{
 				s_Unstarted.Add(mb);
@@ -348,7 +349,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (GameObject go in s_Objects.ToArray()) { go.m_Destroyed = true; foreach (Component c in go.m_Components) c.m_Destroyed = true; }
-			s_Objects.Clear(); s_Unstarted.Clear(); s_ToDestroy.Clear(); s_Invokes.Clear(); s_Routines.Clear(); s_Loads.Clear();
+			s_Objects.Clear(); Camera.s_All.Clear(); s_Unstarted.Clear(); s_ToDestroy.Clear(); s_Invokes.Clear(); s_Routines.Clear(); s_Loads.Clear();
 			Errors.Clear(); QuitRequested = false; s_FixedAccu = 0f;
 			Time.Reset(); Input.EndFrame(); Input.ResetAll(); GUI.Reset(); Screen.Reset(); PlayerPrefs.Reload();
 		}

@@ -213,7 +213,7 @@ namespace UnityEngine
 			List<Collider> l = new List<Collider>();
 			foreach (GameObject go in EngineLoop.Alive())
 				if (go.activeInHierarchy)
-					foreach (Collider c in go.GetComponents<Collider>()) if (c.enabled) l.Add(c);
+					foreach (Component c in go.m_Components) if (c is Collider col && col.enabled && !c.m_Destroyed) l.Add(col);
 			return l;
 		}
 
@@ -277,19 +277,22 @@ namespace UnityEngine
 			Triggers();
 		}
 
-		static bool Moves(Collider c) { return c.attachedRigidbody != null || c is CharacterController; }
-
 		static void Triggers()
 		{
 			List<Collider> all = All();
+			// each collider's rigidbody and box, once per step
+			Rigidbody[] rb = new Rigidbody[all.Count];
+			Bounds[] box = new Bounds[all.Count];
+			for (int i = 0; i < all.Count; i++) { rb[i] = all[i].attachedRigidbody; box[i] = all[i].bounds; }
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
 				{
 					Collider a = all[i], b = all[j];
-					if (!(a.isTrigger || b.isTrigger) || !(Moves(a) || Moves(b))) continue;
-					if (a.attachedRigidbody != null && a.attachedRigidbody == b.attachedRigidbody) continue;
-					if (a.bounds.Intersects(b.bounds)) now.Add((a, b));
+					bool moves = rb[i] != null || a is CharacterController || rb[j] != null || b is CharacterController;
+					if (!(a.isTrigger || b.isTrigger) || !moves) continue;
+					if (rb[i] != null && rb[i] == rb[j]) continue;
+					if (box[i].Intersects(box[j])) now.Add((a, b));
 				}
 			foreach (var p in now) Send(p, s_Touching.Contains(p) ? "OnTriggerStay" : "OnTriggerEnter");
 			foreach (var p in new List<(Collider, Collider)>(s_Touching))

@@ -74,16 +74,17 @@ namespace UnityEngine
 		public int pixelHeight { get { return targetTexture != null ? targetTexture.height : Screen.height; } }
 		public float aspect { get { return (float)pixelWidth / pixelHeight; } }
 
-		/// <summary>The enabled camera tagged MainCamera.</summary>
+		/// <summary>Every camera added, so main need not look through all objects.</summary>
+		internal static readonly System.Collections.Generic.List<Camera> s_All = new System.Collections.Generic.List<Camera>();
+
+		/// <summary>The first enabled camera on an active object tagged MainCamera.</summary>
 		public static Camera main
 		{
 			get
 			{
-				foreach (GameObject go in GameObject.FindGameObjectsWithTag("MainCamera"))
-				{
-					Camera c = go.GetComponent<Camera>();
-					if (c != null && c.enabled) return c;
-				}
+				s_All.RemoveAll(c => IsNull(c));
+				foreach (Camera c in s_All)
+					if (c.enabled && c.gameObject.activeInHierarchy && c.CompareTag("MainCamera")) return c;
 				return null;
 			}
 		}
