@@ -93,7 +93,7 @@ public class FloatingOrigin : MonoBehaviour
     /// </summary>
     void StarteSpielF()
     {
-        if (SteuerScript.Startfortschritt == 100)
+        if (SteuerScript.Startfortschritt >= 100)
         {
             return;
         }

@@ -377,14 +377,14 @@ public static class Hilfsfunktionen
         string zeit = string.Empty;
 
         sekundenRest = sekunden;
-        if (sekundenRest > 3600)
+        if (sekundenRest >= 3600)
         {
             stunden = sekundenRest / 3600;
             sekundenRest = sekundenRest - (3600 * stunden);
             zeit = zeit + stunden + ":";
         }
 
-        if (sekundenRest > 60)
+        if (sekundenRest >= 60 || stunden > 0)
         {
             minuten = sekundenRest / 60;
             sekundenRest = sekundenRest - (60 * minuten);

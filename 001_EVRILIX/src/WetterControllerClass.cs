@@ -313,10 +313,9 @@ public class WetterControllerClass : MonoBehaviour {
 	
 	/// rückt das Wetter eins nach oben
 	private void wetterAufruecken (BuschEnums.Wetter neuesWetter, int neueTemperatur){
-		// Only the weather array is shifted; the temperature slots 0..18 keep their old values,
-		// and only slot 19 is written.
 		for (int i = 0;i<19;i++){
 			wetterArt[i] = wetterArt[i+1];
+			temperatur[i] = temperatur[i+1];
 		}
 		wetterArt [19] = neuesWetter;
 		temperatur [19] = neueTemperatur;
