@@ -1,5 +1,6 @@
 // The flight scene Flug and the scenes it adds: AuslaufTerrain, NuajLevel, uniStormLevel, terrain2
 // (the world part, runways and terrain, is in FlugWelt.cs).
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -19,14 +20,14 @@ public static partial class Scenes
 		sonne.type = LightType.Directional;
 
 		// Kameras: die Flugkamera, die Kamera des Piloten und die Detailkamera
-		GameObject skyCam = Kamera("SkyMainCamera", null);
+		GameObject skyCam = Kamera("SkyMainCamera");
 		skyCam.AddComponent<Skybox>();
 		FloatingOrigin skyOrigin = skyCam.AddComponent<FloatingOrigin>();
-		GameObject personCam = Kamera("PersonCam", null);
+		GameObject personCam = new GameObject("PersonCam");
+		personCam.AddComponent<Camera>();
 		personCam.AddComponent<Skybox>();
-		personCam.tag = "Untagged";
-		GameObject detailCam = Kamera("DetailCam", null);
-		detailCam.tag = "Untagged";
+		GameObject detailCam = new GameObject("DetailCam");
+		detailCam.AddComponent<Camera>();
 
 		PilotScript pilot = Pilot(personCam);
 		Flugzeug[] flugzeuge = new Flugzeug[4];
@@ -107,7 +108,7 @@ public static partial class Scenes
 		steuerScript.hilfeScript = hilfe;
 		settings.steuerScript = steuerScript;
 		settings.flugGUI = flugGUI;
-		System.Collections.Generic.List<ControlSurface> flossen = new System.Collections.Generic.List<ControlSurface>();
+		List<ControlSurface> flossen = new List<ControlSurface>();
 		foreach (Flugzeug f in flugzeuge)
 		{
 			flossen.Add(f.heckflosse);
@@ -140,10 +141,10 @@ public static partial class Scenes
 		File.Copy(Path.Combine(Resources.Root, "..", "Content", "Config.txt"), ziel);
 	}
 
-	/// <summary>A camera tagged MainCamera with the four dummies the target arrows use.</summary>
-	static GameObject Kamera(string name, Transform parent)
+	/// <summary>A flight camera: tagged MainCamera, with the four dummies the target arrows use.</summary>
+	static GameObject Kamera(string name)
 	{
-		GameObject go = Neu(name, parent, Vector3.zero);
+		GameObject go = new GameObject(name);
 		go.tag = "MainCamera";
 		go.AddComponent<Camera>();
 		foreach (string dummy in new[] { "Cnt1_detectionDummy", "Cnt2_detectionDummy", "Pilot_detectionDummy", "Pilot_detectionDummy2" })
@@ -244,32 +245,33 @@ public static partial class Scenes
 		for (int i = 0; i < 9; i++)
 			startbahn.landeHelferObjekte[i] = Zielpfeil("Landehelfer_" + i, null, new Vector3(0f, 300f, 300f * (i + 1))).transform;
 
-		foreach (string name in new[] { "Laufziel", "FlugzeugLaufziel" })
-		{
-			GameObject go = Neu(name, null, Vector3.zero);
-			go.AddComponent<MeshRenderer>();
-			go.AddComponent<mapIndikator>();
-			LaufZielPfeilClass pfeil = go.AddComponent<LaufZielPfeilClass>();
-			pfeil.zielPfeil = Marker(go.transform);
-			if (name == "Laufziel")
-			{
-				GameObject zone = Zielpfeil("Abwurfzonenobjekt", go.transform, Vector3.zero);
-				zone.AddComponent<AbwurfzonenClass>();
-				BoxCollider zonenRaum = zone.AddComponent<BoxCollider>();
-				zonenRaum.isTrigger = true;
-				zonenRaum.size = new Vector3(200f, 400f, 200f);
-				pfeil.abwurfzone = zone;
-			}
-			if (name == "Laufziel")
-				foreach (FieldInfo f in typeof(LaufZielPfeilClass).GetFields(BindingFlags.Instance | BindingFlags.Public))
-					if (f.FieldType == typeof(GameObject) && f.GetValue(pfeil) == null) f.SetValue(pfeil, Neu(f.Name, go.transform, Vector3.zero));
-		}
+		LaufZielPfeilClass laufziel = Laufzielpfeil("Laufziel");
+		GameObject zone = Zielpfeil("Abwurfzonenobjekt", laufziel.transform, Vector3.zero);
+		zone.AddComponent<AbwurfzonenClass>();
+		BoxCollider zonenRaum = zone.AddComponent<BoxCollider>();
+		zonenRaum.isTrigger = true;
+		zonenRaum.size = new Vector3(200f, 400f, 200f);
+		laufziel.abwurfzone = zone;
+		foreach (FieldInfo f in typeof(LaufZielPfeilClass).GetFields(BindingFlags.Instance | BindingFlags.Public))
+			if (f.FieldType == typeof(GameObject) && f.GetValue(laufziel) == null) f.SetValue(laufziel, Neu(f.Name, laufziel.transform, Vector3.zero));
+		Laufzielpfeil("FlugzeugLaufziel");
 		new GameObject("LaufzielMover");
 
 		GameObject indikator = new GameObject("IndikatorObjekt");
 		FeuerHerd herd = indikator.AddComponent<FeuerHerd>();
 		for (int i = 0; i < herd.feuerObjekte.Length; i++) herd.feuerObjekte[i] = Neu("Feuer" + i, indikator.transform, Vector3.zero);
 		indikator.AddComponent<IndikatorClass>().feuerHerd = herd;
+	}
+
+	/// <summary>A target on foot: renderer, map marker and LaufZielPfeilClass with its marker.</summary>
+	static LaufZielPfeilClass Laufzielpfeil(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.AddComponent<MeshRenderer>();
+		go.AddComponent<mapIndikator>();
+		LaufZielPfeilClass pfeil = go.AddComponent<LaufZielPfeilClass>();
+		pfeil.zielPfeil = Marker(go.transform);
+		return pfeil;
 	}
 
 	/// <summary>A flight target: renderer, map marker and ZielPfeilClass with its marker.</summary>
@@ -296,7 +298,7 @@ public static partial class Scenes
 		GameObject nuaj = new GameObject("NuajObj");
 		Neu("Orchestrator", nuaj.transform, Vector3.zero).AddComponent<NuajOrchestrator>();
 		nuaj.AddComponent<NuajController>();
-		Kamera("NuajMainCamera", null).AddComponent<FloatingOrigin>();
+		Kamera("NuajMainCamera").AddComponent<FloatingOrigin>();
 	}
 
 	/// <summary>
@@ -313,7 +315,7 @@ public static partial class Scenes
 		uniStorm.windSnowSound = Neu("windSnowSound", system.transform, Vector3.zero);
 		foreach (GameObject ton in new[] { uniStorm.rainSound, uniStorm.windSound, uniStorm.windSnowSound }) ton.AddComponent<AudioSource>();
 		Neu("Sun_Moon", Neu("WeatherSystems", system.transform, Vector3.zero).transform, Vector3.zero).AddComponent<Light>();
-		GameObject kamera = Kamera("UniStormCamera", null);
+		GameObject kamera = Kamera("UniStormCamera");
 		kamera.AddComponent<FloatingOrigin>();
 		system.AddComponent<UnistormController>().uniCam = kamera.transform;
 	}
@@ -324,9 +326,9 @@ public static partial class Scenes
 	/// Rigidbody, FlugzeugClass, FlugzeugHeadClass, LandingGear and the body's collider (its
 	/// bottom at the root); a ControlSurface per surface (the wings on Roll, the tail fins on Yaw,
 	/// the elevator on Pitch), the engines, the nose wheel and a WheelBrake at each main wheel's
-	/// hub; the six crash colliders clear of the ground even at the most nose-up pitch on the wheels, the pilot's door, the centres of gravity and
-	/// the smoke. Plane 0 stands on the start runway, the others are parked inactive where
-	/// PlaneChanger parks them.
+	/// hub; the six crash colliders, clear of the ground even at the most nose-up pitch on the
+	/// wheels; the pilot's door, the centres of gravity and the smoke. Plane 0 stands on the start
+	/// runway, the others are parked inactive where PlaneChanger parks them.
 	/// </summary>
 	internal class Flugzeug
 	{
