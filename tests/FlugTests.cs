@@ -33,20 +33,24 @@ public class FlugTests
 	[Fact]
 	public void FlugLoadsItsScenesAndTheLoadingScreenGoes()
 	{
-		string output = PlayerRun.Run(PlayerRun.NewDir(), ZumFlug.Concat(new[] { "wait 1", "show", "wait 8", "show" }).ToArray());
-		string[] teile = output.Split("Scene loaded: Flug");
+		string[] proben = Enumerable.Repeat(new[] { "wait 0.2", "show" }, 45).SelectMany(z => z).ToArray();
+		string[] teile = PlayerRun.Run(PlayerRun.NewDir(), ZumFlug.Concat(proben).ToArray()).Split("Scene loaded: Flug");
 		foreach (string szene in new[] { "AuslaufTerrain", "uniStormLevel", "terrain2" })
 			Assert.Contains("Scene added: " + szene, teile[1]);
-		Assert.DoesNotContain("Script error", output);
-		string[] bilder = teile[1].Split("Label \"Loading...\"");
-		Assert.Contains("Texture \"LadeSterne", bilder[0]);
-		Assert.Equal(2, bilder.Length);
-		Assert.Contains("Label \"First flight\"", bilder[1]);
+		Assert.DoesNotContain("Script error", teile[1]);
+		// the stars show the progress: 70, 90 (MissionsGUI), 100 (FloatingOrigin), only rising
+		int[] sterne = Regex.Matches(teile[1], "LadeSterne([0-9])").Select(m => int.Parse(m.Groups[1].Value)).Distinct().ToArray();
+		Assert.Equal(sterne.OrderBy(n => n), sterne);
+		Assert.Subset(sterne.ToHashSet(), new[] { 6, 8, 9 }.ToHashSet());
+		// from 110 the loading screen is gone: the last shows have the mission without it
+		string ende = teile[1].Substring(teile[1].LastIndexOf("Label \"Loading...\""));
+		Assert.True(Regex.Matches(ende, "Label \"First flight\"").Count > 5);
 	}
 
 	[Fact]
 	public void TheWeatherSystemComesFromTheConfigElseFromTheQuality()
 	{
+		// the quality field's left arrow three times: Fast
 		string[] schnell = { "wait 5", "click 220 263", "click 220 263", "click 220 263", "click OK", "wait 1", "click Start game", "wait 1", "click Profile 1", "wait 1" };
 		string gut = PlayerRun.Run(PlayerRun.NewDir(), ZumFlug.Concat(new[] { "wait 1" }).ToArray());
 		string fast = PlayerRun.Run(PlayerRun.NewDir(), schnell);
