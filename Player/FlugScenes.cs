@@ -1,5 +1,6 @@
 // The flight scene Flug and the scenes it adds: AuslaufTerrain, NuajLevel, uniStormLevel, terrain2
 // (the world part, runways and terrain, is in FlugWelt.cs).
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -19,14 +20,14 @@ public static partial class Scenes
 		sonne.type = LightType.Directional;
 
 		// Kameras: die Flugkamera, die Kamera des Piloten und die Detailkamera
-		GameObject skyCam = Kamera("SkyMainCamera", null);
+		GameObject skyCam = Kamera("SkyMainCamera");
 		skyCam.AddComponent<Skybox>();
 		FloatingOrigin skyOrigin = skyCam.AddComponent<FloatingOrigin>();
-		GameObject personCam = Kamera("PersonCam", null);
+		GameObject personCam = new GameObject("PersonCam");
+		personCam.AddComponent<Camera>();
 		personCam.AddComponent<Skybox>();
-		personCam.tag = "Untagged";
-		GameObject detailCam = Kamera("DetailCam", null);
-		detailCam.tag = "Untagged";
+		GameObject detailCam = new GameObject("DetailCam");
+		detailCam.AddComponent<Camera>();
 
 		PilotScript pilot = Pilot(personCam);
 		Flugzeug[] flugzeuge = new Flugzeug[4];
@@ -107,7 +108,7 @@ public static partial class Scenes
 		steuerScript.hilfeScript = hilfe;
 		settings.steuerScript = steuerScript;
 		settings.flugGUI = flugGUI;
-		System.Collections.Generic.List<ControlSurface> flossen = new System.Collections.Generic.List<ControlSurface>();
+		List<ControlSurface> flossen = new List<ControlSurface>();
 		foreach (Flugzeug f in flugzeuge)
 		{
 			flossen.Add(f.heckflosse);
@@ -140,10 +141,10 @@ public static partial class Scenes
 		File.Copy(Path.Combine(Resources.Root, "..", "Content", "Config.txt"), ziel);
 	}
 
-	/// <summary>A camera tagged MainCamera with the four dummies the target arrows use.</summary>
-	static GameObject Kamera(string name, Transform parent)
+	/// <summary>A flight camera: tagged MainCamera, with the four dummies the target arrows use.</summary>
+	static GameObject Kamera(string name)
 	{
-		GameObject go = Neu(name, parent, Vector3.zero);
+		GameObject go = new GameObject(name);
 		go.tag = "MainCamera";
 		go.AddComponent<Camera>();
 		foreach (string dummy in new[] { "Cnt1_detectionDummy", "Cnt2_detectionDummy", "Pilot_detectionDummy", "Pilot_detectionDummy2" })
@@ -234,9 +235,9 @@ public static partial class Scenes
 
 	/// <summary>
 	/// The mission markers: "MissionsZiel" and "Landehelfer_0".."_8" with their arrows, the walk
-	/// targets "Laufziel" (with every object LaufZielPfeilClass switches and the drop zone
-	/// "Abwurfzonenobjekt") and "FlugzeugLaufziel", "LaufzielMover" and "IndikatorObjekt" with its
-	/// fire.
+	/// target "Laufziel" (with every object LaufZielPfeilClass switches there and the drop zone
+	/// "Abwurfzonenobjekt"), the way back to the plane "FlugzeugLaufziel" (only its arrow is used),
+	/// "LaufzielMover" and "IndikatorObjekt" with its fire.
 	/// </summary>
 	static void Missionsobjekte(LandebahnClass startbahn)
 	{
@@ -244,31 +245,33 @@ public static partial class Scenes
 		for (int i = 0; i < 9; i++)
 			startbahn.landeHelferObjekte[i] = Zielpfeil("Landehelfer_" + i, null, new Vector3(0f, 300f, 300f * (i + 1))).transform;
 
-		foreach (string name in new[] { "Laufziel", "FlugzeugLaufziel" })
-		{
-			GameObject go = Neu(name, null, Vector3.zero);
-			go.AddComponent<MeshRenderer>();
-			go.AddComponent<mapIndikator>();
-			LaufZielPfeilClass pfeil = go.AddComponent<LaufZielPfeilClass>();
-			pfeil.zielPfeil = Marker(go.transform);
-			if (name == "Laufziel")
-			{
-				GameObject zone = Zielpfeil("Abwurfzonenobjekt", go.transform, Vector3.zero);
-				zone.AddComponent<AbwurfzonenClass>();
-				BoxCollider zonenRaum = zone.AddComponent<BoxCollider>();
-				zonenRaum.isTrigger = true;
-				zonenRaum.size = new Vector3(200f, 400f, 200f);
-				pfeil.abwurfzone = zone;
-			}
-			foreach (FieldInfo f in typeof(LaufZielPfeilClass).GetFields(BindingFlags.Instance | BindingFlags.Public))
-				if (f.FieldType == typeof(GameObject) && f.GetValue(pfeil) == null) f.SetValue(pfeil, Neu(f.Name, go.transform, Vector3.zero));
-		}
+		LaufZielPfeilClass laufziel = Laufzielpfeil("Laufziel");
+		GameObject zone = Zielpfeil("Abwurfzonenobjekt", laufziel.transform, Vector3.zero);
+		zone.AddComponent<AbwurfzonenClass>();
+		BoxCollider zonenRaum = zone.AddComponent<BoxCollider>();
+		zonenRaum.isTrigger = true;
+		zonenRaum.size = new Vector3(200f, 400f, 200f);
+		laufziel.abwurfzone = zone;
+		foreach (FieldInfo f in typeof(LaufZielPfeilClass).GetFields(BindingFlags.Instance | BindingFlags.Public))
+			if (f.FieldType == typeof(GameObject) && f.GetValue(laufziel) == null) f.SetValue(laufziel, Neu(f.Name, laufziel.transform, Vector3.zero));
+		Laufzielpfeil("FlugzeugLaufziel");
 		new GameObject("LaufzielMover");
 
 		GameObject indikator = new GameObject("IndikatorObjekt");
 		FeuerHerd herd = indikator.AddComponent<FeuerHerd>();
 		for (int i = 0; i < herd.feuerObjekte.Length; i++) herd.feuerObjekte[i] = Neu("Feuer" + i, indikator.transform, Vector3.zero);
 		indikator.AddComponent<IndikatorClass>().feuerHerd = herd;
+	}
+
+	/// <summary>A target on foot: renderer, map marker and LaufZielPfeilClass with its marker.</summary>
+	static LaufZielPfeilClass Laufzielpfeil(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.AddComponent<MeshRenderer>();
+		go.AddComponent<mapIndikator>();
+		LaufZielPfeilClass pfeil = go.AddComponent<LaufZielPfeilClass>();
+		pfeil.zielPfeil = Marker(go.transform);
+		return pfeil;
 	}
 
 	/// <summary>A flight target: renderer, map marker and ZielPfeilClass with its marker.</summary>
@@ -295,7 +298,7 @@ public static partial class Scenes
 		GameObject nuaj = new GameObject("NuajObj");
 		Neu("Orchestrator", nuaj.transform, Vector3.zero).AddComponent<NuajOrchestrator>();
 		nuaj.AddComponent<NuajController>();
-		Kamera("NuajMainCamera", null).AddComponent<FloatingOrigin>();
+		Kamera("NuajMainCamera").AddComponent<FloatingOrigin>();
 	}
 
 	/// <summary>
@@ -312,7 +315,7 @@ public static partial class Scenes
 		uniStorm.windSnowSound = Neu("windSnowSound", system.transform, Vector3.zero);
 		foreach (GameObject ton in new[] { uniStorm.rainSound, uniStorm.windSound, uniStorm.windSnowSound }) ton.AddComponent<AudioSource>();
 		Neu("Sun_Moon", Neu("WeatherSystems", system.transform, Vector3.zero).transform, Vector3.zero).AddComponent<Light>();
-		GameObject kamera = Kamera("UniStormCamera", null);
+		GameObject kamera = Kamera("UniStormCamera");
 		kamera.AddComponent<FloatingOrigin>();
 		system.AddComponent<UnistormController>().uniCam = kamera.transform;
 	}
@@ -323,9 +326,9 @@ public static partial class Scenes
 	/// Rigidbody, FlugzeugClass, FlugzeugHeadClass, LandingGear and the body's collider (its
 	/// bottom at the root); a ControlSurface per surface (the wings on Roll, the tail fins on Yaw,
 	/// the elevator on Pitch), the engines, the nose wheel and a WheelBrake at each main wheel's
-	/// hub; the six crash colliders above the ground, the pilot's door, the centres of gravity and
-	/// the smoke. Plane 0 stands on the start runway, the others are parked inactive where
-	/// PlaneChanger parks them.
+	/// hub; the six crash colliders, clear of the ground even at the most nose-up pitch on the
+	/// wheels; the pilot's door, the centres of gravity and the smoke. Plane 0 stands on the start
+	/// runway, the others are parked inactive where PlaneChanger parks them.
 	/// </summary>
 	internal class Flugzeug
 	{
@@ -380,8 +383,8 @@ public static partial class Scenes
 			f.bremseRechts = Teil<WheelBrake>("RadRechts", t, new Vector3(1.2f, 0.4f, 0.5f));
 
 			string[] crashNamen = { "Crash_Nase", "Crash_Heck", "Crash_FluegelLinks", "Crash_FluegelRechts", "Crash_Dach", "Crash_Bauch" };
-			Vector3[] crashOrte = { new Vector3(0f, 1f, 3.6f), new Vector3(0f, 1.4f, -3.6f), new Vector3(-5.5f, 1.6f, 0f), new Vector3(5.5f, 1.6f, 0f), new Vector3(0f, 2.1f, 0.5f), new Vector3(0f, 0.55f, 0f) };
-			Vector3[] crashGroessen = { new Vector3(1f, 1f, 0.6f), new Vector3(0.6f, 0.8f, 0.6f), new Vector3(1f, 0.4f, 1.5f), new Vector3(1f, 0.4f, 1.5f), new Vector3(1.2f, 0.4f, 2f), new Vector3(1.2f, 0.3f, 3f) };
+			Vector3[] crashOrte = { new Vector3(0f, 1.2f, 3.6f), new Vector3(0f, 2.2f, -3.4f), new Vector3(-5.5f, 1.6f, 0f), new Vector3(5.5f, 1.6f, 0f), new Vector3(0f, 2.1f, 0.5f), new Vector3(0f, 0.9f, 0f) };
+			Vector3[] crashGroessen = { new Vector3(1f, 0.6f, 0.6f), new Vector3(0.4f, 0.4f, 0.4f), new Vector3(1f, 0.4f, 1.5f), new Vector3(1f, 0.4f, 1.5f), new Vector3(1.2f, 0.4f, 2f), new Vector3(1f, 0.3f, 2f) };
 			for (int i = 0; i < 6; i++)
 			{
 				BoxCollider box = Teil<BoxCollider>(crashNamen[i], t, crashOrte[i]);
