@@ -7,7 +7,10 @@ public static partial class Scenes
 	static void Menue()
 	{
 		GameObject go = new GameObject("Main_Menue");
-		Blanks(go.AddComponent<MenueScript>());
+		MenueScript menue = go.AddComponent<MenueScript>();
+		// FlugGUI shows Ladeschirme[5] as one plane's loading screen
+		menue.Ladeschirme = new Texture2D[6];
+		Blanks(menue);
 		go.AddComponent<BP_Popup>();
 	}
 
