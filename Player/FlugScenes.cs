@@ -126,6 +126,7 @@ public static partial class Scenes
 
 		// Steam-Statistik für die Erfolge
 		new GameObject("SteamObject").AddComponent<Stats>();
+		Umwelt(main);
 	}
 
 	/// <summary>
