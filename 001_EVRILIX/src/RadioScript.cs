@@ -188,8 +188,8 @@ public class RadioScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Picks a random song that is neither of the last two played. Empty slots for non-.ogg files
-	/// are not skipped by the random picks.
+	/// Picks a random song that is neither of the last two played, skipping the empty slots of
+	/// non-.ogg files.
 	/// </summary>
 	IEnumerator NextSong () {
 		if (songCnt == 0) {
@@ -210,14 +210,14 @@ public class RadioScript : MonoBehaviour {
 				found = true;
 			}
 			if (songCnt > 1) {
-				if (musicList.Length > 2) {
+				if (songCnt > 2) {
 				int i = 0;
-				// With more than two entries only 10 tries are made; if all fail, the outer loop
+				// With more than two songs only 10 tries are made; if all fail, the outer loop
 				// repeats the 10 tries until a match is found.
 				while (i < 10) { //versuche 10-mal ungleiche Zufallszahl zu erzeugen und hoffe dass nicht alle Lieder doppelt sind
 					if (found == false) {
 						zufall = Random.Range (0, musicList.Length);
-						if (musicList [zufall] != beforelastSong && musicList [zufall] != lastSong) {
+						if (musicList [zufall] != beforelastSong && musicList [zufall] != lastSong && musicList [zufall] != string.Empty) {
 							found = true;
 						}
 					}
@@ -225,10 +225,10 @@ public class RadioScript : MonoBehaviour {
 				}
 			}
 				else {
-					// With two entries only the last song is avoided, since avoiding both would
+					// With two songs only the last song is avoided, since avoiding both would
 					// leave nothing to pick.
 					zufall = Random.Range (0, musicList.Length);
-					if (musicList [zufall] != lastSong) {
+					if (musicList [zufall] != lastSong && musicList [zufall] != string.Empty) {
 						found = true;
 					}
 				}

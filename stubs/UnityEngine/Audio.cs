@@ -1,5 +1,5 @@
-// Engine stand-in (audio): sources hold their clip, volume and state and play nothing; WWW reads a
-// local file at once.
+// Engine stand-in (audio): sources hold their clip, volume and state and play nothing, a clip
+// that does not loop ending after its length in real time; WWW reads a local file at once.
 using System.IO;
 
 namespace UnityEngine
@@ -14,14 +14,15 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		bool m_Playing;
+		float m_Start;
 		public AudioClip clip;
 		public float volume = 1f;
 		public float pitch = 1f;
 		public bool loop;
 		public bool mute;
 		public bool playOnAwake = true;
-		public bool isPlaying { get { return m_Playing; } }
-		public void Play() { m_Playing = clip != null; }
+		public bool isPlaying { get { return m_Playing && clip != null && (loop || Time.realtimeSinceStartup - m_Start < clip.length); } }
+		public void Play() { m_Playing = clip != null; m_Start = Time.realtimeSinceStartup; }
 		public void Stop() { m_Playing = false; }
 		public void Pause() { m_Playing = false; }
 		public void PlayOneShot(AudioClip c) { }
