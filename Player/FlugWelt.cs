@@ -80,11 +80,13 @@ public static partial class Scenes
 	/// The terrain: "Terrain1".."Terrain16", 8 km tiles tagged Terrain in a 4 by 4 grid from
 	/// -16 km to 16 km at height 0, each with its neighbours; "Terrains" with the culling (tiles
 	/// shown within 12 km, so all while the camera stays near the start) and three waters; and
-	/// "_Fauna".
+	/// "_Fauna". The tiles are children of "Terrains", itself tagged Terrain, so that the world
+	/// shift moves hidden tiles too and has the culling rebuild them.
 	/// </summary>
 	static void Terrain2()
 	{
 		GameObject terrains = new GameObject("Terrains");
+		terrains.tag = "Terrain";
 		TerrainCulling culling = terrains.AddComponent<TerrainCulling>();
 		culling.layerMaskRay = -1;
 		culling.maxTerrainVisibleDistance = 12000f;
@@ -93,7 +95,7 @@ public static partial class Scenes
 		Terrain[] kacheln = new Terrain[16];
 		for (int i = 0; i < 16; i++)
 		{
-			GameObject go = Neu("Terrain" + (i + 1), null, new Vector3(-16000f + 8000f * (i % 4), 0f, -16000f + 8000f * (i / 4)));
+			GameObject go = Neu("Terrain" + (i + 1), terrains.transform, new Vector3(-16000f + 8000f * (i % 4), 0f, -16000f + 8000f * (i / 4)));
 			go.tag = "Terrain";
 			kacheln[i] = go.AddComponent<Terrain>();
 			kacheln[i].terrainData = new TerrainData { size = new Vector3(8000f, 600f, 8000f) };

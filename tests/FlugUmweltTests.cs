@@ -3,6 +3,7 @@
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
 public class FlugUmweltTests
@@ -44,5 +45,58 @@ public class FlugUmweltTests
 		Assert.All(lieder.Skip(1), (l, i) => Assert.NotEqual(lieder[i], l));
 
 		Assert.Contains("Label \"Own music\"", Flug(dir, ZumRadio.Concat(new[] { "show" }).ToArray()));
+	}
+
+	[Fact]
+	public void PastItsThresholdTheWorldMovesBackWithHiddenTilesAndTheHudsOffsetFollows()
+	{
+		// The flight camera is placed by hand; tiles are shown within 12 km of it.
+		string output = Flug(PlayerRun.NewDir(), "place Lionceau 0 400 12000", "place UniStormCamera 0 405 11980", "wait 0.5",
+			"place z-FliegerStart at Terrain1", "wait 2", "show", "place z-FliegerStart at Lionceau", "wait 17",
+			"place Lionceau 0 100 -15000", "place UniStormCamera 0 105 -15020", "wait 1", "place z-FliegerStart at Terrain2", "place z-FliegerStart at Terrain16",
+			"place Lionceau 0 100 4000", "wait 0.1", "show");
+		string[] teile = output.Split("Placed z-FliegerStart at ");
+		Assert.Contains("No object: Terrain1", teile[0]);
+		Assert.Contains("Label \"Loading terrain...\"", teile[0]);
+		Assert.Matches("^\\(0\\.0, 3[0-9]{2}\\.[0-9], [0-9]{1,2}\\.[0-9]\\)", teile[1]);
+		// the hidden tile moved with the rest
+		Assert.StartsWith("(-8000.0, 0.0, -27980.0)", teile[2]);
+		Assert.Contains("No object: Terrain16", teile[2]);
+		// 4 km north of the new origin is 16 km north of the old one
+		Assert.Contains("Label \"Edge of the map reached (north)!\"", teile[2]);
+	}
+
+	[Fact]
+	public void TheTilesDetailAndTheWaterFollowTheQualityLevelAndTheScreenshotMode()
+	{
+		var faelle = new (QualityLevel stufe, int modus, float pixelFehler, bool schatten, TasharenWater.Quality wasser)[] {
+			(QualityLevel.Fast, 0, 31f, false, TasharenWater.Quality.Low), (QualityLevel.Beautiful, 0, 21f, true, TasharenWater.Quality.High),
+			(QualityLevel.Fast, 2, 1f, true, TasharenWater.Quality.High) };
+		try
+		{
+			foreach (var fall in faelle)
+			{
+				EngineLoop.Reset();
+				QualitySettings.currentLevel = fall.stufe;
+				TerrainCulling.Screenshotmode = fall.modus;
+				new GameObject("Kamera") { tag = "MainCamera" }.AddComponent<Camera>();
+				Terrain[] kacheln = Enumerable.Range(1, 16).Select(i => new GameObject("Terrain" + i)).Select(go => { go.AddComponent<TerrainNeighbors>(); go.AddComponent<TerrainCollider>(); return go.AddComponent<Terrain>(); }).ToArray();
+				TerrainCulling culling = new GameObject("Terrains").AddComponent<TerrainCulling>();
+				culling.tWater = Enumerable.Range(0, 3).Select(i => new GameObject("Wasser").AddComponent<TasharenWater>()).ToArray();
+				for (int i = 0; i < 250; i++) EngineLoop.Frame();
+				Assert.All(kacheln, k => Assert.Equal((fall.pixelFehler, fall.schatten), (k.heightmapPixelError, k.castShadows)));
+				Assert.All(culling.tWater, w => Assert.Equal(fall.wasser, w.quality));
+			}
+			Assert.Equal((2f, 400f, 8), (QualitySettings.lodBias, QualitySettings.shadowDistance, QualitySettings.antiAliasing));
+		}
+		finally
+		{
+			QualitySettings.currentLevel = QualityLevel.Good;
+			QualitySettings.lodBias = 1f;
+			QualitySettings.shadowDistance = 50f;
+			QualitySettings.antiAliasing = 0;
+			TerrainCulling.Screenshotmode = 0;
+			EngineLoop.Reset();
+		}
 	}
 }
