@@ -110,10 +110,6 @@ public static partial class Scenes
 			if (i < 12) nachbarn.top = kacheln[i + 4];
 		}
 
-		faunaController fauna = new GameObject("_Fauna").AddComponent<faunaController>();
-		fauna.herdPrefabs = new herdController[0];
-		fauna.herdenObjekte = new herdController[0];
-		fauna.herdenZustand = new bool[0];
-		fauna.herdenTyp = new int[0];
+		Fauna(new GameObject("_Fauna").AddComponent<faunaController>());
 	}
 }

@@ -99,4 +99,20 @@ public class FlugUmweltTests
 			EngineLoop.Reset();
 		}
 	}
+
+	[Fact]
+	public void AHerdComesToTheSpawnPointNearThePlaneFleesFromItAndGoesWhenItLeaves()
+	{
+		string[] herden = new[] { "giraffeViel", "zebraGazelle", "nashornViel", "zebraViel" }.Select(h => "place z-FliegerStart at Herde_" + h).ToArray();
+		string[] teile = Flug(PlayerRun.NewDir(), new[] { "place Lionceau at Landebahn_2", "wait 1" }.Concat(herden)
+			.Concat(new[] { "place Lionceau at Landebahn_2_Spawnpoint", "wait 3" }).Concat(herden)
+			.Concat(new[] { "place Lionceau at startbahn_O", "wait 1" }).Concat(herden).ToArray()).Split("Placed Lionceau at ");
+		string[] orte = teile.Skip(1).Select(t => string.Join(" ", Regex.Matches(t, "Placed z-FliegerStart at (.*)").Select(m => m.Groups[1].Value))).ToArray();
+		// one of the pool's herds, 40 m from the spawn point 150 m beside the runway at (-3500, -10500)
+		Assert.Matches("^\\(-33[0-9]{2}\\.[0-9], 0\\.1, -10[45][0-9]{2}\\.[0-9]\\)$", orte[0]);
+		Assert.NotEqual(orte[0], orte[1]);
+		Assert.Equal("", orte[2]);
+		Assert.Equal(4, Regex.Matches(teile[3], "No object").Count);
+		Assert.DoesNotContain("Script error", teile[0] + teile[1]);
+	}
 }

@@ -74,7 +74,7 @@ public class animalPoint : MonoBehaviour {
                 else
                 {
                     herd.deactivateAnimals();
-                    faunaCtrl.herdenZustand[herd.herdenTyp] = false;
+                    faunaCtrl.herdenZustand[System.Array.IndexOf(faunaCtrl.herdenObjekte, herd)] = false;
                 }
                 inPlayerRadius = false;
             }
@@ -149,7 +149,7 @@ public class animalPoint : MonoBehaviour {
                 else
                 {
                     herd.deactivateAnimals();
-                    faunaCtrl.herdenZustand[herd.herdenTyp] = false;
+                    faunaCtrl.herdenZustand[System.Array.IndexOf(faunaCtrl.herdenObjekte, herd)] = false;
                 }
         }
         herdMissionsController = herdPrefab;
@@ -170,7 +170,7 @@ public class animalPoint : MonoBehaviour {
             else
             {
                 herd.deactivateAnimals();
-                faunaCtrl.herdenZustand[herd.herdenTyp] = false;
+                faunaCtrl.herdenZustand[System.Array.IndexOf(faunaCtrl.herdenObjekte, herd)] = false;
             }
         }
     }
@@ -188,7 +188,7 @@ public class animalPoint : MonoBehaviour {
         herd.transform.parent = faunaCtrl.transform;
         herd.faunaCtrl = faunaCtrl;
         herd.targetPosition = this;
-        faunaCtrl.herdenZustand[herd.herdenTyp] = true;
+        faunaCtrl.herdenZustand[System.Array.IndexOf(faunaCtrl.herdenObjekte, herd)] = true;
         herd.gameObject.SetActive(true);
         herd.inMission = inMission;
         herd.activateAnimals();
