@@ -160,6 +160,8 @@ public class animalPoint : MonoBehaviour {
     public void cancelMission()
     {
         wartetAufMission = false;
+        inMission = false;
+        inPlayerRadius = false;
         if (herd != null)
         {
             if (herd.inMission)
