@@ -1,18 +1,93 @@
-// The world around the flight in Flug beyond what the other scene files hold: screenshots and the
+// The world around the flight in Flug beyond what the other scene files hold: screenshots, clouds,
+// a wind turbine, a night light, wheel dust, the standing animals, the birds and a door; and the
 // fauna of terrain2.
 using System;
 using System.Linq;
 using UnityEngine;
+using Edelweiss.CloudSystem;
 using Object = UnityEngine.Object;
 
 public static partial class Scenes
 {
 	/// <summary>
-	/// Screenshot on F9 on "_MAIN".
+	/// On "_MAIN": Screenshot (F9), and the cloud grid (on with UniStorm or the skybox: 3 by 3
+	/// clouds 2 km apart at 1500 m around the flight camera, two dense and two light prefabs).
+	/// Beside the start runway a wind turbine's "Rotor", a "Scheinwerfer" for the night and the hut
+	/// "Huette" whose "Tuer" (tagged doorClosed) opens when the pilot (collisions) walks into it.
+	/// Dust at each plane's main wheels (a WheelCollider and DustController). The walk target's six
+	/// animals stand (StandAnimalController, three LODs, tagged Animal); hippos by the water
+	/// (SimpleStandAnimalController); six flocks follow the flown plane ("Voegel").
 	/// </summary>
 	static void Umwelt(GameObject main)
 	{
 		main.AddComponent<Screenshot>();
+		SteuerScript steuerScript = main.GetComponent<SteuerScript>();
+		GameObject vorlagen = new GameObject("Umweltvorlagen");
+		vorlagen.SetActive(false);
+
+		steuerScript.CloudSystemAn = true;
+		cloudController wolken = main.GetComponent<cloudController>();
+		wolken.cloudPrefabsDense = new[] { Wolke("WolkeDicht0", vorlagen), Wolke("WolkeDicht1", vorlagen) };
+		wolken.cloudPrefabsLight = new[] { Wolke("WolkeLeicht0", vorlagen), Wolke("WolkeLeicht1", vorlagen) };
+		wolken.cloudGridRadius = 1;
+		wolken.cloudWidth = 2000;
+		wolken.spawnHeight = 1500;
+		wolken.cloudSpeedX = 3f;
+		wolken.cloudSpeedZ = 1f;
+		wolken.sunTransform = GameObject.Find("Directional light").transform;
+		wolken.playerPosition = steuerScript.kameraSteuerung.SkyCam.transform;
+		wolken.cloudParent = new GameObject("Wolken");
+
+		Neu("Rotor", Neu("Windrad", null, new Vector3(150f, 0f, -200f)).transform, new Vector3(0f, 40f, 0f)).AddComponent<Windturbine>().startspeed = 20f;
+		GameObject licht = Neu("Scheinwerfer", null, new Vector3(30f, 8f, -280f));
+		Light lampe = licht.AddComponent<Light>();
+		lampe.type = LightType.Spot;
+		lampe.enabled = false;
+		licht.AddComponent<Scheinwerfer>();
+		GameObject huette = Neu("Huette", null, new Vector3(-40f, 0f, -250f));
+		huette.AddComponent<Animation>();
+		GameObject tuer = Neu("Tuer", huette.transform, new Vector3(5f, 0f, 0f));
+		tuer.tag = "doorClosed";
+		BoxCollider tuerRahmen = tuer.AddComponent<BoxCollider>();
+		tuerRahmen.center = new Vector3(0f, 1.1f, 0f);
+		tuerRahmen.size = new Vector3(0.1f, 2.2f, 1f);
+		steuerScript.pilotScript.gameObject.AddComponent<collisions>();
+
+		GameObject staub = Neu("Staub", vorlagen.transform, Vector3.zero);
+		staub.AddComponent<ParticleSystem>();
+		foreach (Aircraft flugzeug in steuerScript.planeChanger.flugzeuge)
+			foreach (WheelBrake rad in flugzeug.GetComponentsInChildren<WheelBrake>(true))
+			{
+				rad.gameObject.AddComponent<WheelCollider>().radius = rad.radius;
+				rad.gameObject.AddComponent<DustController>().dustPrefab = staub;
+			}
+
+		LaufZielPfeilClass laufziel = GameObject.Find("Laufziel").GetComponent<LaufZielPfeilClass>();
+		foreach (GameObject tier in new[] { laufziel.loewe, laufziel.krokodil, laufziel.nilpferd, laufziel.wuetendesNashorn, laufziel.wuetenderLoewe, laufziel.wuetendesKrokodil })
+		{
+			tier.tag = "Animal";
+			tier.AddComponent<BoxCollider>().size = new Vector3(1.5f, 1.5f, 3f);
+			StandAnimalController stehen = tier.AddComponent<StandAnimalController>();
+			stehen.aliveAnimation = tier == laufziel.wuetendesKrokodil ? "biteHigh" : tier.name.StartsWith("wuetend") ? "2HitAttack" : "idle";
+			stehen.deathAnimation = "death";
+			for (int i = 0; i < 3; i++) stehen.tierLODs[i] = Neu("LOD" + i, tier.transform, Vector3.zero).AddComponent<Animation>();
+		}
+		SimpleStandAnimalController nilpferde = Neu("Nilpferde", null, new Vector3(-4000f, 0f, 5950f)).AddComponent<SimpleStandAnimalController>();
+		nilpferde.Animationen = new[] { "idle", "idleEat", "yawn" };
+		nilpferde.tierLODs = new Animation[2];
+		for (int i = 0; i < 2; i++) nilpferde.tierLODs[i] = Neu("LOD" + i, nilpferde.transform, Vector3.zero).AddComponent<Animation>();
+
+		birdPlaneManager voegel = new GameObject("Voegel").AddComponent<birdPlaneManager>();
+		voegel.planeChngr = steuerScript.planeChanger;
+		for (int i = 0; i < 6; i++) voegel.fc[i] = Neu("Schwarm" + i, voegel.transform, Vector3.zero).AddComponent<FlockController>();
+	}
+
+	/// <summary>A cloud prefab.</summary>
+	static GameObject Wolke(string name, GameObject vorlagen)
+	{
+		GameObject go = Neu(name, vorlagen.transform, Vector3.zero);
+		go.AddComponent<CS_Cloud>();
+		return go;
 	}
 
 	/// <summary>The kinds of animal in the herds, as the herds' names hold them.</summary>

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
+using Edelweiss.CloudSystem;
 using Xunit;
 
 public class FlugUmweltTests
@@ -52,7 +53,7 @@ public class FlugUmweltTests
 	{
 		// The flight camera is placed by hand; tiles are shown within 12 km of it.
 		string output = Flug(PlayerRun.NewDir(), "place Lionceau 0 400 12000", "place UniStormCamera 0 405 11980", "wait 0.5",
-			"place z-FliegerStart at Terrain1", "wait 2", "show", "place z-FliegerStart at Lionceau", "wait 17",
+			"place z-FliegerStart at Terrain1", "wait 4", "show", "place z-FliegerStart at Lionceau", "wait 17",
 			"place Lionceau 0 100 -15000", "place UniStormCamera 0 105 -15020", "wait 1", "place z-FliegerStart at Terrain2", "place z-FliegerStart at Terrain16",
 			"place Lionceau 0 100 4000", "wait 0.1", "show");
 		string[] teile = output.Split("Placed z-FliegerStart at ");
@@ -171,6 +172,162 @@ public class FlugUmweltTests
 		}
 		finally { EngineLoop.Reset(); }
 	}
+
+	[Fact]
+	public void TheSkyTheCloudsAndTheTurbineFollowTheWeather()
+	{
+		EngineLoop.Reset();
+		try
+		{
+			GameObject main = new GameObject("_MAIN");
+			Aus(main.AddComponent<SteuerScript>()).SkyboxAn = true;
+			SkyBoxController himmel = Aus(main.AddComponent<SkyBoxController>());
+			himmel.SkyCam = new GameObject("SkyCam").AddComponent<Camera>();
+			himmel.PersonCam = new GameObject("PersonCam").AddComponent<Camera>();
+			foreach (Camera c in new[] { himmel.SkyCam, himmel.PersonCam }) c.gameObject.AddComponent<Skybox>();
+			for (int i = 0; i < 10; i++) himmel.skyboxarray[i] = new Material { name = "Himmel" + i };
+			GameObject vorlagen = new GameObject("Vorlagen");
+			vorlagen.SetActive(false);
+			cloudController wolken = main.AddComponent<cloudController>();
+			wolken.cloudPrefabsDense = new[] { new GameObject("Dicht") };
+			wolken.cloudPrefabsLight = new[] { new GameObject("Leicht") };
+			foreach (GameObject w in wolken.cloudPrefabsDense.Concat(wolken.cloudPrefabsLight)) { w.transform.parent = vorlagen.transform; w.AddComponent<CS_Cloud>(); }
+			wolken.cloudWidth = 100;
+			wolken.playerPosition = himmel.SkyCam.transform;
+			wolken.cloudParent = new GameObject("Wolken");
+			Windturbine rotor = new GameObject("Rotor").AddComponent<Windturbine>();
+			rotor.startspeed = 10f;
+
+			himmel.Set_Weather(8);
+			Sekunden(4);
+			Assert.Equal("Himmel8", himmel.SkyCam.GetComponent<Skybox>().material.name);
+			Assert.Equal("Himmel8", himmel.PersonCam.GetComponent<Skybox>().material.name);
+			Assert.Equal(280f, rotor.transform.localEulerAngles.z, 0);
+			CS_Cloud[] sturm = Object.FindObjectsOfType<CS_Cloud>();
+			Assert.Equal(9, sturm.Length);
+			Assert.All(sturm, w => Assert.Equal((1.0, 0.5, "Dicht(Clone)"), Wolke(w)));
+
+			himmel.Set_Weather(1);
+			Sekunden(4);
+			Assert.Equal(2, Windturbine.multip);
+			Assert.All(Object.FindObjectsOfType<CS_Cloud>(), w => Assert.Equal((0.1, 0.2, "Leicht(Clone)"), Wolke(w)));
+		}
+		finally { Windturbine.multip = 1; EngineLoop.Reset(); }
+	}
+
+	[Fact]
+	public void TheLightShinesAtNightAndTheWheelsRaiseDustOnlyOnTheTerrain()
+	{
+		string vorher = Directory.GetCurrentDirectory();
+		Directory.SetCurrentDirectory(PlayerRun.NewDir());
+		EngineLoop.Reset();
+		try
+		{
+			Light lampe = new GameObject("Scheinwerfer").AddComponent<Light>();
+			lampe.enabled = false;
+			lampe.gameObject.AddComponent<Scheinwerfer>();
+			GameObject boden = new GameObject("Terrain");
+			boden.AddComponent<Terrain>().terrainData.size = new Vector3(100f, 100f, 100f);
+			boden.AddComponent<TerrainCollider>();
+			BoxCollider bahn = new GameObject("Bahn").AddComponent<BoxCollider>();
+			bahn.transform.position = new Vector3(200f, -0.5f, 0f);
+			GameObject staub = new GameObject("Staub");
+			staub.AddComponent<ParticleSystem>();
+			staub.SetActive(false);
+			GameObject rad = new GameObject("Rad");
+			rad.transform.parent = new GameObject("Flugzeug").transform;
+			rad.transform.position = new Vector3(50f, 0.3f, 50f);
+			rad.AddComponent<WheelCollider>();
+			rad.AddComponent<DustController>().dustPrefab = staub;
+			Sekunden(0.5f);
+			ParticleSystem wolke = rad.transform.GetChild(0).particleSystem;
+			Assert.True(wolke.enableEmission);
+			rad.transform.root.position = new Vector3(150f, 0f, -50f);
+			Sekunden(0.5f);
+			Assert.False(wolke.enableEmission);
+
+			PlayerClass spieler = GameObject.Find("PlayerObject").GetComponent<PlayerClass>();
+			spieler.setUhrzeit(22, 0, true);
+			Sekunden(1.5f);
+			Assert.True(lampe.enabled);
+			spieler.setUhrzeit(6, 30, true);
+			Sekunden(5f);
+			Assert.True(lampe.enabled);
+			spieler.setUhrzeit(7, 0, true);
+			Sekunden(5f);
+			Assert.False(lampe.enabled);
+		}
+		finally { EngineLoop.Reset(); Directory.SetCurrentDirectory(vorher); }
+	}
+
+	[Fact]
+	public void ADoorTheWalkerTouchesOpensAndShutsAfterItsTime()
+	{
+		EngineLoop.Reset();
+		try
+		{
+			new GameObject("Boden").AddComponent<BoxCollider>().size = new Vector3(100f, 1f, 100f);
+			GameObject huette = new GameObject("Huette");
+			huette.transform.position = new Vector3(0f, 0.5f, 0f);
+			Animation tuerAnimation = huette.AddComponent<Animation>();
+			GameObject tuer = new GameObject("Tuer") { tag = "doorClosed" };
+			tuer.transform.parent = huette.transform;
+			tuer.transform.localPosition = new Vector3(3f, 1.1f, 0f);
+			tuer.AddComponent<BoxCollider>().size = new Vector3(0.1f, 2.2f, 1f);
+			CharacterController geher = new GameObject("Pilot").AddComponent<CharacterController>();
+			geher.transform.position = new Vector3(0f, 1.5f, 0f);
+			geher.gameObject.AddComponent<collisions>();
+			for (int i = 0; i < 50 && tuer.tag == "doorClosed"; i++) { geher.Move(Vector3.right * 0.1f); EngineLoop.Frame(); }
+			Assert.Equal("doorOpened", tuer.tag);
+			Assert.True(tuerAnimation.IsPlaying("opening"));
+			geher.transform.position = Vector3.zero;
+			Sekunden(3f);
+			Assert.Equal("doorClosed", tuer.tag);
+			Assert.True(tuerAnimation.IsPlaying("closing"));
+		}
+		finally { EngineLoop.Reset(); }
+	}
+
+	[Fact]
+	public void StandingAnimalsPlayTheirClipsAndTheFlocksFollowTheFlownPlane()
+	{
+		EngineLoop.Reset();
+		UnityEngine.Random.seed = 1;
+		try
+		{
+			StandAnimalController nashorn = new GameObject("Nashorn").AddComponent<StandAnimalController>();
+			nashorn.aliveAnimation = "2HitAttack";
+			nashorn.deathAnimation = "death";
+			for (int i = 0; i < 3; i++) nashorn.tierLODs[i] = new GameObject("LOD" + i).AddComponent<Animation>();
+			Animator hueter = new GameObject("Hueter").AddComponent<Animator>();
+			nashorn.menschenReaktion[0] = hueter;
+			nashorn.live();
+			Assert.All(nashorn.tierLODs, a => Assert.True(a.IsPlaying("2HitAttack") && a["2HitAttack"].speed == 0.75f));
+			Assert.True(hueter.GetCurrentAnimatorStateInfo(0).IsName("Aktion"));
+			nashorn.die();
+			Assert.All(nashorn.tierLODs, a => Assert.True(a.IsPlaying("death")));
+			Assert.True(hueter.GetCurrentAnimatorStateInfo(0).IsName("Reaktion"));
+
+			SimpleStandAnimalController nilpferd = new GameObject("Nilpferd").AddComponent<SimpleStandAnimalController>();
+			nilpferd.Animationen = new[] { "idle", "yawn" };
+			nilpferd.tierLODs = new[] { new GameObject("LOD").AddComponent<Animation>() };
+			PlaneChanger planeChanger = Aus(new GameObject("startbahn_O").AddComponent<PlaneChanger>());
+			planeChanger.aktflugzeug = Aus(new GameObject("Cessna").AddComponent<Aircraft>());
+			birdPlaneManager voegel = new GameObject("Voegel").AddComponent<birdPlaneManager>();
+			voegel.planeChngr = planeChanger;
+			for (int i = 0; i < 6; i++) voegel.fc[i] = new GameObject("Schwarm").AddComponent<FlockController>();
+			Sekunden(1.5f);
+			Assert.All(voegel.fc, f => Assert.Same(planeChanger.aktflugzeug.transform, f._spawnCenter));
+			planeChanger.aktflugzeug = Aus(new GameObject("Unity").AddComponent<Aircraft>());
+			Sekunden(60f);
+			Assert.All(voegel.fc, f => Assert.Same(planeChanger.aktflugzeug.transform, f._spawnCenter));
+			Assert.True(nilpferd.tierLODs[0].IsPlaying("yawn"));
+		}
+		finally { EngineLoop.Reset(); }
+	}
+
+	/// <summary>A cloud's transparencies, core and outer, and its prefab.</summary>
+	static (double, double, string) Wolke(CS_Cloud w) { return (System.Math.Round(w.CoreParticleTransparency, 3), System.Math.Round(w.NonCoreParticleTransparency, 3), w.name); }
 
 	/// <summary>A component that is there but does not run.</summary>
 	static T Aus<T>(T c) where T : Behaviour { c.enabled = false; return c; }
