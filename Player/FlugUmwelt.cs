@@ -1,0 +1,149 @@
+// The world around the flight in Flug beyond what the other scene files hold: screenshots, clouds,
+// a wind turbine, a night light, wheel dust, the standing animals, the birds and a door; and the
+// fauna of terrain2.
+using System;
+using System.Linq;
+using UnityEngine;
+using Edelweiss.CloudSystem;
+using Object = UnityEngine.Object;
+
+public static partial class Scenes
+{
+	/// <summary>
+	/// On "_MAIN": Screenshot (F9), and the cloud grid (on with UniStorm or the skybox: 3 by 3
+	/// clouds 2 km apart at 1500 m around the flight camera, two dense and two light prefabs).
+	/// Beside the start runway a wind turbine's "Rotor", a "Scheinwerfer" for the night and the hut
+	/// "Huette" whose "Tuer" (tagged doorClosed) opens when the pilot (collisions) walks into it.
+	/// Dust at each plane's main wheels (a WheelCollider and DustController). The walk target's six
+	/// animals stand (StandAnimalController, three LODs, tagged Animal); hippos by the water
+	/// (SimpleStandAnimalController); six flocks follow the flown plane ("Voegel").
+	/// </summary>
+	static void Umwelt(GameObject main)
+	{
+		main.AddComponent<Screenshot>();
+		SteuerScript steuerScript = main.GetComponent<SteuerScript>();
+		GameObject vorlagen = new GameObject("Umweltvorlagen");
+		vorlagen.SetActive(false);
+
+		steuerScript.CloudSystemAn = true;
+		cloudController wolken = main.GetComponent<cloudController>();
+		wolken.cloudPrefabsDense = new[] { Wolke("WolkeDicht0", vorlagen), Wolke("WolkeDicht1", vorlagen) };
+		wolken.cloudPrefabsLight = new[] { Wolke("WolkeLeicht0", vorlagen), Wolke("WolkeLeicht1", vorlagen) };
+		wolken.cloudGridRadius = 1;
+		wolken.cloudWidth = 2000;
+		wolken.spawnHeight = 1500;
+		wolken.cloudSpeedX = 3f;
+		wolken.cloudSpeedZ = 1f;
+		wolken.sunTransform = GameObject.Find("Directional light").transform;
+		wolken.playerPosition = steuerScript.kameraSteuerung.SkyCam.transform;
+		wolken.cloudParent = new GameObject("Wolken");
+
+		Neu("Rotor", Neu("Windrad", null, new Vector3(150f, 0f, -200f)).transform, new Vector3(0f, 40f, 0f)).AddComponent<Windturbine>().startspeed = 20f;
+		GameObject licht = Neu("Scheinwerfer", null, new Vector3(30f, 8f, -280f));
+		Light lampe = licht.AddComponent<Light>();
+		lampe.type = LightType.Spot;
+		lampe.enabled = false;
+		licht.AddComponent<Scheinwerfer>();
+		GameObject huette = Neu("Huette", null, new Vector3(-40f, 0f, -250f));
+		huette.AddComponent<Animation>();
+		GameObject tuer = Neu("Tuer", huette.transform, new Vector3(5f, 0f, 0f));
+		tuer.tag = "doorClosed";
+		BoxCollider tuerRahmen = tuer.AddComponent<BoxCollider>();
+		tuerRahmen.center = new Vector3(0f, 1.1f, 0f);
+		tuerRahmen.size = new Vector3(0.1f, 2.2f, 1f);
+		steuerScript.pilotScript.gameObject.AddComponent<collisions>();
+
+		GameObject staub = Neu("Staub", vorlagen.transform, Vector3.zero);
+		staub.AddComponent<ParticleSystem>();
+		foreach (Aircraft flugzeug in steuerScript.planeChanger.flugzeuge)
+			foreach (WheelBrake rad in flugzeug.GetComponentsInChildren<WheelBrake>(true))
+			{
+				rad.gameObject.AddComponent<WheelCollider>().radius = rad.radius;
+				rad.gameObject.AddComponent<DustController>().dustPrefab = staub;
+			}
+
+		LaufZielPfeilClass laufziel = GameObject.Find("Laufziel").GetComponent<LaufZielPfeilClass>();
+		foreach (GameObject tier in new[] { laufziel.loewe, laufziel.krokodil, laufziel.nilpferd, laufziel.wuetendesNashorn, laufziel.wuetenderLoewe, laufziel.wuetendesKrokodil })
+		{
+			tier.tag = "Animal";
+			tier.AddComponent<BoxCollider>().size = new Vector3(1.5f, 1.5f, 3f);
+			StandAnimalController stehen = tier.AddComponent<StandAnimalController>();
+			stehen.aliveAnimation = tier == laufziel.wuetendesKrokodil ? "biteHigh" : tier.name.StartsWith("wuetend") ? "2HitAttack" : "idle";
+			stehen.deathAnimation = "death";
+			for (int i = 0; i < 3; i++) stehen.tierLODs[i] = Neu("LOD" + i, tier.transform, Vector3.zero).AddComponent<Animation>();
+		}
+		SimpleStandAnimalController nilpferde = Neu("Nilpferde", null, new Vector3(-4000f, 0f, 5950f)).AddComponent<SimpleStandAnimalController>();
+		nilpferde.Animationen = new[] { "idle", "idleEat", "yawn" };
+		nilpferde.tierLODs = new Animation[2];
+		for (int i = 0; i < 2; i++) nilpferde.tierLODs[i] = Neu("LOD" + i, nilpferde.transform, Vector3.zero).AddComponent<Animation>();
+
+		birdPlaneManager voegel = new GameObject("Voegel").AddComponent<birdPlaneManager>();
+		voegel.planeChngr = steuerScript.planeChanger;
+		for (int i = 0; i < 6; i++) voegel.fc[i] = Neu("Schwarm" + i, voegel.transform, Vector3.zero).AddComponent<FlockController>();
+	}
+
+	/// <summary>A cloud prefab.</summary>
+	static GameObject Wolke(string name, GameObject vorlagen)
+	{
+		GameObject go = Neu(name, vorlagen.transform, Vector3.zero);
+		go.AddComponent<CS_Cloud>();
+		return go;
+	}
+
+	/// <summary>The kinds of animal in the herds, as the herds' names hold them.</summary>
+	static readonly string[] Tierarten = { "elefant", "gazelle", "giraffe", "zebra", "nashorn" };
+
+	/// <summary>
+	/// The herds on "_Fauna": the missions' 15 herd prefabs in BuschEnums.herdenwahl order (types
+	/// 0..14, 6 animals for "Viel", else 3 or 4), a pool of four herds made from them ("Herde_" and
+	/// the prefab's name), and under
+	/// "_Fauna/Spawnpunkte" each target runway's "&lt;runway&gt;_Spawnpoint" 150 m beside its middle
+	/// with three waypoints 40 m around it.
+	/// </summary>
+	static void Fauna(faunaController fauna)
+	{
+		GameObject vorlagen = new GameObject("Tiervorlagen");
+		vorlagen.SetActive(false);
+		GameObject[] tiere = Tierarten.Select(art => Tier(art, vorlagen.transform)).ToArray();
+		fauna.herdPrefabs = new herdController[15];
+		for (int k = 0; k < 15; k++)
+		{
+			string name = ((BuschEnums.herdenwahl)k).ToString();
+			GameObject go = Neu(name, vorlagen.transform, Vector3.zero);
+			go.AddComponent<BoxCollider>().isTrigger = true;
+			herdController herde = go.AddComponent<herdController>();
+			herde.herdenTyp = k;
+			herde.animalPrefabs = tiere.Where((t, i) => name.ToLower().Contains(Tierarten[i])).ToArray();
+			herde.herdSize = name.EndsWith("Viel") ? 6 : 2 + herde.animalPrefabs.Length;
+			fauna.herdPrefabs[k] = herde;
+		}
+		int[] pool = { 4, 8, 11, 13 };
+		fauna.herdenObjekte = new herdController[pool.Length];
+		for (int i = 0; i < pool.Length; i++)
+		{
+			fauna.herdenObjekte[i] = (herdController)Object.Instantiate(fauna.herdPrefabs[pool[i]]);
+			fauna.herdenObjekte[i].name = "Herde_" + fauna.herdPrefabs[pool[i]].name;
+		}
+		fauna.herdenZustand = new bool[pool.Length];
+		fauna.herdenTyp = new int[pool.Length];
+
+		Transform punkte = Neu("Spawnpunkte", fauna.transform, Vector3.zero).transform;
+		foreach (string bahn in Bahnnamen)
+		{
+			Transform punkt = Neu(bahn + "_Spawnpoint", punkte, Vector3.zero).transform;
+			punkt.position = GameObject.Find(bahn).transform.position + new Vector3(150f, 0f, 0f);
+			for (int i = 0; i < 3; i++) Neu("Wegpunkt" + i, punkt, Quaternion.Euler(0f, 120f * i, 0f) * new Vector3(0f, 0f, 40f));
+			punkt.gameObject.AddComponent<animalPoint>();
+		}
+	}
+
+	/// <summary>An animal prefab: a character controller with AnimalController and two LODs with their animations.</summary>
+	static GameObject Tier(string art, Transform vorlagen)
+	{
+		GameObject go = Neu(char.ToUpper(art[0]) + art.Substring(1), vorlagen, Vector3.zero);
+		go.AddComponent<CharacterController>().center = new Vector3(0f, 1f, 0f);
+		for (int i = 0; i < 2; i++) Neu("LOD" + i, go.transform, Vector3.zero).AddComponent<Animation>();
+		go.AddComponent<AnimalController>();
+		return go;
+	}
+}
