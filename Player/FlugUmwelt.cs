@@ -1,7 +1,6 @@
 // The world around the flight in Flug beyond what the other scene files hold: screenshots, clouds,
 // a wind turbine, a night light, wheel dust, the standing animals, the birds and a door; and the
 // fauna of terrain2.
-using System;
 using System.Linq;
 using UnityEngine;
 using Edelweiss.CloudSystem;
@@ -27,8 +26,8 @@ public static partial class Scenes
 
 		steuerScript.CloudSystemAn = true;
 		cloudController wolken = main.GetComponent<cloudController>();
-		wolken.cloudPrefabsDense = new[] { Wolke("WolkeDicht0", vorlagen), Wolke("WolkeDicht1", vorlagen) };
-		wolken.cloudPrefabsLight = new[] { Wolke("WolkeLeicht0", vorlagen), Wolke("WolkeLeicht1", vorlagen) };
+		wolken.cloudPrefabsDense = new[] { Wolke("WolkeDicht0", vorlagen.transform), Wolke("WolkeDicht1", vorlagen.transform) };
+		wolken.cloudPrefabsLight = new[] { Wolke("WolkeLeicht0", vorlagen.transform), Wolke("WolkeLeicht1", vorlagen.transform) };
 		wolken.cloudGridRadius = 1;
 		wolken.cloudWidth = 2000;
 		wolken.spawnHeight = 1500;
@@ -83,9 +82,9 @@ public static partial class Scenes
 	}
 
 	/// <summary>A cloud prefab.</summary>
-	static GameObject Wolke(string name, GameObject vorlagen)
+	static GameObject Wolke(string name, Transform vorlagen)
 	{
-		GameObject go = Neu(name, vorlagen.transform, Vector3.zero);
+		GameObject go = Neu(name, vorlagen, Vector3.zero);
 		go.AddComponent<CS_Cloud>();
 		return go;
 	}
@@ -95,10 +94,10 @@ public static partial class Scenes
 
 	/// <summary>
 	/// The herds on "_Fauna": the missions' 15 herd prefabs in BuschEnums.herdenwahl order (types
-	/// 0..14, 6 animals for "Viel", else 3 or 4), a pool of four herds made from them ("Herde_" and
-	/// the prefab's name), and under
-	/// "_Fauna/Spawnpunkte" each target runway's "&lt;runway&gt;_Spawnpoint" 150 m beside its middle
-	/// with three waypoints 40 m around it.
+	/// 0..14; 6 animals for "Viel", else two more than its kinds of animal), a pool of four herds
+	/// made from them ("Herde_" and the prefab's name), and under "_Fauna/Spawnpunkte" each target
+	/// runway's "&lt;runway&gt;_Spawnpoint" 150 m beside its middle with three waypoints 40 m
+	/// around it.
 	/// </summary>
 	static void Fauna(faunaController fauna)
 	{

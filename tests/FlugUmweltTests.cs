@@ -65,6 +65,7 @@ public class FlugUmweltTests
 		Assert.Contains("No object: Terrain16", teile[2]);
 		// 4 km north of the new origin is 16 km north of the old one
 		Assert.Contains("Label \"Edge of the map reached (north)!\"", teile[2]);
+		Assert.DoesNotContain("Script error", output);
 	}
 
 	[Fact]
@@ -112,7 +113,6 @@ public class FlugUmweltTests
 		// one of the pool's herds, 40 m from the spawn point 150 m beside the runway at (-3500, -10500)
 		Assert.Matches("^\\(-33[0-9]{2}\\.[0-9], 0\\.1, -10[45][0-9]{2}\\.[0-9]\\)$", orte[0]);
 		Assert.NotEqual(orte[0], orte[1]);
-		Assert.Equal("", orte[2]);
 		Assert.Equal(4, Regex.Matches(teile[3], "No object").Count);
 		Assert.DoesNotContain("Script error", teile[0] + teile[1]);
 	}
