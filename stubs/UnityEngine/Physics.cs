@@ -212,8 +212,8 @@ namespace UnityEngine
 		{
 			List<Collider> l = new List<Collider>();
 			foreach (GameObject go in EngineLoop.Alive())
-				if (go.activeInHierarchy)
-					foreach (Collider c in go.GetComponents<Collider>()) if (c.enabled) l.Add(c);
+				foreach (Component c in go.m_Components)
+					if (c is Collider k && k.enabled && !c.m_Destroyed && go.activeInHierarchy) l.Add(k);
 			return l;
 		}
 
@@ -254,9 +254,8 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in EngineLoop.Alive())
 			{
-				if (!go.activeInHierarchy) continue;
 				Rigidbody rb = go.GetComponent<Rigidbody>();
-				if (rb == null || rb.isKinematic) continue;
+				if (rb == null || rb.isKinematic || !go.activeInHierarchy) continue;
 				if (rb.useGravity) rb.velocity += gravity * dt;
 				if (rb.drag > 0) rb.velocity *= Math.Max(0f, 1f - rb.drag * dt);
 				Vector3 from = go.transform.position, to = from + rb.velocity * dt;
@@ -277,19 +276,27 @@ namespace UnityEngine
 			Triggers();
 		}
 
-		static bool Moves(Collider c) { return c.attachedRigidbody != null || c is CharacterController; }
-
 		static void Triggers()
 		{
 			List<Collider> all = All();
+			int n = all.Count;
+			Rigidbody[] rb = new Rigidbody[n];
+			bool[] moves = new bool[n];
+			Bounds[] box = new Bounds[n];
+			for (int i = 0; i < n; i++)
+			{
+				rb[i] = all[i].attachedRigidbody;
+				moves[i] = rb[i] != null || all[i] is CharacterController;
+				box[i] = all[i].bounds;
+			}
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
-			for (int i = 0; i < all.Count; i++)
-				for (int j = i + 1; j < all.Count; j++)
+			for (int i = 0; i < n; i++)
+				for (int j = i + 1; j < n; j++)
 				{
 					Collider a = all[i], b = all[j];
-					if (!(a.isTrigger || b.isTrigger) || !(Moves(a) || Moves(b))) continue;
-					if (a.attachedRigidbody != null && a.attachedRigidbody == b.attachedRigidbody) continue;
-					if (a.bounds.Intersects(b.bounds)) now.Add((a, b));
+					if (!(a.isTrigger || b.isTrigger) || !(moves[i] || moves[j])) continue;
+					if (rb[i] != null && rb[i] == rb[j]) continue;
+					if (box[i].Intersects(box[j])) now.Add((a, b));
 				}
 			foreach (var p in now) Send(p, s_Touching.Contains(p) ? "OnTriggerStay" : "OnTriggerEnter");
 			foreach (var p in new List<(Collider, Collider)>(s_Touching))
