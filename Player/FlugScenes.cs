@@ -56,6 +56,7 @@ public static partial class Scenes
 		planeChanger.crashmelder = crashMelder;
 		planeChanger.missionsGUI = missionsGUI;
 		for (int i = 0; i < 4; i++) flugzeuge[i].Eintragen(planeChanger, i);
+		FlugHangar(flugzeuge, planeChanger, pilot, missionsGUI, zeitung);
 		missionController.crashmelder = crashMelder;
 		missionController.planeChanger = planeChanger;
 		missionController.shootingController = pilot.GetComponent<ShootingController>();

@@ -13,9 +13,10 @@ public class HangarEingang : MonoBehaviour
 	
 	private void Start ()
     {
-		// Runs once before the first trigger; if the object or component is absent, hangarClass
-		// stays null and entering throws.
+		// Runs once before the first trigger and readies the hangar; if the object or component is
+		// absent, this throws.
 		hangarClass = (HangarClass)GameObject.Find("HangarObjekt").GetComponent("HangarClass");
+		hangarClass.initPlanes();
 		inside = false;
 		ready = true;
 	}

@@ -1,0 +1,78 @@
+// The plane, the pilot and the hangar in Flug: getting out and in, flying, the hangar, changing the
+// plane, wear and failures, crashes and bird strikes.
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+public class FlugzeugTests
+{
+	/// <summary>From the first start through the loading of Flug (9 s).</summary>
+	static readonly string[] ZumFlug = { "wait 5", "click OK", "wait 1", "click Start game", "wait 1", "click Profile 1", "wait 9" };
+
+	static string Flug(string dir, params string[] zeilen)
+	{
+		return PlayerRun.Run(dir, ZumFlug.Concat(zeilen).SelectMany(z => z.Split('\n')).ToArray());
+	}
+
+	/// <summary>Prints where the object is: moves the marker z-FliegerStart (read only at the start) onto it.</summary>
+	static string Wo(string objekt) { return "place z-FliegerStart at " + objekt; }
+
+	/// <summary>The places Wo printed, in order.</summary>
+	static float[][] Orte(string output)
+	{
+		return Regex.Matches(output, @"Placed z-FliegerStart at \((-?[\d.]+), (-?[\d.]+), (-?[\d.]+)\)")
+			.Select(m => new[] { 1, 2, 3 }.Select(i => float.Parse(m.Groups[i].Value, CultureInfo.InvariantCulture)).ToArray()).ToArray();
+	}
+
+	/// <summary>The lines of a new profile (PlayerClass's file format, plain).</summary>
+	static readonly string[] NeuesProfil = {
+		"5000_0_0_", "0_1_2_", "0_0_0_0_", "1_0_0_0_", "0_0_0_0_", "100_100_100_100_", "100_100_100_100_", "100_100_100_100_",
+		"100_100_100_100_", "0_0_0_0_", "0_0_0_0_", "0_0_0_0_", "0_0_0_", "0_0_0_0_", "0_0_0_0_", "0_0_0_0_", "8_0_",
+		string.Concat(Enumerable.Repeat("0_", 20)), string.Concat(Enumerable.Repeat("25_", 20)) };
+
+	/// <summary>A new working directory whose first profile is a new one with the lines given as "number=values".</summary>
+	static string MitProfil(params string[] aenderungen)
+	{
+		string[] zeilen = (string[])NeuesProfil.Clone();
+		foreach (string a in aenderungen) zeilen[int.Parse(a.Split('=')[0])] = a.Split('=')[1];
+		string dir = PlayerRun.NewDir();
+		File.WriteAllLines(Path.Combine(dir, "Profil0.tva"), zeilen.Select(Hilfsfunktionen.Verschl));
+		return dir;
+	}
+
+	/// <summary>The first profile's lines as saved, plain.</summary>
+	static string[] Profil(string dir)
+	{
+		return File.ReadAllLines(Path.Combine(dir, "Profil0.tva")).Select(Hilfsfunktionen.Entschl).ToArray();
+	}
+
+	static string[] Schritte(string befehl, int anzahl) { return Enumerable.Repeat(befehl, anzahl).ToArray(); }
+
+	[Fact]
+	public void ThePilotGetsOutBesideThePlaneWalksAndGetsInOnlyWithinReach()
+	{
+		string output = Flug(PlayerRun.NewDir(), Wo("Lionceau/Tuer/Tuerblatt"), "button Action", "wait 1", Wo("Model_Pilot"),
+			Wo("Lionceau/Tuer/Tuerblatt"), Wo("UniStormCamera"), "show", "axis Vertical 1 6", "button Action", "wait 1", Wo("Model_Pilot"),
+			Wo("Lionceau/Tuer/Tuerblatt"), Wo("UniStormCamera"), "axis Vertical -1 6", "button Action", "wait 1", Wo("Lionceau/Tuer/Tuerblatt"),
+			Wo("Model_Pilot"), "show");
+		float[][] orte = Orte(output);
+		Assert.Equal(new[] { -0.8f, 1.3f, -249.5f }, orte[0]);
+		// out: on the runway beside the plane, the door open, the camera behind him
+		Assert.Equal(new[] { -2f, 0f, -249.5f }, orte[1]);
+		Assert.Equal(new[] { -1.4f, 0.8f, -249.5f }, orte[2]);
+		Assert.Equal(new[] { -2f, 3f, -254.5f }, orte[3]);
+		string[] bilder = output.Split("Placed z-FliegerStart at (-2.0, 3.0, -254.5)");
+		Assert.DoesNotContain("Speed", bilder[1].Split("Placed")[0]);
+		// 12 m away Action does nothing and the door shuts; the camera follows him
+		Assert.Equal(new[] { -2f, 0f, -237.5f }, orte[4]);
+		Assert.Equal(orte[0], orte[5]);
+		Assert.Equal(new[] { -2f, 3f, -242.5f }, orte[6]);
+		// back beside the plane he gets in, the door shuts and the flight view is back
+		Assert.Equal(orte[0], orte[7]);
+		Assert.Contains("No object: Model_Pilot", output);
+		Assert.Contains("Label \"Speed\"", output.Split("No object: Model_Pilot")[1]);
+		Assert.DoesNotContain("Script error", output);
+	}
+}
