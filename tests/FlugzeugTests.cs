@@ -75,4 +75,26 @@ public class FlugzeugTests
 		Assert.Contains("Label \"Speed\"", output.Split("No object: Model_Pilot")[1]);
 		Assert.DoesNotContain("Script error", output);
 	}
+
+	[Fact]
+	public void ThePlaneTakesOffClimbsTurnsAndLandsAndRaisesItsGearOnlyInTheAir()
+	{
+		string rad = "Lionceau/Fahrwerk1/Bein/Rad";
+		string output = Flug(PlayerRun.NewDir(), "button LandingGear", "wait 2", Wo(rad), "axis Throttle 1 4", "wait 8", "axis Pitch -1 1",
+			"wait 6", "show", "button LandingGear", "wait 2", Wo(rad), Wo("Lionceau"), "button LandingGear", "wait 2", Wo(rad), Wo("Lionceau"),
+			"axis Roll 1 0.5", "wait 3", "axis Roll -1 0.5", "wait 10", Wo("Lionceau"), "axis Throttle -1 4", "wait 40", "show",
+			"button Brake 25", "show");
+		float[][] orte = Orte(output);
+		Assert.Equal(new[] { -1.2f, 0.4f, -249.5f }, orte[0]);
+		string[] bilder = output.Split("Label \"Speed\"");
+		Assert.Matches("Label \"[1-9][0-9]*\" at 44,34", bilder[1]);
+		// up: the wheel swings to the leg's pivot, 1 m over the plane's floor; down again: 0.4 m
+		Assert.True(orte[1][1] - orte[2][1] > 0.8f && orte[3][1] - orte[4][1] < 0.6f);
+		// a bank to the right turns the plane off its runway's line to the right
+		Assert.True(orte[5][0] > 50f && orte[5][1] > 30f);
+		// landed with the throttle closed, then stopped by the brake, with no crash
+		Assert.Matches("Label \"[1-9][0-9]*\" at 2,34.*\n.*\n.*\n.*Label \"0\" at 44,34", bilder[2]);
+		Assert.Matches("Label \"0\" at 2,34.*\n.*\n.*\n.*Label \"0\" at 44,34", bilder[3]);
+		Assert.DoesNotContain("Crash", output);
+	}
 }
