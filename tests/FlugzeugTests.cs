@@ -97,4 +97,42 @@ public class FlugzeugTests
 		Assert.Matches("Label \"0\" at 2,34.*\n.*\n.*\n.*Label \"0\" at 44,34", bilder[3]);
 		Assert.DoesNotContain("Crash", output);
 	}
+
+	[Fact]
+	public void TheHangarSellsPaintsUpgradesAndRepairsAndTheProfileKeepsIt()
+	{
+		// 150.000 $, newspaper issue 10, the first plane's engine at 50 %
+		string dir = MitProfil("0=150000_0_0_", "5=50_100_100_100_", "12=10_0_0_");
+		string output = Flug(dir, "button Action", "wait 1", Wo("UniStormCamera"), "place Model_Pilot at HangarEingang", "wait 0.5",
+			"click UY 1200", "wait 0.1", "show", "click CB 34", "wait 0.1", "show", "click Buy", "wait 0.6", "click UY 1200", "wait 0.1", "show",
+			"click CB 34", "wait 0.6", "click Paint", "wait 0.6", "click Paint", "wait 0.1", "click cessnaFarben1", "wait 0.6", "click Upgrade",
+			"wait 0.1", "show", "click 8.000$", "wait 0.6", "click LO 55", "wait 0.1", "click Repair", "wait 0.1", "show", "click 2.000$",
+			"wait 0.1", "show", "key v", Wo("UniStormCamera"), Wo("Model_Pilot"));
+		string[] bilder = output.Split("Texture \"fensterKontoBG\"");
+		Assert.Contains("Label \"150.000 $\"", bilder[1]);
+		Assert.Contains("UY 1200\\n\\nBuy the previous plane first\\n\\nPrice:\\n200.000 $", bilder[1]);
+		Assert.Contains("CB 34\\n\\nAvailable for purchase\\n\\nPrice:\\n80.000 $", bilder[2]);
+		Assert.Contains("Button \"Buy\" at 371,150", bilder[2]);
+		Assert.Contains("UY 1200\\n\\nNot unlocked yet", bilder[3]);
+		Assert.Contains("Label \"70.000 $\"", bilder[3]);
+		// the engine, body and brakes upgrades of CB 34 at their first stage
+		Assert.Contains("Button \"8.000$\"", bilder[4]);
+		Assert.Contains("Button \"5.332$\"", bilder[4]);
+		Assert.Contains("Button \"4.000$\"", bilder[4]);
+		Assert.Contains("Label \"Engine: 50 %\"", bilder[5]);
+		Assert.Contains("Label \"62.000 $\"", bilder[5]);
+		Assert.Contains("Label \"Engine: 100 %\"", bilder[6]);
+		Assert.Contains("Button \"upgradeTextureMotorGrau\"", bilder[6]);
+		// V leaves: the camera is back where it was, the pilot outside
+		float[][] orte = Orte(output);
+		Assert.Equal(orte[0], orte[1]);
+		Assert.Equal(new[] { -24f, 0f, -250f }, orte[2]);
+		string[] profil = Profil(dir);
+		Assert.Equal("60000_0_0_", profil[0]);
+		Assert.Equal("1_1_0_0_", profil[3]);
+		Assert.Equal("0_1_0_0_", profil[4]);
+		Assert.Equal("100_100_100_100_", profil[5]);
+		Assert.Equal("0_1_0_0_", profil[9]);
+		Assert.Equal("10_1_1_", profil[12]);
+	}
 }

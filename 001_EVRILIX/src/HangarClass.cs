@@ -1204,10 +1204,8 @@ public class HangarClass : MonoBehaviour {
 		Camera.main.transform.rotation = hangarKameraPosition.rotation;
 	}
 	private void resetKamera(){
-		camOldPos = Camera.main.transform.position;
-		Camera.main.transform.position = hangarKameraPosition.position;
-		camOldRot = Camera.main.transform.rotation;
-		Camera.main.transform.rotation = hangarKameraPosition.rotation;
+		Camera.main.transform.position = camOldPos;
+		Camera.main.transform.rotation = camOldRot;
 		Camera.main.cullingMask = altLayer;
 	}
 	private void checkPlanePos(){
