@@ -135,4 +135,25 @@ public class FlugzeugTests
 		Assert.Equal("0_1_0_0_", profil[9]);
 		Assert.Equal("10_1_1_", profil[12]);
 	}
+
+	[Fact]
+	public void ThePlaneTakenFromTheHangarFliesWithItsConditionColourAndUpgrades()
+	{
+		// CB 34 owned, in colour 2, engine stage 2 (1.25 times 2600 RPM), engine at 60 % and rudder at 70 %
+		string dir = MitProfil("3=1_1_0_0_", "4=0_2_0_0_", "5=100_60_100_100_", "7=100_70_100_100_", "9=0_2_0_0_");
+		string output = Flug(dir, "button Action", "wait 1", "place Model_Pilot at HangarEingang", "wait 0.5", "click CB 34", "wait 0.6",
+			"click Paint", "wait 0.6", "click Paint", "wait 0.1", "show", "click Leave hangar", "wait 1", Wo("Cessna"), Wo("Lionceau"),
+			"place Model_Pilot at Cessna", "wait 0.1", "button Action", "wait 1", "axis NaviKat 1", "wait 0.2", "axis NaviKat 1", "wait 0.2",
+			"axis NaviKat 1", "wait 0.2", "show");
+		string[] bilder = output.Split("Placed Model_Pilot at (0.0, 0.0, -250.0)");
+		Assert.Matches("bildButtonHintergrundActive\" at 417,189.*\n.*Button \"cessnaFarben2\"", bilder[0]);
+		Assert.Contains("Label \"Engine level 2\"", bilder[0]);
+		float[][] orte = Orte(output);
+		Assert.Equal(new[] { 0f, 0f, -250f }, orte[0]);
+		Assert.Contains("No object: Lionceau", bilder[0]);
+		Assert.Contains("Label \"450/3250\"", bilder[1]);
+		// the PDA's plane page: engine, electrics, rudder
+		Assert.Matches("Label \"60 %\" at 27,522(.*\n){2}.*\"100 %\" at 71,522(.*\n){2}.*\"70 %\" at 115,522", bilder[1]);
+		Assert.Equal("5000_0_1_", Profil(dir)[0]);
+	}
 }
