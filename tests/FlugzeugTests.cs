@@ -156,4 +156,18 @@ public class FlugzeugTests
 		Assert.Matches("Label \"60 %\" at 27,522(.*\n){2}.*\"100 %\" at 71,522(.*\n){2}.*\"70 %\" at 115,522", bilder[1]);
 		Assert.Equal("5000_0_1_", Profil(dir)[0]);
 	}
+
+	[Fact]
+	public void FlyingWearsThePlaneAndItsConditionBringsFailuresThatEnd()
+	{
+		// electrics, rudder and body at 40 %: each of their checks (every 90 to 180 s) fails one time in four
+		string dir = MitProfil("6=40_100_100_100_", "7=40_100_100_100_", "8=40_100_100_100_");
+		string output = Flug(dir, new[] { "axis Throttle 1 4", "wait 8", "axis Pitch -1 1" }.Concat(Schritte("wait 4\nshow", 60)).ToArray());
+		string[][] paare = { new[] { "failed!\"", "The controls work again" }, new[] { "The engine is losing power!", "The engine has full power again" } };
+		Assert.Contains(paare, p => output.Contains(p[0]) && output.Substring(output.IndexOf(p[0])).Contains(p[1]));
+		Assert.DoesNotContain("Engine failure!", output);
+		string[] profil = Profil(dir);
+		int[] zustand = new[] { 5, 6, 7, 8 }.Select(z => int.Parse(profil[z].Split('_')[0])).ToArray();
+		Assert.True(zustand.Sum() < 220 && zustand[0] <= 100 && zustand.Skip(1).All(z => z <= 40));
+	}
 }

@@ -657,16 +657,16 @@ public class PlaneChanger : MonoBehaviour
         int chance=Random.Range(2,100);
         if(chance<eventWert){
             switch(eventWert){
-                case 3:
+                case 0:
                     ruderAusfall(-1,0.5f,1.5f);
                     break;
-                case 10:
+                case 5:
                     ruderAusfall(-1,2.5f,5f);
                     break;
-                case 20:
+                case 10:
                     ruderAusfall(-1,3.75f,6.25f);
                     break;
-                case 50:
+                case 25:
                     ruderAusfall(-1,5f,10f);
                     break;
             }
@@ -728,16 +728,16 @@ public class PlaneChanger : MonoBehaviour
         int chance=Random.Range(2,100);
         if(chance<eventWert){
                  switch(eventWert){
-                    case 3:
+                    case 0:
                         leistungsAbfall(5f,30f);
                         break;
-                    case 10:
+                    case 5:
                         leistungsAbfall(10f,60f);
                         break;
-                    case 20:
+                    case 10:
                         leistungsAbfall(15f,120f);
                         break;
-                    case 50:
+                    case 25:
                         leistungsAbfall(20f,180f);
                         break;
                 }
@@ -770,16 +770,16 @@ public class PlaneChanger : MonoBehaviour
             // Electrical failures always pass 3, so they always disable the rudder and never a
             // wing or the tail fin.
             switch(eventWert){
-                    case 3:
+                    case 0:
                         ruderAusfall(3,1f,3f);
                         break;
-                    case 10:
+                    case 5:
                         ruderAusfall(3,5f,10f);
                         break;
-                    case 20:
+                    case 10:
                         ruderAusfall(3,7.5f,12.5f);
                         break;
-                    case 50:
+                    case 25:
                         ruderAusfall(3,10f,20f);
                         break;
                 }
