@@ -170,4 +170,27 @@ public class FlugzeugTests
 		int[] zustand = new[] { 5, 6, 7, 8 }.Select(z => int.Parse(profil[z].Split('_')[0])).ToArray();
 		Assert.True(zustand.Sum() < 220 && zustand[0] <= 100 && zustand.Skip(1).All(z => z <= 40));
 	}
+
+	[Fact]
+	public void ACrashCostsTheSalvageAndDamageAndABirdStrikeCanGroundThePlaneAndEjectThePilot()
+	{
+		string absturz = MitProfil();
+		string output = Flug(absturz, "axis Throttle 1 4", "wait 8", "axis Pitch -1 1", "wait 6", "axis Roll 1 1.5", "axis Pitch 1 2", "wait 4", "show");
+		Assert.Contains("Label \"Crash! Salvage costs paid: 500 $\"", output);
+		string[] profil = Profil(absturz);
+		// 500 $ salvage and the mission's 500 $ penalty; one crash; the body takes 10 to 24 points
+		Assert.Equal("4000_0_0_", profil[0]);
+		Assert.EndsWith("_1_", profil[2]);
+		Assert.InRange(int.Parse(profil[8].Split('_')[0]), 76, 90);
+
+		// CB 34 with its body at 26 %, after the loading (the progress then stays at 110)
+		string vogel = MitProfil("0=5000_0_1_", "3=1_1_0_0_", "8=100_26_100_100_");
+		output = Flug(vogel, "wait 5", "place Vogel at Cessna", "wait 0.5", "show", "place Vogel 5000 600 5000", Wo("Model_Pilot"),
+			"button Action", "wait 1", Wo("Model_Pilot"));
+		Assert.Contains("Label \"The plane is unable to fly!\\nHave it repaired in the hangar.\"", output);
+		float[][] orte = Orte(output);
+		Assert.Equal(new[] { -2f, 0f, -249.5f }, orte[0]);
+		Assert.Equal(orte[0], orte[1]);
+		Assert.InRange(int.Parse(Profil(vogel)[8].Split('_')[1]), 22, 25);
+	}
 }

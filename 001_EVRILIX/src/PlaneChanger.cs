@@ -892,7 +892,7 @@ public class PlaneChanger : MonoBehaviour
                 }
             }
             // Ejection is evaluated only once start progress has reached 100.
-            if(SteuerScript.Startfortschritt==100){
+            if(SteuerScript.Startfortschritt>=100){
                 if(flieger[currentPlane].checkFlugunfaehigkeit()){
                     if(FlugGUI.amBoden){
                         // The first check after setPlane or resetRauswurf ejects an unflyable
