@@ -172,7 +172,7 @@ public class FlugzeugTests
 	}
 
 	[Fact]
-	public void ACrashCostsTheSalvageAndDamageAndABirdStrikeCanGroundThePlaneAndEjectThePilot()
+	public void ACrashCostsTheSalvageAndDamageAndABirdStrikeCanGroundThePlaneUntilRepaired()
 	{
 		string absturz = MitProfil();
 		string output = Flug(absturz, "axis Throttle 1 4", "wait 8", "axis Pitch -1 1", "wait 6", "axis Roll 1 1.5", "axis Pitch 1 2", "wait 4", "show");
@@ -186,11 +186,19 @@ public class FlugzeugTests
 		// CB 34 with its body at 26 %, after the loading (the progress then stays at 110)
 		string vogel = MitProfil("0=5000_0_1_", "3=1_1_0_0_", "8=100_26_100_100_");
 		output = Flug(vogel, "wait 5", "place Vogel at Cessna", "wait 0.5", "show", "place Vogel 5000 600 5000", Wo("Model_Pilot"),
-			"button Action", "wait 1", Wo("Model_Pilot"));
-		Assert.Contains("Label \"The plane is unable to fly!\\nHave it repaired in the hangar.\"", output);
+			"button Action", "wait 1", Wo("Model_Pilot"), "place Model_Pilot at HangarEingang", "wait 0.5", "key v", "wait 0.1", "show",
+			"click Repair", "wait 0.6", "click Repair", "wait 0.1", "click 447 211", "wait 0.1", "show", "click Leave hangar", "wait 1",
+			"place Model_Pilot at Cessna", "button Action", "wait 1", "show");
+		string[] bilder = output.Split("Texture \"fensterKontoBG\"");
+		Assert.Contains("Label \"The plane is unable to fly!\\nHave it repaired in the hangar.\"", bilder[0]);
 		float[][] orte = Orte(output);
 		Assert.Equal(new[] { -2f, 0f, -249.5f }, orte[0]);
 		Assert.Equal(orte[0], orte[1]);
-		Assert.InRange(int.Parse(Profil(vogel)[8].Split('_')[1]), 22, 25);
+		// the hangar lets the unflyable plane out only once repaired; then the pilot can board it
+		Assert.Contains("Label \"Unable to fly!\"", bilder[1]);
+		Assert.Contains("Button \"Leave hangar\" at 0,0 0x0", bilder[1]);
+		Assert.Contains("Label \"Body: 100 %\"", bilder[2]);
+		Assert.Contains("Label \"Speed\"", bilder[2].Split("Placed Model_Pilot")[1]);
+		Assert.Equal("100_100_100_100_", Profil(vogel)[8]);
 	}
 }
