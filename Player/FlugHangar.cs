@@ -34,13 +34,13 @@ public static partial class Scenes
 		ausgang.rotation = Quaternion.Euler(0f, 90f, 0f);
 		eingang.AddComponent<HangarEingang>().pilotenpunkt = ausgang;
 
+		Vector3[] beine = { new Vector3(0f, 1f, 2.8f), new Vector3(-1.2f, 1f, 0.5f), new Vector3(1.2f, 1f, 0.5f) };
 		for (int i = 0; i < 4; i++)
 		{
 			Transform t = flugzeuge[i].aircraft.transform;
 			hangar.flieger[i] = flugzeuge[i].aircraft;
 			hangar.flugzeugModelle[i] = Neu("Modell_" + t.name, hangar.drehscheibe, Vector3.zero);
 			FlugzeugClass klasse = t.GetComponent<FlugzeugClass>();
-			Vector3[] beine = { new Vector3(0f, 1f, 2.8f), new Vector3(-1.2f, 1f, 0.5f), new Vector3(1.2f, 1f, 0.5f) };
 			for (int b = 0; b < 3; b++) klasse.raeder[b] = Fahrwerk(t, b, beine[b]);
 			GameObject tuer = Neu("Tuer", t, new Vector3(-0.8f, 0.7f, 0.5f));
 			Neu("Tuerblatt", tuer.transform, new Vector3(0f, 0.6f, 0f));
