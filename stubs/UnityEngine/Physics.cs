@@ -254,9 +254,8 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in EngineLoop.Alive())
 			{
-				if (!go.activeInHierarchy) continue;
 				Rigidbody rb = go.GetComponent<Rigidbody>();
-				if (rb == null || rb.isKinematic) continue;
+				if (rb == null || rb.isKinematic || !go.activeInHierarchy) continue;
 				if (rb.useGravity) rb.velocity += gravity * dt;
 				if (rb.drag > 0) rb.velocity *= Math.Max(0f, 1f - rb.drag * dt);
 				Vector3 from = go.transform.position, to = from + rb.velocity * dt;
@@ -280,17 +279,22 @@ namespace UnityEngine
 		static void Triggers()
 		{
 			List<Collider> all = All();
-			// each collider's rigidbody and box, once per step
-			Rigidbody[] rb = new Rigidbody[all.Count];
-			Bounds[] box = new Bounds[all.Count];
-			for (int i = 0; i < all.Count; i++) { rb[i] = all[i].attachedRigidbody; box[i] = all[i].bounds; }
+			int n = all.Count;
+			Rigidbody[] rb = new Rigidbody[n];
+			bool[] moves = new bool[n];
+			Bounds[] box = new Bounds[n];
+			for (int i = 0; i < n; i++)
+			{
+				rb[i] = all[i].attachedRigidbody;
+				moves[i] = rb[i] != null || all[i] is CharacterController;
+				box[i] = all[i].bounds;
+			}
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
-			for (int i = 0; i < all.Count; i++)
-				for (int j = i + 1; j < all.Count; j++)
+			for (int i = 0; i < n; i++)
+				for (int j = i + 1; j < n; j++)
 				{
 					Collider a = all[i], b = all[j];
-					bool moves = rb[i] != null || a is CharacterController || rb[j] != null || b is CharacterController;
-					if (!(a.isTrigger || b.isTrigger) || !moves) continue;
+					if (!(a.isTrigger || b.isTrigger) || !(moves[i] || moves[j])) continue;
 					if (rb[i] != null && rb[i] == rb[j]) continue;
 					if (box[i].Intersects(box[j])) now.Add((a, b));
 				}

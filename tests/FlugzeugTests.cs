@@ -1,0 +1,204 @@
+// The plane, the pilot and the hangar in Flug: getting out and in, flying, the hangar, changing the
+// plane, wear and failures, crashes and bird strikes.
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+public class FlugzeugTests
+{
+	/// <summary>From the first start through the loading of Flug (9 s).</summary>
+	static readonly string[] ZumFlug = { "wait 5", "click OK", "wait 1", "click Start game", "wait 1", "click Profile 1", "wait 9" };
+
+	static string Flug(string dir, params string[] zeilen)
+	{
+		return PlayerRun.Run(dir, ZumFlug.Concat(zeilen).SelectMany(z => z.Split('\n')).ToArray());
+	}
+
+	/// <summary>Prints where the object is: moves the marker z-FliegerStart (read only at the start) onto it.</summary>
+	static string Wo(string objekt) { return "place z-FliegerStart at " + objekt; }
+
+	/// <summary>The places Wo printed, in order.</summary>
+	static float[][] Orte(string output)
+	{
+		return Regex.Matches(output, @"Placed z-FliegerStart at \((-?[\d.]+), (-?[\d.]+), (-?[\d.]+)\)")
+			.Select(m => new[] { 1, 2, 3 }.Select(i => float.Parse(m.Groups[i].Value, CultureInfo.InvariantCulture)).ToArray()).ToArray();
+	}
+
+	/// <summary>The lines of a new profile (PlayerClass's file format, plain).</summary>
+	static readonly string[] NeuesProfil = {
+		"5000_0_0_", "0_1_2_", "0_0_0_0_", "1_0_0_0_", "0_0_0_0_", "100_100_100_100_", "100_100_100_100_", "100_100_100_100_",
+		"100_100_100_100_", "0_0_0_0_", "0_0_0_0_", "0_0_0_0_", "0_0_0_", "0_0_0_0_", "0_0_0_0_", "0_0_0_0_", "8_0_",
+		string.Concat(Enumerable.Repeat("0_", 20)), string.Concat(Enumerable.Repeat("25_", 20)) };
+
+	/// <summary>A new working directory whose first profile is a new one with the lines given as "number=values".</summary>
+	static string MitProfil(params string[] aenderungen)
+	{
+		string[] zeilen = (string[])NeuesProfil.Clone();
+		foreach (string a in aenderungen) zeilen[int.Parse(a.Split('=')[0])] = a.Split('=')[1];
+		string dir = PlayerRun.NewDir();
+		File.WriteAllLines(Path.Combine(dir, "Profil0.tva"), zeilen.Select(Hilfsfunktionen.Verschl));
+		return dir;
+	}
+
+	/// <summary>The first profile's lines as saved, plain.</summary>
+	static string[] Profil(string dir)
+	{
+		return File.ReadAllLines(Path.Combine(dir, "Profil0.tva")).Select(Hilfsfunktionen.Entschl).ToArray();
+	}
+
+	static string[] Schritte(string befehl, int anzahl) { return Enumerable.Repeat(befehl, anzahl).ToArray(); }
+
+	[Fact]
+	public void ThePilotGetsOutBesideThePlaneWalksAndGetsInOnlyWithinReach()
+	{
+		string output = Flug(PlayerRun.NewDir(), Wo("Lionceau/Tuer/Tuerblatt"), "button Action", "wait 1", Wo("Model_Pilot"),
+			Wo("Lionceau/Tuer/Tuerblatt"), Wo("UniStormCamera"), "show", "axis Vertical 1 6", "button Action", "wait 1", Wo("Model_Pilot"),
+			Wo("Lionceau/Tuer/Tuerblatt"), Wo("UniStormCamera"), "axis Vertical -1 6", "button Action", "wait 1", Wo("Lionceau/Tuer/Tuerblatt"),
+			Wo("Model_Pilot"), "show");
+		float[][] orte = Orte(output);
+		Assert.Equal(new[] { -0.8f, 1.3f, -249.5f }, orte[0]);
+		// out: on the runway beside the plane, the door open, the camera behind him
+		Assert.Equal(new[] { -2f, 0f, -249.5f }, orte[1]);
+		Assert.Equal(new[] { -1.4f, 0.8f, -249.5f }, orte[2]);
+		Assert.Equal(new[] { -2f, 3f, -254.5f }, orte[3]);
+		string[] bilder = output.Split("Placed z-FliegerStart at (-2.0, 3.0, -254.5)");
+		Assert.DoesNotContain("Speed", bilder[1].Split("Placed")[0]);
+		// 12 m away Action does nothing and the door shuts; the camera follows him
+		Assert.Equal(new[] { -2f, 0f, -237.5f }, orte[4]);
+		Assert.Equal(orte[0], orte[5]);
+		Assert.Equal(new[] { -2f, 3f, -242.5f }, orte[6]);
+		// back beside the plane he gets in, the door shuts and the flight view is back
+		Assert.Equal(orte[0], orte[7]);
+		Assert.Contains("No object: Model_Pilot", output);
+		Assert.Contains("Label \"Speed\"", output.Split("No object: Model_Pilot")[1]);
+		Assert.DoesNotContain("Script error", output);
+	}
+
+	[Fact]
+	public void ThePlaneTakesOffClimbsTurnsAndLandsAndRaisesItsGearOnlyInTheAir()
+	{
+		string rad = "Lionceau/Fahrwerk1/Bein/Rad";
+		string output = Flug(PlayerRun.NewDir(), "button LandingGear", "wait 2", Wo(rad), "axis Throttle 1 4", "wait 8", "axis Pitch -1 1",
+			"wait 6", "show", "button LandingGear", "wait 2", Wo(rad), Wo("Lionceau"), "button LandingGear", "wait 2", Wo(rad), Wo("Lionceau"),
+			"axis Roll 1 0.5", "wait 3", "axis Roll -1 0.5", "wait 10", Wo("Lionceau"), "axis Throttle -1 4", "wait 40", "show",
+			"button Brake 25", "show");
+		float[][] orte = Orte(output);
+		Assert.Equal(new[] { -1.2f, 0.4f, -249.5f }, orte[0]);
+		string[] bilder = output.Split("Label \"Speed\"");
+		Assert.Matches("Label \"[1-9][0-9]*\" at 44,34", bilder[1]);
+		// up: the wheel swings to the leg's pivot, 1 m over the plane's floor; down again: 0.4 m
+		Assert.True(orte[1][1] - orte[2][1] > 0.8f && orte[3][1] - orte[4][1] < 0.6f);
+		// a bank to the right turns the plane off its runway's line to the right
+		Assert.True(orte[5][0] > 50f && orte[5][1] > 30f);
+		// landed with the throttle closed, then stopped by the brake, with no crash
+		Assert.Matches("Label \"[1-9][0-9]*\" at 2,34.*\n.*\n.*\n.*Label \"0\" at 44,34", bilder[2]);
+		Assert.Matches("Label \"0\" at 2,34.*\n.*\n.*\n.*Label \"0\" at 44,34", bilder[3]);
+		Assert.DoesNotContain("Crash", output);
+	}
+
+	[Fact]
+	public void TheHangarSellsPaintsUpgradesAndRepairsAndTheProfileKeepsIt()
+	{
+		// 150.000 $, newspaper issue 10, the first plane's engine at 50 %
+		string dir = MitProfil("0=150000_0_0_", "5=50_100_100_100_", "12=10_0_0_");
+		string output = Flug(dir, "button Action", "wait 1", Wo("UniStormCamera"), "place Model_Pilot at HangarEingang", "wait 0.5",
+			"click UY 1200", "wait 0.1", "show", "click CB 34", "wait 0.1", "show", "click Buy", "wait 0.6", "click UY 1200", "wait 0.1", "show",
+			"click CB 34", "wait 0.6", "click Paint", "wait 0.6", "click Paint", "wait 0.1", "click cessnaFarben1", "wait 0.6", "click Upgrade",
+			"wait 0.1", "show", "click 8.000$", "wait 0.6", "click LO 55", "wait 0.1", "click Repair", "wait 0.1", "show", "click 2.000$",
+			"wait 0.1", "show", "key v", Wo("UniStormCamera"), Wo("Model_Pilot"));
+		string[] bilder = output.Split("Texture \"fensterKontoBG\"");
+		Assert.Contains("Label \"150.000 $\"", bilder[1]);
+		Assert.Contains("UY 1200\\n\\nBuy the previous plane first\\n\\nPrice:\\n200.000 $", bilder[1]);
+		Assert.Contains("CB 34\\n\\nAvailable for purchase\\n\\nPrice:\\n80.000 $", bilder[2]);
+		Assert.Contains("Button \"Buy\" at 371,150", bilder[2]);
+		Assert.Contains("UY 1200\\n\\nNot unlocked yet", bilder[3]);
+		Assert.Contains("Label \"70.000 $\"", bilder[3]);
+		// the engine, body and brakes upgrades of CB 34 at their first stage
+		Assert.Contains("Button \"8.000$\"", bilder[4]);
+		Assert.Contains("Button \"5.332$\"", bilder[4]);
+		Assert.Contains("Button \"4.000$\"", bilder[4]);
+		Assert.Contains("Label \"Engine: 50 %\"", bilder[5]);
+		Assert.Contains("Label \"62.000 $\"", bilder[5]);
+		Assert.Contains("Label \"Engine: 100 %\"", bilder[6]);
+		Assert.Contains("Button \"upgradeTextureMotorGrau\"", bilder[6]);
+		// V leaves: the camera is back where it was, the pilot outside
+		float[][] orte = Orte(output);
+		Assert.Equal(orte[0], orte[1]);
+		Assert.Equal(new[] { -24f, 0f, -250f }, orte[2]);
+		string[] profil = Profil(dir);
+		Assert.Equal("60000_0_0_", profil[0]);
+		Assert.Equal("1_1_0_0_", profil[3]);
+		Assert.Equal("0_1_0_0_", profil[4]);
+		Assert.Equal("100_100_100_100_", profil[5]);
+		Assert.Equal("0_1_0_0_", profil[9]);
+		Assert.Equal("10_1_1_", profil[12]);
+	}
+
+	[Fact]
+	public void ThePlaneTakenFromTheHangarFliesWithItsConditionColourAndUpgrades()
+	{
+		// CB 34 owned, in colour 2, engine stage 2 (1.25 times 2600 RPM), engine at 60 % and rudder at 70 %
+		string dir = MitProfil("3=1_1_0_0_", "4=0_2_0_0_", "5=100_60_100_100_", "7=100_70_100_100_", "9=0_2_0_0_");
+		string output = Flug(dir, "button Action", "wait 1", "place Model_Pilot at HangarEingang", "wait 0.5", "click CB 34", "wait 0.6",
+			"click Paint", "wait 0.6", "click Paint", "wait 0.1", "show", "click Leave hangar", "wait 1", Wo("Cessna"), Wo("Lionceau"),
+			"place Model_Pilot at Cessna", "wait 0.1", "button Action", "wait 1", "axis NaviKat 1", "wait 0.2", "axis NaviKat 1", "wait 0.2",
+			"axis NaviKat 1", "wait 0.2", "show");
+		string[] bilder = output.Split("Placed Model_Pilot at (0.0, 0.0, -250.0)");
+		Assert.Matches("bildButtonHintergrundActive\" at 417,189.*\n.*Button \"cessnaFarben2\"", bilder[0]);
+		Assert.Contains("Label \"Engine level 2\"", bilder[0]);
+		float[][] orte = Orte(output);
+		Assert.Equal(new[] { 0f, 0f, -250f }, orte[0]);
+		Assert.Contains("No object: Lionceau", bilder[0]);
+		Assert.Contains("Label \"450/3250\"", bilder[1]);
+		// the PDA's plane page: engine, electrics, rudder
+		Assert.Matches("Label \"60 %\" at 27,522(.*\n){2}.*\"100 %\" at 71,522(.*\n){2}.*\"70 %\" at 115,522", bilder[1]);
+		Assert.Equal("5000_0_1_", Profil(dir)[0]);
+	}
+
+	[Fact]
+	public void FlyingWearsThePlaneAndItsConditionBringsFailuresThatEnd()
+	{
+		// electrics, rudder and body at 40 %: each of their checks (every 90 to 180 s) fails one time in four
+		string dir = MitProfil("6=40_100_100_100_", "7=40_100_100_100_", "8=40_100_100_100_");
+		string output = Flug(dir, new[] { "axis Throttle 1 4", "wait 8", "axis Pitch -1 1" }.Concat(Schritte("wait 4\nshow", 60)).ToArray());
+		string[][] paare = { new[] { "failed!\"", "The controls work again" }, new[] { "The engine is losing power!", "The engine has full power again" } };
+		Assert.Contains(paare, p => output.Contains(p[0]) && output.Substring(output.IndexOf(p[0])).Contains(p[1]));
+		Assert.DoesNotContain("Engine failure!", output);
+		string[] profil = Profil(dir);
+		int[] zustand = new[] { 5, 6, 7, 8 }.Select(z => int.Parse(profil[z].Split('_')[0])).ToArray();
+		Assert.True(zustand.Sum() < 220 && zustand[0] <= 100 && zustand.Skip(1).All(z => z <= 40));
+	}
+
+	[Fact]
+	public void ACrashCostsTheSalvageAndDamageAndABirdStrikeCanGroundThePlaneUntilRepaired()
+	{
+		string absturz = MitProfil();
+		string output = Flug(absturz, "axis Throttle 1 4", "wait 8", "axis Pitch -1 1", "wait 6", "axis Roll 1 1.5", "axis Pitch 1 2", "wait 4", "show");
+		Assert.Contains("Label \"Crash! Salvage costs paid: 500 $\"", output);
+		string[] profil = Profil(absturz);
+		// 500 $ salvage and the mission's 500 $ penalty; one crash; the body takes 10 to 24 points
+		Assert.Equal("4000_0_0_", profil[0]);
+		Assert.EndsWith("_1_", profil[2]);
+		Assert.InRange(int.Parse(profil[8].Split('_')[0]), 76, 90);
+
+		// CB 34 with its body at 26 %, after the loading (the progress then stays at 110)
+		string vogel = MitProfil("0=5000_0_1_", "3=1_1_0_0_", "8=100_26_100_100_");
+		output = Flug(vogel, "wait 5", "place Vogel at Cessna", "wait 0.5", "show", "place Vogel 5000 600 5000", Wo("Model_Pilot"),
+			"button Action", "wait 1", Wo("Model_Pilot"), "place Model_Pilot at HangarEingang", "wait 0.5", "key v", "wait 0.1", "show",
+			"click Repair", "wait 0.6", "click Repair", "wait 0.1", "click 447 211", "wait 0.1", "show", "click Leave hangar", "wait 1",
+			"place Model_Pilot at Cessna", "button Action", "wait 1", "show");
+		string[] bilder = output.Split("Texture \"fensterKontoBG\"");
+		Assert.Contains("Label \"The plane is unable to fly!\\nHave it repaired in the hangar.\"", bilder[0]);
+		float[][] orte = Orte(output);
+		Assert.Equal(new[] { -2f, 0f, -249.5f }, orte[0]);
+		Assert.Equal(orte[0], orte[1]);
+		// the hangar lets the unflyable plane out only once repaired; then the pilot can board it
+		Assert.Contains("Label \"Unable to fly!\"", bilder[1]);
+		Assert.Contains("Button \"Leave hangar\" at 0,0 0x0", bilder[1]);
+		Assert.Contains("Label \"Body: 100 %\"", bilder[2]);
+		Assert.Contains("Label \"Speed\"", bilder[2].Split("Placed Model_Pilot")[1]);
+		Assert.Equal("100_100_100_100_", Profil(vogel)[8]);
+	}
+}
