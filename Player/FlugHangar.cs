@@ -51,7 +51,9 @@ public static partial class Scenes
 
 		GameObject vogel = Neu("Vogel", null, new Vector3(5000f, 600f, 5000f));
 		vogel.tag = "Bird";
-		vogel.AddComponent<BoxCollider>().isTrigger = true;
+		BoxCollider vogelBox = vogel.AddComponent<BoxCollider>();
+		vogelBox.isTrigger = true;
+		vogelBox.size = new Vector3(2f, 2f, 2f);
 	}
 
 	/// <summary>
