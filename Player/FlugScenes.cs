@@ -169,7 +169,7 @@ public static partial class Scenes
 	{
 		GameObject go = Neu("Model_Pilot", null, new Vector3(-6f, 0.1f, -250f));
 		go.AddComponent<CharacterController>().center = new Vector3(0f, 1f, 0f);
-		go.AddComponent<Animator>();
+		go.AddComponent<Animator>().runtimeAnimatorController = PilotAnimation();
 		Transform spine2 = Kette(go.transform, "Reference", "Hips", "Spine", "Spine1", "Spine2");
 		Transform rechteHand = Kette(spine2, "RightShoulder", "RightArm", "RightForeArm", "RightHand");
 		Transform linkeHand = Kette(spine2, "LeftShoulder", "LeftArm", "LeftForeArm", "LeftHand");
@@ -234,9 +234,9 @@ public static partial class Scenes
 
 	/// <summary>
 	/// The mission markers: "MissionsZiel" and "Landehelfer_0".."_8" with their arrows, the walk
-	/// targets "Laufziel" (with every object LaufZielPfeilClass switches and the drop zone
-	/// "Abwurfzonenobjekt") and "FlugzeugLaufziel", "LaufzielMover" and "IndikatorObjekt" with its
-	/// fire.
+	/// targets "Laufziel" (under "LaufzielMover", which the missions move to the runway's walk
+	/// place; with every object LaufZielPfeilClass switches and the drop zone "Abwurfzonenobjekt")
+	/// and "FlugzeugLaufziel", and "IndikatorObjekt" with its fire.
 	/// </summary>
 	static void Missionsobjekte(LandebahnClass startbahn)
 	{
@@ -244,9 +244,10 @@ public static partial class Scenes
 		for (int i = 0; i < 9; i++)
 			startbahn.landeHelferObjekte[i] = Zielpfeil("Landehelfer_" + i, null, new Vector3(0f, 300f, 300f * (i + 1))).transform;
 
+		GameObject mover = new GameObject("LaufzielMover");
 		foreach (string name in new[] { "Laufziel", "FlugzeugLaufziel" })
 		{
-			GameObject go = Neu(name, null, Vector3.zero);
+			GameObject go = Neu(name, name == "Laufziel" ? mover.transform : null, Vector3.zero);
 			go.AddComponent<MeshRenderer>();
 			go.AddComponent<mapIndikator>();
 			LaufZielPfeilClass pfeil = go.AddComponent<LaufZielPfeilClass>();
@@ -262,8 +263,8 @@ public static partial class Scenes
 			}
 			foreach (FieldInfo f in typeof(LaufZielPfeilClass).GetFields(BindingFlags.Instance | BindingFlags.Public))
 				if (f.FieldType == typeof(GameObject) && f.GetValue(pfeil) == null) f.SetValue(pfeil, Neu(f.Name, go.transform, Vector3.zero));
+			if (name == "Laufziel") Missionsziele(pfeil);
 		}
-		new GameObject("LaufzielMover");
 
 		GameObject indikator = new GameObject("IndikatorObjekt");
 		FeuerHerd herd = indikator.AddComponent<FeuerHerd>();

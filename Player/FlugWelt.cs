@@ -19,7 +19,8 @@ public static partial class Scenes
 
 	/// <summary>
 	/// A runway along z: its surface at the object's position (the collider below it, hoehe deep),
-	/// the plane's place 250 before its middle and three places to walk to beside it.
+	/// the plane's place 250 before its middle and three places to walk to beside that, on the
+	/// runway 12, 16 and 20 m from it.
 	/// </summary>
 	static LandebahnClass Landebahn(string name, int nummer, Vector3 position, float hoehe)
 	{
@@ -32,7 +33,7 @@ public static partial class Scenes
 		bahn.hatZwischenpunkte = true;
 		bahn.flugzeugPositionator = Neu("Flugzeugplatz", go.transform, new Vector3(0f, 0f, -250f));
 		bahn.laufPositionen = new Transform[3];
-		for (int i = 0; i < 3; i++) bahn.laufPositionen[i] = Neu("Laufplatz" + i, go.transform, new Vector3(30f + 10f * i, 0f, -100f + 100f * i)).transform;
+		for (int i = 0; i < 3; i++) bahn.laufPositionen[i] = Neu("Laufplatz" + i, go.transform, new Vector3(12f + 4f * i, 0f, -250f)).transform;
 		return bahn;
 	}
 
@@ -80,7 +81,7 @@ public static partial class Scenes
 	/// The terrain: "Terrain1".."Terrain16", 8 km tiles tagged Terrain in a 4 by 4 grid from
 	/// -16 km to 16 km at height 0, each with its neighbours; "Terrains" with the culling (tiles
 	/// shown within 12 km, so all while the camera stays near the start) and three waters; and
-	/// "_Fauna".
+	/// "_Fauna" with the missions' animals.
 	/// </summary>
 	static void Terrain2()
 	{
@@ -109,7 +110,7 @@ public static partial class Scenes
 		}
 
 		faunaController fauna = new GameObject("_Fauna").AddComponent<faunaController>();
-		fauna.herdPrefabs = new herdController[0];
+		Missionstiere(fauna);
 		fauna.herdenObjekte = new herdController[0];
 		fauna.herdenZustand = new bool[0];
 		fauna.herdenTyp = new int[0];

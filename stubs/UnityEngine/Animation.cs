@@ -1,5 +1,6 @@
 // Engine stand-in (animation): Animation and Animator keep the current state and its length, and
-// the state's time moves on with the frames; nothing is posed.
+// the state's time moves on with the frames; an Animator's controller leads bool parameters to
+// states; nothing is posed.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -54,6 +55,12 @@ namespace UnityEngine
 		public float length { get { return 1f; } }
 	}
 
+	/// <summary>The animator's controller asset, plainly: the state each bool parameter leads to while it is true.</summary>
+	public class RuntimeAnimatorController : Object
+	{
+		public Dictionary<string, string> boolStates = new Dictionary<string, string>();
+	}
+
 	public class Animator : Behaviour
 	{
 		readonly Dictionary<string, float> m_Floats = new Dictionary<string, float>();
@@ -61,12 +68,19 @@ namespace UnityEngine
 		string m_State = "";
 		float m_Started;
 		public float speed = 1f;
+		public RuntimeAnimatorController runtimeAnimatorController;
 
 		public void Play(string state) { m_State = state; m_Started = Time.time; }
 		public void CrossFade(string state, float fade) { Play(state); }
 		public void SetFloat(string name, float v) { m_Floats[name] = v; }
 		public float GetFloat(string name) { return m_Floats.TryGetValue(name, out float v) ? v : 0f; }
-		public void SetBool(string name, bool v) { m_Bools[name] = v; }
+		/// <summary>A bool that changes plays the state its controller leads to while it is true, and the start state when it goes false.</summary>
+		public void SetBool(string name, bool v)
+		{
+			bool vorher = GetBool(name);
+			m_Bools[name] = v;
+			if (v != vorher && runtimeAnimatorController != null && runtimeAnimatorController.boolStates.TryGetValue(name, out string state)) Play(v ? state : "");
+		}
 		public bool GetBool(string name) { return m_Bools.TryGetValue(name, out bool v) && v; }
 		public void SetInteger(string name, int v) { m_Floats[name] = v; }
 		/// <summary>A trigger plays the state of the same name.</summary>

@@ -1,0 +1,137 @@
+// The six mission types from the Player's input: the profile's current mission starts in Flug, the
+// place command stands in for the flights between waypoints and runways, the pilot gets out with
+// Action, walks with the axes and acts; then the settlement.
+using System.IO;
+using System.Linq;
+using Xunit;
+
+public class MissionenTests
+{
+	/// <summary>Profile slot 1 with 5000 $ on mission nr (0..59), plane 0, clear weather at 8:00.</summary>
+	internal static void Profil(string dir, int nr)
+	{
+		string Z(params int[] w) => Hilfsfunktionen.Verschl(string.Concat(w.Select(x => x + "_")));
+		int[] vier = new int[4], voll = { 100, 100, 100, 100 };
+		File.WriteAllLines(Path.Combine(dir, "Profil0.tva"), new[] { Z(5000, nr, 0), Z(1, 2, 3), Z(vier), Z(1, 0, 0, 0), Z(vier),
+			Z(voll), Z(voll), Z(voll), Z(voll), Z(vier), Z(vier), Z(vier), Z(0, 0, 0), Z(vier), Z(vier), Z(vier), Z(8, 0), Z(new int[20]), Z(Enumerable.Repeat(25, 20).ToArray()) });
+	}
+
+	/// <summary>Runs mission nr from the first start: the lines follow once it has begun.</summary>
+	internal static string Mission(string dir, int nr, params string[] zeilen)
+	{
+		Profil(dir, nr);
+		return FlugTests.Flug(dir, new[] { "wait 10" }.Concat(zeilen).ToArray());
+	}
+
+	/// <summary>
+	/// The flight over n waypoints (each reached as the plane is put there) to a standstill at ziel:
+	/// out at a runway's plane place, home on the start runway's middle.
+	/// </summary>
+	internal static string[] Fliegen(int wegpunkte, string ziel)
+	{
+		return Enumerable.Range(0, wegpunkte).SelectMany(i => new[] { "place Lionceau at Landehelfer_" + i, "wait 0.2" })
+			.Concat(new[] { "place Lionceau at " + ziel, "wait 1" }).ToArray();
+	}
+
+	/// <summary>Gets out, turns right and walks (2 m/s) to the walk place metres away; back is the way to the plane and in.</summary>
+	static readonly string[] Hin = { "button Action", "wait 1", "axis Horizontal 1 0.75" };
+	static readonly string[] Zurueck = { "axis Horizontal 1 1.5", "axis Vertical 1 10.5", "button Action", "wait 7" };
+
+	static string[] Schritte(params object[] teile)
+	{
+		return teile.SelectMany(t => t is string s ? new[] { s } : (System.Collections.Generic.IEnumerable<string>)t).ToArray();
+	}
+
+	/// <summary>Each text is found after the one before.</summary>
+	static void Nacheinander(string output, params string[] texte)
+	{
+		int ab = 0;
+		foreach (string text in texte)
+		{
+			int i = output.IndexOf(text, ab);
+			Assert.True(i >= 0, "Not found after the one before: " + text);
+			ab = i + text.Length;
+		}
+	}
+
+	[Fact]
+	public void ZielflugLandsUnloadsWithFireAndFliesHome()
+	{
+		string output = Mission(PlayerRun.NewDir(), 0, Schritte(Fliegen(3, "Buschbahn_1/Flugzeugplatz"), "show", "button Fire1", "show", "wait 7", "show",
+			Fliegen(3, "startbahn_O"), "show", "wait 3", "show"));
+		Nacheinander(output, "Label \"Unload the cargo.\\nFire button: finish the job\"", "Label \"Done! Fly back to the home strip.\"",
+			"Label \"Waypoint 1\"", "Label \"Mission successful!\"", "Label \"Cargo delivered!\"", "Button \"OK\"");
+		Assert.DoesNotContain("Script error", output);
+	}
+
+	[Fact]
+	public void WinkenLandsWalksToTheResearcherWavesAndFliesHome()
+	{
+		string output = Mission(PlayerRun.NewDir(), 2, Schritte(Fliegen(7, "Buschbahn_3/Flugzeugplatz"), "show", Hin, "show", "axis Vertical 1 10.5", "wait 0.5", "show",
+			"button Action", "wait 0.5", "show", Zurueck, "show", Fliegen(7, "startbahn_O"), "wait 3", "show"));
+		Nacheinander(output, "Label \"Get out of the plane.\"", "Label \"Walk to target: 22 m\"", "Label \"There is the researcher! \\nAction button: wave to him\"",
+			"Label \"Walk to target: 1 m\"", "Label \"Back to the plane!\"", "Label \"Distance to plane: 19 m\"", "Label \"Return flight: waypoint 1\"",
+			"Label \"Well done!\"", "Button \"OK\"");
+		Assert.DoesNotContain("Script error", output);
+	}
+
+	[Fact]
+	public void AbwurfDropsThePackageInTheZoneLandsAndFliesHome()
+	{
+		string output = Mission(PlayerRun.NewDir(), 1, Schritte(Fliegen(2, "Buschbahn_2/Flugzeugplatz").Take(4), "place Lionceau at Abwurfzonenobjekt", "wait 0.2", "show",
+			"button Action", "wait 0.2", "show", Fliegen(5, "Buschbahn_2/Flugzeugplatz").Skip(4), "show", "button Fire1", "wait 7",
+			"place LaufzielMover/Laufziel/abwurfObjekt at LaufzielMover/Laufziel/abwurfObjekt", Fliegen(5, "startbahn_O"), "wait 3", "show"));
+		Nacheinander(output, "Label \"In the drop zone: drop now!\"", "Label \"The package dropped!\"",
+			"Label \"Fire button: finish the job\"", "Label \"The package arrived!\"", "Button \"OK\"");
+		// the package fell to the ground
+		Assert.Matches(@"Placed LaufzielMover/Laufziel/abwurfObjekt at \([-0-9.]+, 0\.5, ", output);
+		Assert.DoesNotContain("Script error", output);
+	}
+
+	[Fact]
+	public void WaldbrandPutsTheFireOutWithWaterLandsAndFliesHome()
+	{
+		string[] abwurf = { "place Lionceau at Abwurfzonenobjekt", "wait 0.2", "button Action", "wait 0.2", "show", "wait 5" };
+		string output = Mission(PlayerRun.NewDir(), 3, Schritte(Fliegen(3, "Buschbahn_4/Flugzeugplatz").Take(6), abwurf, abwurf, abwurf, Fliegen(5, "Buschbahn_4/Flugzeugplatz").Skip(6),
+			"show", "button Fire1", "wait 7", Fliegen(5, "startbahn_O"), "wait 3", "show"));
+		Nacheinander(output, "Label \"Good drop! The fire is still burning.\"", "Fire strength: 20\"", "Fire strength: 1\"", "Label \"The fire is out!\"", "Label \"Fire button: finish the job\"", "Label \"The fire is out!\"", "Button \"OK\"");
+		Assert.DoesNotContain("Script error", output);
+	}
+
+	[Fact]
+	public void HeilungWalksToTheInjuredHealsUntilTheGaugeIsEmptyAndFliesHome()
+	{
+		string output = Mission(PlayerRun.NewDir(), 5, Schritte(Fliegen(5, "Buschbahn_6/Flugzeugplatz"), Hin, "axis Vertical 1 10.5", "wait 0.5", "show",
+			"button Action", "wait 0.5", "show", "button Action", "wait 0.5", "button Action", "wait 0.5", "show", Zurueck, Fliegen(5, "startbahn_O"), "wait 3", "show"));
+		Nacheinander(output, "Label \"Here are the injured. \\nAction button: treat the injured\"", "Label \"Injury: 60%\"", "Label \"Injury: 40%\"",
+			"Label \"The injured have been treated.\\n\\nWalk back to the plane.\"", "Label \"The patient is safe!\"", "Button \"OK\"");
+		Assert.DoesNotContain("Script error", output);
+	}
+
+	/// <summary>
+	/// Draws the camera or the rifle at the walk place, raises the sight onto the animals 40 m on,
+	/// shoots and puts it away (the pilot then faces 17 degrees right of them).
+	/// </summary>
+	static readonly string[] Zielen = { "button Action", "wait 3", "show", "axis Vertical 1 0.37", "button Fire1", "wait 1", "show", "button Action", "wait 0.5" };
+
+	[Fact]
+	public void FotoWalksToThePointAimsAtTheHerdAndTakesThePicture()
+	{
+		string output = Mission(PlayerRun.NewDir(), 6, Schritte(Fliegen(7, "Buschbahn_7/Flugzeugplatz"), Hin, "axis Vertical 1 10.5", "wait 0.5", "show",
+			Zielen, Zurueck, Fliegen(7, "startbahn_O"), "wait 3", "show"));
+		Nacheinander(output, "Label \"The animals are in sight. \\nAction button: take out the camera\"", "Photos left: 4", "Texture \"photoSight\" at 368,236",
+			"Label \"Animals in sight. Fire button: take a photo\\nPhotos left: 4\"", "Texture \"photoSight\" at 368,92", "Label \"Great photo!\\nBack to the plane!\"",
+			"Label \"Great photo!\"", "Button \"OK\"");
+		Assert.DoesNotContain("Script error", output);
+	}
+
+	[Fact]
+	public void SchussShootsTheLionAtTheSpawnPointAndFliesHome()
+	{
+		string output = Mission(PlayerRun.NewDir(), 15, Schritte(Fliegen(0, "Landebahn_2/Flugzeugplatz"), Hin, "axis Vertical 1 10.5", "wait 0.5", "show",
+			Zielen, Zurueck, Fliegen(0, "startbahn_O"), "wait 3", "show"));
+		Nacheinander(output, "Label \"Careful, dangerous animal! \\nAction button: draw the rifle\"", "Texture \"gunSight\" at 368,236",
+			"Label \"Careful! Fire button: shoot\\nShots left: 4\"", "Label \"Good shot!\\nBack to the plane!\"", "Label \"Good shot!\"", "Button \"OK\"");
+		Assert.DoesNotContain("Script error", output);
+	}
+}
