@@ -1,26 +1,40 @@
 // The six mission types from the Player's input: the profile's current mission starts in Flug, the
 // place command stands in for the flights between waypoints and runways, the pilot gets out with
 // Action, walks with the axes and acts; then the settlement.
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Xunit;
 
 public class MissionenTests
 {
-	/// <summary>Profile slot 1 with 5000 $ on mission nr (0..59), plane 0, clear weather at 8:00.</summary>
-	internal static void Profil(string dir, int nr)
+	/// <summary>Profile slot 1 with the money on mission nr (0..59), plane 0, newspaper issue meldung, clear weather at 8:00.</summary>
+	internal static void Profil(string dir, int nr, int geld = 5000, int meldung = 0)
 	{
 		string Z(params int[] w) => Hilfsfunktionen.Verschl(string.Concat(w.Select(x => x + "_")));
 		int[] vier = new int[4], voll = { 100, 100, 100, 100 };
-		File.WriteAllLines(Path.Combine(dir, "Profil0.tva"), new[] { Z(5000, nr, 0), Z(1, 2, 3), Z(vier), Z(1, 0, 0, 0), Z(vier),
-			Z(voll), Z(voll), Z(voll), Z(voll), Z(vier), Z(vier), Z(vier), Z(0, 0, 0), Z(vier), Z(vier), Z(vier), Z(8, 0), Z(new int[20]), Z(Enumerable.Repeat(25, 20).ToArray()) });
+		File.WriteAllLines(Path.Combine(dir, "Profil0.tva"), new[] { Z(geld, nr, 0), Z(1, 2, 3), Z(vier), Z(1, 0, 0, 0), Z(vier),
+			Z(voll), Z(voll), Z(voll), Z(voll), Z(vier), Z(vier), Z(vier), Z(meldung, 0, 0), Z(vier), Z(vier), Z(vier), Z(8, 0), Z(new int[20]), Z(Enumerable.Repeat(25, 20).ToArray()) });
+	}
+
+	/// <summary>Line zeile of the profile, decoded.</summary>
+	static string Gespeichert(string dir, int zeile)
+	{
+		return Hilfsfunktionen.Entschl(File.ReadAllLines(Path.Combine(dir, "Profil0.tva"))[zeile]);
+	}
+
+	/// <summary>From the first start into Flug on the profile in dir; the script's lines follow once the mission has begun.</summary>
+	static string Spielen(string dir, Func<Func<string>, IEnumerable<string>> skript)
+	{
+		return PlayerRun.Run(dir, ausgabe => FlugTests.ZumFlug.Concat(new[] { "wait 10" }).Concat(skript(ausgabe)));
 	}
 
 	/// <summary>Runs mission nr from the first start: the lines follow once it has begun.</summary>
 	internal static string Mission(string dir, int nr, params string[] zeilen)
 	{
 		Profil(dir, nr);
-		return FlugTests.Flug(dir, new[] { "wait 10" }.Concat(zeilen).ToArray());
+		return Spielen(dir, ausgabe => zeilen);
 	}
 
 	/// <summary>
@@ -133,5 +147,51 @@ public class MissionenTests
 		Nacheinander(output, "Label \"Careful, dangerous animal! \\nAction button: draw the rifle\"", "Texture \"gunSight\" at 368,236",
 			"Label \"Careful! Fire button: shoot\\nShots left: 4\"", "Label \"Good shot!\\nBack to the plane!\"", "Label \"Good shot!\"", "Button \"OK\"");
 		Assert.DoesNotContain("Script error", output);
+	}
+
+	/// <summary>A crash: the plane put into the ground beside the runways.</summary>
+	static readonly string[] Absturz = { "place Lionceau 500 -1 -2000", "wait 1", "show" };
+	/// <summary>From a mission's end to the choice: OK on the message box and on the newspaper.</summary>
+	static readonly string[] ZurWahl = { "click OK", "wait 0.5", "click OK", "wait 0.5" };
+
+	/// <summary>
+	/// At the choice: starts the first offer of the type; if none of the three is, starts the
+	/// third, crashes it and looks at the next three.
+	/// </summary>
+	static IEnumerable<string> Waehlen(Func<string> ausgabe, string typ)
+	{
+		while (true)
+		{
+			for (int k = 1; k <= 3; k++)
+			{
+				int ab = ausgabe().Length;
+				foreach (string zeile in new[] { "click Offer " + k, "wait 0.1", "show" }) yield return zeile;
+				if (ausgabe().Substring(ab).Contains("Label \"Type: " + typ + "\"")) { yield return "click Start"; yield break; }
+			}
+			foreach (string zeile in Schritte("click Start", "wait 10", Absturz, ZurWahl)) yield return zeile;
+		}
+	}
+
+	[Fact]
+	public void CrashFailsWithTheSalvageCostPaidOrNotAndThePenalty()
+	{
+		foreach (int geld in new[] { 5000, 300 })
+		{
+			string dir = PlayerRun.NewDir();
+			Profil(dir, 0, geld);
+			string output = Spielen(dir, ausgabe => Schritte(Fliegen(1, "Buschbahn_1/Flugzeugplatz").Take(2), Absturz));
+			Assert.Contains(geld == 5000 ? "Label \"Crash! Salvage costs paid: 500 $\"" : "Label \"Crash! Salvage costs: 300 $ - not fully paid!\"", output);
+			Assert.Equal(geld == 5000 ? "4000_0_0_" : "0_0_0_", Gespeichert(dir, 0));
+			Assert.Equal("1_0_1_1_", Gespeichert(dir, 2));
+		}
+	}
+
+	[Fact]
+	public void TimeRunningOutFailsWithItsMessage()
+	{
+		string dir = PlayerRun.NewDir();
+		string output = Mission(dir, 58, "show", "wait 52", "show");
+		Nacheinander(output, "Label \"Express cargo to Bush strip 11\"", "Label \"Time left: 51\"", "Label \"Time is up!\"", "Button \"OK\"");
+		Assert.Equal("4016_58_0_", Gespeichert(dir, 0));
 	}
 }

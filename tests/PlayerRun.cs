@@ -1,6 +1,7 @@
 // Runs the Player on a script, as a fresh start of the program: the game's assemblies are loaded
 // anew (so their static state starts afresh) and the working directory is the test's own.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Loader;
@@ -32,6 +33,23 @@ public static class PlayerRun
 	/// <summary>Starts the Player in dir, runs the script's lines and returns all it printed.</summary>
 	public static string Run(string dir, params string[] lines)
 	{
+		return Run(dir, ausgabe => lines);
+	}
+
+	/// <summary>The lines of a script, taken one by one as the Player reads them.</summary>
+	class Zeilen : TextReader
+	{
+		readonly IEnumerator<string> m_Zeilen;
+		public Zeilen(IEnumerable<string> zeilen) { m_Zeilen = zeilen.GetEnumerator(); }
+		public override string ReadLine() { return m_Zeilen.MoveNext() ? m_Zeilen.Current : null; }
+	}
+
+	/// <summary>
+	/// Starts the Player in dir and runs the lines the script gives; the script is handed what was
+	/// printed so far, so it can take its next lines by what the game showed.
+	/// </summary>
+	public static string Run(string dir, Func<Func<string>, IEnumerable<string>> skript)
+	{
 		string before = Directory.GetCurrentDirectory();
 		Directory.SetCurrentDirectory(dir);
 		StringWriter output = new StringWriter();
@@ -41,7 +59,7 @@ public static class PlayerRun
 			Type runner = context.LoadFromAssemblyName(new AssemblyName("Player")).GetType("Runner");
 			object r = Activator.CreateInstance(runner, output);
 			runner.GetMethod("Start").Invoke(r, null);
-			runner.GetMethod("Run").Invoke(r, new object[] { new StringReader(string.Join("\n", lines)) });
+			runner.GetMethod("Run").Invoke(r, new object[] { new Zeilen(skript(() => output.ToString())) });
 		}
 		finally
 		{
