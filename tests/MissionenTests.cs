@@ -194,4 +194,17 @@ public class MissionenTests
 		Nacheinander(output, "Label \"Express cargo to Bush strip 11\"", "Label \"Time left: 51\"", "Label \"Time is up!\"", "Button \"OK\"");
 		Assert.Equal("4016_58_0_", Gespeichert(dir, 0));
 	}
+
+	/// <summary>The fire of mission 51 starts at 90 and grows by one a second.</summary>
+	[Fact]
+	public void AFireGrowingToItsMaximumFailsAndTheNextFireMissionStillBurnsLow()
+	{
+		string dir = PlayerRun.NewDir();
+		Profil(dir, 51);
+		string output = Spielen(dir, ausgabe => Schritte("show", "wait 9", "show", ZurWahl).Concat(Waehlen(ausgabe, "Firefighting")).Concat(new[] { "wait 2", "show" }));
+		Nacheinander(output, "Label \"Big fire near Bush strip 4\"", "Label \"The fire got out of control!\"", "Label \"Type: Firefighting\"");
+		string danach = output.Substring(output.LastIndexOf("Label \"Choose a mission\""));
+		Assert.DoesNotContain("out of control", danach);
+		Assert.Matches("Fire strength: [1-8][0-9]\"", danach);
+	}
 }

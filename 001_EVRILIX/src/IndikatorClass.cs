@@ -56,9 +56,8 @@ public class IndikatorClass : MonoBehaviour {
 		{
 			keinUpdate=true;	
 		}
-		// abgebrannt is not reset here, so a gauge that burned out keeps reporting status 1 after
-		// reinitialising.
 		this.geheilt=false;
+		this.abgebrannt=false;
 		this.isReady=true;
 	}
 	
