@@ -207,4 +207,15 @@ public class MissionenTests
 		Assert.DoesNotContain("out of control", danach);
 		Assert.Matches("Fire strength: [1-8][0-9]\"", danach);
 	}
+
+	[Fact]
+	public void AMissionWithoutWaypointsLeavesTheNextOfItsTypeWithTheirs()
+	{
+		string dir = PlayerRun.NewDir();
+		Profil(dir, 59);
+		string output = Spielen(dir, ausgabe => Schritte("show", "wait 2", Absturz, ZurWahl).Concat(Waehlen(ausgabe, "Transport flight")).Concat(new[] { "wait 2", "show" }));
+		string vorher = output.Substring(0, output.IndexOf("Label \"Crash!"));
+		Assert.Contains("Label \"Fly to the runway and land there.\" at 33,464", vorher);
+		Assert.Contains("Label \"Waypoint 1\" at 33,464", output.Substring(output.LastIndexOf("Label \"Choose a mission\"")));
+	}
 }

@@ -91,9 +91,15 @@ public class MissionStateMachine : MonoBehaviour
 		crashmelder = neuerCrashmelder;
 	}
 
+	/// <summary>
+	/// Each mission's setup begins here. The machine may be the last mission's of its type, so
+	/// what that one's setup switched on is cleared before this one's sets it again.
+	/// </summary>
 	public void setStartObject(GameObject neuesStartobject)
 	{
 		startPunkt = neuesStartobject;
+		ohneZwischenpunkte = false;
+		hangarSchutz = false;
 	}
 
 	public void setStartbahn(LandebahnClass neueStartbahn)
