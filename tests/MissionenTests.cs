@@ -9,19 +9,22 @@ using Xunit;
 
 public class MissionenTests
 {
-	/// <summary>Profile slot 1 with the money on mission nr (0..59), plane 0, newspaper issue meldung, clear weather at 8:00.</summary>
-	internal static void Profil(string dir, int nr, int geld = 5000, int meldung = 0)
+	/// <summary>
+	/// Profile slot 1 with the money on mission nr (0..59), plane flugzeug (0 or 1, both owned),
+	/// newspaper issue meldung with the money earned by plane, clear weather at 8:00.
+	/// </summary>
+	internal static void Profil(string dir, int nr, int geld = 5000, int meldung = 0, int flugzeug = 0, int[] verdient = null)
 	{
 		string Z(params int[] w) => Hilfsfunktionen.Verschl(string.Concat(w.Select(x => x + "_")));
 		int[] vier = new int[4], voll = { 100, 100, 100, 100 };
-		File.WriteAllLines(Path.Combine(dir, "Profil0.tva"), new[] { Z(geld, nr, 0), Z(1, 2, 3), Z(vier), Z(1, 0, 0, 0), Z(vier),
-			Z(voll), Z(voll), Z(voll), Z(voll), Z(vier), Z(vier), Z(vier), Z(meldung, 0, 0), Z(vier), Z(vier), Z(vier), Z(8, 0), Z(new int[20]), Z(Enumerable.Repeat(25, 20).ToArray()) });
+		File.WriteAllLines(Path.Combine(dir, "Profil0.tva"), new[] { Z(geld, nr, flugzeug), Z(1, 2, 3), Z(vier), Z(1, 1, 0, 0), Z(vier),
+			Z(voll), Z(voll), Z(voll), Z(voll), Z(vier), Z(vier), Z(vier), Z(meldung, 0, 0), Z(vier), Z(verdient ?? vier), Z(vier), Z(8, 0), Z(new int[20]), Z(Enumerable.Repeat(25, 20).ToArray()) });
 	}
 
-	/// <summary>Line zeile of the profile, decoded.</summary>
-	static string Gespeichert(string dir, int zeile)
+	/// <summary>Line zeile of an encoded file, decoded: the profile or the achievements.</summary>
+	static string Gespeichert(string dir, int zeile, string datei = "Profil0.tva")
 	{
-		return Hilfsfunktionen.Entschl(File.ReadAllLines(Path.Combine(dir, "Profil0.tva"))[zeile]);
+		return Hilfsfunktionen.Entschl(File.ReadAllLines(Path.Combine(dir, datei))[zeile]);
 	}
 
 	/// <summary>From the first start into Flug on the profile in dir; the script's lines follow once the mission has begun.</summary>
@@ -41,10 +44,10 @@ public class MissionenTests
 	/// The flight over n waypoints (each reached as the plane is put there) to a standstill at ziel:
 	/// out at a runway's plane place, home on the start runway's middle.
 	/// </summary>
-	internal static string[] Fliegen(int wegpunkte, string ziel)
+	internal static string[] Fliegen(int wegpunkte, string ziel, string flugzeug = "Lionceau")
 	{
-		return Enumerable.Range(0, wegpunkte).SelectMany(i => new[] { "place Lionceau at Landehelfer_" + i, "wait 0.2" })
-			.Concat(new[] { "place Lionceau at " + ziel, "wait 1" }).ToArray();
+		return Enumerable.Range(0, wegpunkte).SelectMany(i => new[] { "place " + flugzeug + " at Landehelfer_" + i, "wait 0.2" })
+			.Concat(new[] { "place " + flugzeug + " at " + ziel, "wait 1" }).ToArray();
 	}
 
 	/// <summary>Gets out, turns right and walks (2 m/s) to the walk place metres away; back is the way to the plane and in.</summary>
@@ -217,5 +220,31 @@ public class MissionenTests
 		string vorher = output.Substring(0, output.IndexOf("Label \"Crash!"));
 		Assert.Contains("Label \"Fly to the runway and land there.\" at 33,464", vorher);
 		Assert.Contains("Label \"Waypoint 1\" at 33,464", output.Substring(output.LastIndexOf("Label \"Choose a mission\"")));
+	}
+
+	/// <summary>
+	/// A Zielflug with the Cessna (a tenth more of pay and penalty) while the newspaper asks for
+	/// 40,000 $ earned with the Lionceau (issue 50), then the choice of the next mission.
+	/// </summary>
+	[Fact]
+	public void SuccessPaysWithThePlanesBonusCountsAchievementsAndNewspaperAndThePickedOfferStarts()
+	{
+		string dir = PlayerRun.NewDir();
+		Profil(dir, 0, meldung: 50, flugzeug: 1, verdient: new[] { 2000, 0, 0, 7000 });
+		string output = Spielen(dir, ausgabe => Schritte(Fliegen(3, "Buschbahn_1/Flugzeugplatz", "Cessna"), "button Fire1", "wait 7",
+			Fliegen(3, "startbahn_O", "Cessna"), "wait 3", "show", "click OK", "wait 0.5", "show", "click OK", "wait 0.5", "click Offer 2", "wait 0.1", "show",
+			"click Start", "wait 1", "show"));
+		string[] teile = output.Split("Label \"Choose a mission\"");
+		Nacheinander(teile[0], "Label \"Cargo delivered!\"", "Button \"OK\" at 346,183", "Texture \"BoxZeitung\"", "Label \"Pilots' union\"",
+			"Label \"2.000 $ of 40,000 $ with the LO 55\"", "Button \"OK\" at 342,472", "Texture \"PDAbig\"", "Button \"Offer 1\"", "Button \"Offer 2\"", "Button \"Offer 3\"");
+		Assert.Equal("6650_", Gespeichert(dir, 0).Substring(0, 5));
+		Assert.Equal("1_1_0_", Gespeichert(dir, 2).Substring(0, 6));
+		Assert.Equal("50_0_0_", Gespeichert(dir, 12));
+		Assert.Equal("2000_1650_0_7000_", Gespeichert(dir, 14));
+		foreach (int zeile in new[] { 0, 2, 8 }) Assert.Equal("1_1_0_", Gespeichert(dir, zeile, "BuschpilotA.tva"));
+		Assert.Equal("0_1_", Gespeichert(dir, 18, "BuschpilotA.tva"));
+
+		string name = System.Text.RegularExpressions.Regex.Match(teile[teile.Length - 2], "Label \"Name: ([^\"]*)\"").Groups[1].Value;
+		Assert.Contains("Label \"" + name + "\" at 8,434", teile[teile.Length - 1]);
 	}
 }

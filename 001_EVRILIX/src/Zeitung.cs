@@ -829,8 +829,7 @@ public class Zeitung : MonoBehaviour {
                 return getTotalCount(FluegeohneCrash) + " " + BP_Sprache.Text(567);
 
             case 50:
-                // Shows the money of aircraft 3 while the issue 50 task tests aircraft 0.
-                return Hilfsfunktionen.FormatGTZ(Geldverdient[3], 0, false) + " " + BP_Sprache.Text(568);
+                return Hilfsfunktionen.FormatGTZ(Geldverdient[0], 0, false) + " " + BP_Sprache.Text(568);
 
             case 51:
                 return getTotalCount(MissionErf) + " " + BP_Sprache.Text(517);
