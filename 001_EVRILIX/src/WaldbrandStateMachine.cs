@@ -470,9 +470,9 @@ public class WaldbrandStateMachine : MissionStateMachine {
 			break;
 			
 		case 4:
-			missionsHinweis = BP_Sprache.Text(89);
+			missionsHinweis = BP_Sprache.Text(96);
 						
-			showDauerMessage(BP_Sprache.Text(89));
+			showDauerMessage(BP_Sprache.Text(96));
 			
 			missionsController.starteAussteigMeldung(2);		
 			break;
