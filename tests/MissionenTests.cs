@@ -249,4 +249,14 @@ public class MissionenTests
 		string name = System.Text.RegularExpressions.Regex.Match(teile[teile.Length - 2], "Label \"Name: ([^\"]*)\"").Groups[1].Value;
 		Assert.Contains("Label \"" + name + "\" at 8,434", teile[teile.Length - 1]);
 	}
+
+	[Fact]
+	public void TheWalkTargetOfWinkenAndHeilungIsOnThePdaMapFromTheStart()
+	{
+		foreach (int nr in new[] { 2, 5 })
+		{
+			string output = Mission(PlayerRun.NewDir(), nr, "axis NaviKat 1", "wait 0.1", "axis NaviKat 1", "wait 0.1", "show");
+			Nacheinander(output, "Texture \"mapTexture\"", "Texture \"Laufziel\"", "Texture \"MissionsZiel\"");
+		}
+	}
 }

@@ -49,6 +49,10 @@ public class HeilungsStateMachine : MissionStateMachine {
 		disablePfeile(false);
 		// The base init runs after the indicator and arrows are set up.
 		base.initStateMachine();
+		// The injured are on the map from the start; the base init has just switched the markers
+		// off.
+		mapIndikator mapIndi = (mapIndikator) laufzielPunkt.GetComponent("mapIndikator");
+		mapIndi.showOnMap = true;
 		if(mitCountdown){
 			countDownTimer.initCountDown(missionsZeit);
 		}
@@ -84,9 +88,6 @@ public class HeilungsStateMachine : MissionStateMachine {
 			TierVerletzungsController tierCntro = (TierVerletzungsController) verletzter.GetComponent("TierVerletzungsController");
 			tierCntro.die();
 		}
-		
-		mapIndikator mapIndi = (mapIndikator) laufzielPunkt.GetComponent("mapIndikator");
-		mapIndi.showOnMap = true;
 	}
 
 	

@@ -46,6 +46,11 @@ public class LandeLaufStateMachine : MissionStateMachine {
 		// Initialisieren aller anderen Objekte
 		base.initStateMachine();
 		
+		// The walk-target point appears on the map from the start, even while the plane is still
+		// in the air; the base init has just switched the markers off.
+		mapIndikator mInd	= (mapIndikator) laufzielPunkt.GetComponent("mapIndikator");
+		mInd.showOnMap		= true;
+		
 		// The countdown starts only after the base initialisation, so it measures mission time
 		// from the end of init.
 		if(mitCountdown) {
@@ -91,12 +96,6 @@ public class LandeLaufStateMachine : MissionStateMachine {
 		// Only the marker for the chosen target is shown at the walk-target point, so the arrow
 		// and the target always match.
 		lzpc.activateOnly(interaktionsZiel);
-		
-		
-		// The walk-target point also appears on the map as soon as a target is chosen, even while
-		// the plane is still in the air.
-		mapIndikator mInd	= (mapIndikator) laufzielPunkt.GetComponent("mapIndikator");
-		mInd.showOnMap		= true;
 	}
 	
 	/// <summary> 
