@@ -96,9 +96,11 @@ public class MissionenTests
 	public void AbwurfDropsThePackageInTheZoneLandsAndFliesHome()
 	{
 		string output = Mission(PlayerRun.NewDir(), 1, Schritte(Fliegen(2, "Buschbahn_2/Flugzeugplatz").Take(4), "place Lionceau at Abwurfzonenobjekt", "wait 0.2", "show",
+			"place Lionceau at Landehelfer_1", "wait 0.1", "button Action", "wait 0.2", "show", "place Lionceau at Abwurfzonenobjekt", "wait 0.2",
 			"button Action", "wait 0.2", "show", Fliegen(5, "Buschbahn_2/Flugzeugplatz").Skip(4), "show", "button Fire1", "wait 7",
 			"place LaufzielMover/Laufziel/abwurfObjekt at LaufzielMover/Laufziel/abwurfObjekt", Fliegen(5, "startbahn_O"), "wait 3", "show"));
-		Nacheinander(output, "Label \"In the drop zone: drop now!\"", "Label \"The package dropped!\"",
+		// out of the zone the Action button drops nothing
+		Nacheinander(output, "Label \"In the drop zone: drop now!\"", "Label \"Fly to the drop zone.\" at 33,464", "Label \"The package dropped!\"",
 			"Label \"Fire button: finish the job\"", "Label \"The package arrived!\"", "Button \"OK\"");
 		// the package fell to the ground
 		Assert.Matches(@"Placed LaufzielMover/Laufziel/abwurfObjekt at \([-0-9.]+, 0\.5, ", output);

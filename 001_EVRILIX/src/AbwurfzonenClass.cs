@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Reports whether something has been inside the trigger within the last half second.
+/// Reports whether something is inside the trigger: entering sets it, leaving clears it, and half
+/// a second without trigger events counts as left.
 /// </summary>
 public class AbwurfzonenClass : MonoBehaviour {
 
@@ -41,7 +42,7 @@ public class AbwurfzonenClass : MonoBehaviour {
 		inside = true;
 	}
 
-	void OnTriggerLeave ( Collider other  )
+	void OnTriggerExit ( Collider other  )
 	{
 			inside = false;
 	}
