@@ -311,17 +311,14 @@ public class MissionController : MonoBehaviour
     }
 
     /// <summary>
-    /// engines always has two slots. For a single-engine plane, slot 1 keeps whatever the previous
-    /// plane left there, and istEingestiegen starts that second engine whenever slot 1 is non-null.
+    /// engines always has two slots; a single-engine plane leaves slot 1 empty, since
+    /// istEingestiegen starts the second engine whenever slot 1 is non-null.
     /// </summary>
     public void setEngines(Engine[] planeEngines, int newEnginecount)
     {
         engines[0] = planeEngines[0];
         engineCount = newEnginecount;
-        if (engineCount > 1)
-        {
-            engines[1] = planeEngines[1];
-        }
+        engines[1] = engineCount > 1 ? planeEngines[1] : null;
     }
 
     /// <summary>

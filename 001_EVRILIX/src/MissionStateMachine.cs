@@ -396,17 +396,14 @@ public class MissionStateMachine : MonoBehaviour
 	}
 
 	/// <summary>
-	/// planeEngines must hold at least two entries when newEnginecount is above 1. The second slot
-	/// is otherwise left as it was.
+	/// planeEngines must hold at least two entries when newEnginecount is above 1; otherwise the
+	/// second slot is left empty.
 	/// </summary>
 	public void setEngines(Engine[] planeEngines, int newEnginecount)
 	{
 		engines[0] = planeEngines[0];
 		engineCount = newEnginecount;
-		if (engineCount > 1)
-		{
-			engines[1] = planeEngines[1];
-		}
+		engines[1] = engineCount > 1 ? planeEngines[1] : null;
 	}
 
 	public void setCountdown(bool neueCountdownEinstellung)
