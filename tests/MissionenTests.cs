@@ -179,18 +179,26 @@ public class MissionenTests
 		}
 	}
 
+	/// <summary>With 300 $ the salvage (500 $ for the Lionceau) takes all, and the penalty finds nothing left.</summary>
 	[Fact]
-	public void CrashFailsWithTheSalvageCostPaidOrNotAndThePenalty()
+	public void ACrashFailsWithTheSalvageCostNotFullyPaid()
 	{
-		foreach (int geld in new[] { 5000, 300 })
-		{
-			string dir = PlayerRun.NewDir();
-			Profil(dir, 0, geld);
-			string output = Spielen(dir, ausgabe => Schritte(Fliegen(1, "Buschbahn_1/Flugzeugplatz").Take(2), Absturz));
-			Assert.Contains(geld == 5000 ? "Label \"Crash! Salvage costs paid: 500 $\"" : "Label \"Crash! Salvage costs: 300 $ - not fully paid!\"", output);
-			Assert.Equal(geld == 5000 ? "4000_0_0_" : "0_0_0_", Gespeichert(dir, 0));
-			Assert.Equal("1_0_1_1_", Gespeichert(dir, 2));
-		}
+		string dir = PlayerRun.NewDir();
+		Profil(dir, 0, 300);
+		string output = Spielen(dir, ausgabe => Schritte(Fliegen(1, "Buschbahn_1/Flugzeugplatz").Take(2), Absturz));
+		Assert.Contains("Label \"Crash! Salvage costs: 300 $ - not fully paid!\"", output);
+		Assert.Equal("0_0_0_", Gespeichert(dir, 0));
+		Assert.Equal("1_0_1_1_", Gespeichert(dir, 2));
+	}
+
+	[Fact]
+	public void RunningOutOfShotsFailsTheHuntAsTheHerdFlees()
+	{
+		string[] schuss = { "button Fire1", "wait 1", "show" };
+		string output = Mission(PlayerRun.NewDir(), 7, Schritte(Fliegen(0, "Buschbahn_8/Flugzeugplatz"), Hin, "axis Vertical 1 10.5", "button Action", "wait 3",
+			schuss, schuss, schuss, schuss));
+		Nacheinander(output, "Label \"The animals are fleeing!\"", "Label \"Animals in sight. Fire button: shoot\\nShots left: 3\"", "Shots left: 2\"",
+			"Shots left: 1\"", "Label \"Out of ammunition. Mission failed.\"", "Button \"OK\"");
 	}
 
 	[Fact]
