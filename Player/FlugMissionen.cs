@@ -70,9 +70,7 @@ public static partial class Scenes
 		fauna.herdPrefabs = new herdController[15];
 		for (int i = 0; i < 15; i++)
 		{
-			GameObject herde = Neu(((BuschEnums.herdenwahl)i).ToString(), vorlagen.transform, Vector3.zero);
-			herde.AddComponent<BoxCollider>();
-			fauna.herdPrefabs[i] = herde.AddComponent<herdController>();
+			fauna.herdPrefabs[i] = Neu(((BuschEnums.herdenwahl)i).ToString(), vorlagen.transform, Vector3.zero).AddComponent<herdController>();
 			fauna.herdPrefabs[i].herdSize = 3;
 			fauna.herdPrefabs[i].herdenTyp = i;
 			fauna.herdPrefabs[i].animalPrefabs = new[] { tier };

@@ -13,7 +13,7 @@ public class MissionenTests
 	/// Profile slot 1 with the money on mission nr (0..59), plane flugzeug (0 or 1, both owned),
 	/// newspaper issue meldung with the money earned by plane, clear weather at 8:00.
 	/// </summary>
-	internal static void Profil(string dir, int nr, int geld = 5000, int meldung = 0, int flugzeug = 0, int[] verdient = null)
+	static void Profil(string dir, int nr, int geld = 5000, int meldung = 0, int flugzeug = 0, int[] verdient = null)
 	{
 		string Z(params int[] w) => Hilfsfunktionen.Verschl(string.Concat(w.Select(x => x + "_")));
 		int[] vier = new int[4], voll = { 100, 100, 100, 100 };
@@ -34,7 +34,7 @@ public class MissionenTests
 	}
 
 	/// <summary>Runs mission nr from the first start: the lines follow once it has begun.</summary>
-	internal static string Mission(string dir, int nr, params string[] zeilen)
+	static string Mission(string dir, int nr, params string[] zeilen)
 	{
 		Profil(dir, nr);
 		return Spielen(dir, ausgabe => zeilen);
@@ -44,19 +44,22 @@ public class MissionenTests
 	/// The flight over n waypoints (each reached as the plane is put there) to a standstill at ziel:
 	/// out at a runway's plane place, home on the start runway's middle.
 	/// </summary>
-	internal static string[] Fliegen(int wegpunkte, string ziel, string flugzeug = "Lionceau")
+	static string[] Fliegen(int wegpunkte, string ziel, string flugzeug = "Lionceau")
 	{
 		return Enumerable.Range(0, wegpunkte).SelectMany(i => new[] { "place " + flugzeug + " at Landehelfer_" + i, "wait 0.2" })
 			.Concat(new[] { "place " + flugzeug + " at " + ziel, "wait 1" }).ToArray();
 	}
 
-	/// <summary>Gets out, turns right and walks (2 m/s) to the walk place metres away; back is the way to the plane and in.</summary>
+	/// <summary>
+	/// Hin gets out and turns right, to the walk places (walking, 2 m/s, follows); Zurueck turns
+	/// back, walks to the plane, gets in and waits out the terrain's stop (6 s) that follows.
+	/// </summary>
 	static readonly string[] Hin = { "button Action", "wait 1", "axis Horizontal 1 0.75" };
 	static readonly string[] Zurueck = { "axis Horizontal 1 1.5", "axis Vertical 1 10.5", "button Action", "wait 7" };
 
 	static string[] Schritte(params object[] teile)
 	{
-		return teile.SelectMany(t => t is string s ? new[] { s } : (System.Collections.Generic.IEnumerable<string>)t).ToArray();
+		return teile.SelectMany(t => t is string s ? new[] { s } : (IEnumerable<string>)t).ToArray();
 	}
 
 	/// <summary>Each text is found after the one before.</summary>
