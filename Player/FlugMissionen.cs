@@ -28,7 +28,9 @@ public static partial class Scenes
 		foreach (GameObject tier in new[] { ziel.loewe, ziel.krokodil, ziel.nilpferd, ziel.wuetendesNashorn, ziel.wuetenderLoewe, ziel.wuetendesKrokodil })
 		{
 			tier.tag = "Animal";
-			tier.AddComponent<BoxCollider>().size = new Vector3(2f, 2f, 4f);
+			BoxCollider koerper = tier.AddComponent<BoxCollider>();
+			koerper.center = new Vector3(0f, 1f, 0f);
+			koerper.size = new Vector3(2f, 2f, 4f);
 			StandAnimalController stand = tier.AddComponent<StandAnimalController>();
 			stand.aliveAnimation = "Leben";
 			stand.deathAnimation = "Sterben";
