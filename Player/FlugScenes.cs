@@ -172,7 +172,7 @@ public static partial class Scenes
 	{
 		GameObject go = Neu("Model_Pilot", null, new Vector3(-6f, 0.1f, -250f));
 		go.AddComponent<CharacterController>().center = new Vector3(0f, 1f, 0f);
-		go.AddComponent<Animator>();
+		go.AddComponent<Animator>().runtimeAnimatorController = PilotAnimation();
 		Transform spine2 = Kette(go.transform, "Reference", "Hips", "Spine", "Spine1", "Spine2");
 		Transform rechteHand = Kette(spine2, "RightShoulder", "RightArm", "RightForeArm", "RightHand");
 		Transform linkeHand = Kette(spine2, "LeftShoulder", "LeftArm", "LeftForeArm", "LeftHand");
@@ -237,9 +237,9 @@ public static partial class Scenes
 
 	/// <summary>
 	/// The mission markers: "MissionsZiel" and "Landehelfer_0".."_8" with their arrows, the walk
-	/// target "Laufziel" (with every object LaufZielPfeilClass switches there and the drop zone
-	/// "Abwurfzonenobjekt"), the way back to the plane "FlugzeugLaufziel" (only its arrow is used),
-	/// "LaufzielMover" and "IndikatorObjekt" with its fire.
+	/// targets "Laufziel" (under "LaufzielMover", which the missions move to the runway's walk
+	/// place; with every object LaufZielPfeilClass switches and the drop zone "Abwurfzonenobjekt")
+	/// and "FlugzeugLaufziel", and "IndikatorObjekt" with its fire.
 	/// </summary>
 	static void Missionsobjekte(LandebahnClass startbahn)
 	{
@@ -248,6 +248,7 @@ public static partial class Scenes
 			startbahn.landeHelferObjekte[i] = Zielpfeil("Landehelfer_" + i, null, new Vector3(0f, 300f, 300f * (i + 1))).transform;
 
 		LaufZielPfeilClass laufziel = Laufzielpfeil("Laufziel");
+		laufziel.transform.parent = new GameObject("LaufzielMover").transform;
 		GameObject zone = Zielpfeil("Abwurfzonenobjekt", laufziel.transform, Vector3.zero);
 		zone.AddComponent<AbwurfzonenClass>();
 		BoxCollider zonenRaum = zone.AddComponent<BoxCollider>();
@@ -256,8 +257,8 @@ public static partial class Scenes
 		laufziel.abwurfzone = zone;
 		foreach (FieldInfo f in typeof(LaufZielPfeilClass).GetFields(BindingFlags.Instance | BindingFlags.Public))
 			if (f.FieldType == typeof(GameObject) && f.GetValue(laufziel) == null) f.SetValue(laufziel, Neu(f.Name, laufziel.transform, Vector3.zero));
+		Missionsziele(laufziel);
 		Laufzielpfeil("FlugzeugLaufziel");
-		new GameObject("LaufzielMover");
 
 		GameObject indikator = new GameObject("IndikatorObjekt");
 		FeuerHerd herd = indikator.AddComponent<FeuerHerd>();

@@ -93,11 +93,11 @@ public static partial class Scenes
 	static readonly string[] Tierarten = { "elefant", "gazelle", "giraffe", "zebra", "nashorn" };
 
 	/// <summary>
-	/// The herds on "_Fauna": the missions' 15 herd prefabs in BuschEnums.herdenwahl order (types
-	/// 0..14; 6 animals for "Viel", else two more than its kinds of animal), a pool of four herds
-	/// made from them ("Herde_" and the prefab's name), and under "_Fauna/Spawnpunkte" each target
-	/// runway's "&lt;runway&gt;_Spawnpoint" 150 m beside its middle with three waypoints 40 m
-	/// around it.
+	/// The free herds on "_Fauna": 15 herd prefabs in BuschEnums.herdenwahl order (types 0..14;
+	/// 6 animals for "Viel", else two more than its kinds of animal), a pool of four herds made
+	/// from them ("Herde_" and the prefab's name), and under "_Fauna/Spawnpunkte" a spawn point
+	/// "&lt;runway&gt;_Herdenpunkt" 150 m beside each target runway's middle with three waypoints
+	/// 40 m around it. The missions' herd prefabs and spawn points follow (Missionstiere).
 	/// </summary>
 	static void Fauna(faunaController fauna)
 	{
@@ -129,7 +129,7 @@ public static partial class Scenes
 		Transform punkte = Neu("Spawnpunkte", fauna.transform, Vector3.zero).transform;
 		foreach (string bahn in Bahnnamen)
 		{
-			Transform punkt = Neu(bahn + "_Spawnpoint", punkte, Vector3.zero).transform;
+			Transform punkt = Neu(bahn + "_Herdenpunkt", punkte, Vector3.zero).transform;
 			punkt.position = GameObject.Find(bahn).transform.position + new Vector3(150f, 0f, 0f);
 			for (int i = 0; i < 3; i++) Neu("Wegpunkt" + i, punkt, Quaternion.Euler(0f, 120f * i, 0f) * new Vector3(0f, 0f, 40f));
 			punkt.gameObject.AddComponent<animalPoint>();

@@ -107,7 +107,7 @@ public class FlugUmweltTests
 	{
 		string[] herden = new[] { "giraffeViel", "zebraGazelle", "nashornViel", "zebraViel" }.Select(h => "place z-FliegerStart at Herde_" + h).ToArray();
 		string[] teile = Flug(PlayerRun.NewDir(), new[] { "place Lionceau at Landebahn_2", "wait 1" }.Concat(herden)
-			.Concat(new[] { "place Lionceau at Landebahn_2_Spawnpoint", "wait 3" }).Concat(herden)
+			.Concat(new[] { "place Lionceau at Landebahn_2_Herdenpunkt", "wait 3" }).Concat(herden)
 			.Concat(new[] { "place Lionceau at startbahn_O", "wait 1" }).Concat(herden).ToArray()).Split("Placed Lionceau at ");
 		string[] orte = teile.Skip(1).Select(t => string.Join(" ", Regex.Matches(t, "Placed z-FliegerStart at (.*)").Select(m => m.Groups[1].Value))).ToArray();
 		// one of the pool's herds, 40 m from the spawn point 150 m beside the runway at (-3500, -10500)

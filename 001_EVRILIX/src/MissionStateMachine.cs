@@ -91,9 +91,15 @@ public class MissionStateMachine : MonoBehaviour
 		crashmelder = neuerCrashmelder;
 	}
 
+	/// <summary>
+	/// Each mission's setup begins here. The machine may be the last mission's of its type, so
+	/// what that one's setup switched on is cleared before this one's sets it again.
+	/// </summary>
 	public void setStartObject(GameObject neuesStartobject)
 	{
 		startPunkt = neuesStartobject;
+		ohneZwischenpunkte = false;
+		hangarSchutz = false;
 	}
 
 	public void setStartbahn(LandebahnClass neueStartbahn)
@@ -390,17 +396,14 @@ public class MissionStateMachine : MonoBehaviour
 	}
 
 	/// <summary>
-	/// planeEngines must hold at least two entries when newEnginecount is above 1. The second slot
-	/// is otherwise left as it was.
+	/// planeEngines must hold at least two entries when newEnginecount is above 1; otherwise the
+	/// second slot is left empty.
 	/// </summary>
 	public void setEngines(Engine[] planeEngines, int newEnginecount)
 	{
 		engines[0] = planeEngines[0];
 		engineCount = newEnginecount;
-		if (engineCount > 1)
-		{
-			engines[1] = planeEngines[1];
-		}
+		engines[1] = engineCount > 1 ? planeEngines[1] : null;
 	}
 
 	public void setCountdown(bool neueCountdownEinstellung)
