@@ -7,7 +7,7 @@ using Xunit;
 public class FlugTests
 {
 	/// <summary>From the first start to the first frame of Flug.</summary>
-	static readonly string[] ZumFlug = { "wait 5", "click OK", "wait 1", "click Start game", "wait 1", "click Profile 1" };
+	internal static readonly string[] ZumFlug = { "wait 5", "click OK", "wait 1", "click Start game", "wait 1", "click Profile 1" };
 
 	/// <summary>Runs to Flug, waits out the loading (9 s) and runs the lines.</summary>
 	static string Flug(string dir, params string[] zeilen)
