@@ -6,15 +6,6 @@ using Xunit;
 
 public class FlugTests
 {
-	/// <summary>From the first start to the first frame of Flug.</summary>
-	internal static readonly string[] ZumFlug = { "wait 5", "click OK", "wait 1", "click Start game", "wait 1", "click Profile 1" };
-
-	/// <summary>Runs to Flug, waits out the loading (9 s) and runs the lines.</summary>
-	static string Flug(string dir, params string[] zeilen)
-	{
-		return PlayerRun.Run(dir, ZumFlug.Concat(new[] { "wait 9" }).Concat(zeilen).SelectMany(z => z.Split('\n')).ToArray());
-	}
-
 	/// <summary>A new working directory with its own Content/Config.txt.</summary>
 	static string MitConfig(string config)
 	{
@@ -34,7 +25,7 @@ public class FlugTests
 	public void FlugLoadsItsScenesAndTheLoadingScreenGoes()
 	{
 		string[] proben = Enumerable.Repeat(new[] { "wait 0.2", "show" }, 45).SelectMany(z => z).ToArray();
-		string[] teile = PlayerRun.Run(PlayerRun.NewDir(), ZumFlug.Concat(proben).ToArray()).Split("Scene loaded: Flug");
+		string[] teile = PlayerRun.Run(PlayerRun.NewDir(), PlayerRun.ZumFlug.Concat(proben).ToArray()).Split("Scene loaded: Flug");
 		foreach (string szene in new[] { "AuslaufTerrain", "uniStormLevel", "terrain2" })
 			Assert.Contains("Scene added: " + szene, teile[1]);
 		Assert.DoesNotContain("Script error", teile[1]);
@@ -52,7 +43,7 @@ public class FlugTests
 	{
 		// the quality field's left arrow three times: Fast
 		string[] schnell = { "wait 5", "click 220 263", "click 220 263", "click 220 263", "click OK", "wait 1", "click Start game", "wait 1", "click Profile 1", "wait 1" };
-		string gut = PlayerRun.Run(PlayerRun.NewDir(), ZumFlug.Concat(new[] { "wait 1" }).ToArray());
+		string gut = PlayerRun.Run(PlayerRun.NewDir(), PlayerRun.ZumFlug.Concat(new[] { "wait 1" }).ToArray());
 		string fast = PlayerRun.Run(PlayerRun.NewDir(), schnell);
 		string nuaj = PlayerRun.Run(MitConfig("debug;0\nweather;0\nscreenshot;0\n"), schnell);
 		Assert.Contains("Scene added: uniStormLevel", gut);
@@ -96,7 +87,7 @@ public class FlugTests
 	{
 		// the tutorial field's arrow in the game's settings, then OK and Continue
 		string[] umschalten = { "button menu", "wait 0.5", "click Settings", "wait 0.5", "click 484 372", "click OK", "wait 0.5", "click Continue", "wait 0.5", Zeige };
-		string[] bilder = Bilder(Flug(PlayerRun.NewDir(), new[] { Zeige }.Concat(umschalten).Concat(umschalten).ToArray()));
+		string[] bilder = Bilder(PlayerRun.Flug(PlayerRun.NewDir(), new[] { Zeige }.Concat(umschalten).Concat(umschalten).ToArray()));
 		Assert.Contains("Label \"You are on the runway. Open the throttle to roll.\"", bilder[0]);
 		Assert.DoesNotContain("TBox", bilder[1]);
 		Assert.Contains("Label \"You are on the runway. Open the throttle to roll.\"", bilder[2]);
@@ -105,7 +96,7 @@ public class FlugTests
 	[Fact]
 	public void TheHudShowsTheFlightInTheChosenUnitsAndTheLimits()
 	{
-		string[] bilder = Bilder(Flug(PlayerRun.NewDir(), "axis Throttle 1 4", "wait 10", Zeige,
+		string[] bilder = Bilder(PlayerRun.Flug(PlayerRun.NewDir(), "axis Throttle 1 4", "wait 10", Zeige,
 			"place Lionceau 0 800 0", "wait 0.1", Zeige, "place Lionceau 0 300 16000", "wait 0.1", Zeige,
 			"button menu", "wait 0.5", "click Settings", "wait 0.5", "click 484 322", "click OK", "wait 0.5", "click Continue", "wait 0.5", Zeige));
 		Assert.Matches("Label \"[1-9][0-9]+\" at 2,34.*\n.*Label \"km/h\"", bilder[0]);
@@ -123,7 +114,7 @@ public class FlugTests
 	{
 		string[] weiter = { "axis NaviKat 1", "wait 0.1", Zeige };
 		string[] blaettern = { "axis NaviSeite 1", "wait 0.1", Zeige };
-		string[] seiten = Bilder(Flug(PlayerRun.NewDir(), weiter.Concat(blaettern).Concat(weiter).Concat(weiter).Concat(weiter).Concat(blaettern).Concat(weiter).Concat(weiter).ToArray()));
+		string[] seiten = Bilder(PlayerRun.Flug(PlayerRun.NewDir(), weiter.Concat(blaettern).Concat(weiter).Concat(weiter).Concat(weiter).Concat(blaettern).Concat(weiter).Concat(weiter).ToArray()));
 		Assert.Contains("Label \"Now\"", seiten[0]);
 		Assert.Matches("Label \"[0-9]+°C\"", seiten[0]);
 		Assert.Contains("Label \"10:01\"", seiten[0]);
@@ -144,7 +135,7 @@ public class FlugTests
 	public void TheClockAndTheForecastMoveOnAndTheSkyFollows()
 	{
 		// Nuaj with its overlay; the weather page now and after the forecast moved on at 10:20
-		string[] bilder = Bilder(Flug(MitConfig("debug;1\nweather;0\nscreenshot;0\n"), "axis NaviKat 1", "wait 0.1", Zeige, "wait 120", Zeige));
+		string[] bilder = Bilder(PlayerRun.Flug(MitConfig("debug;1\nweather;0\nscreenshot;0\n"), "axis NaviKat 1", "wait 0.1", Zeige, "wait 120", Zeige));
 		Assert.Contains("Label \"10:01\"", bilder[0]);
 		Assert.Contains("Label \"10:21\"", bilder[1]);
 		Assert.Matches("Label \"org: 10\\.0[0-9]* ->10:[0-9] Uhr - ZeitFaktor:0.0025\\\\nWetter: [A-Z_]+:", bilder[0]);
@@ -164,7 +155,7 @@ public class FlugTests
 	[Fact]
 	public void TheFlightTimePastAMinuteShowsItsMinutes()
 	{
-		string output = Flug(PlayerRun.NewDir(), new[] { "wait 48" }.Concat(Enumerable.Repeat(new[] { "wait 0.5", "show" }, 10).SelectMany(z => z)).ToArray());
+		string output = PlayerRun.Flug(PlayerRun.NewDir(), new[] { "wait 48" }.Concat(Enumerable.Repeat(new[] { "wait 0.5", "show" }, 10).SelectMany(z => z)).ToArray());
 		Assert.Contains("Label \"Flight time: 59\"", output);
 		Assert.Contains("Label \"Flight time: 1:00\"", output);
 		Assert.DoesNotContain("Label \"Flight time: 60\"", output);
@@ -173,7 +164,7 @@ public class FlugTests
 	[Fact]
 	public void ThePauseMenuContinuesAbortsAndLeaves()
 	{
-		string[] bilder = Bilder(Flug(PlayerRun.NewDir(), "button menu", "wait 0.5", Zeige, "click Continue", "wait 2", Zeige,
+		string[] bilder = Bilder(PlayerRun.Flug(PlayerRun.NewDir(), "button menu", "wait 0.5", Zeige, "click Continue", "wait 2", Zeige,
 			"button menu", "wait 0.5", "click Abort mission", "wait 0.5", Zeige, "click Yes", "wait 0.5", Zeige,
 			"click OK", "wait 0.5", "click OK", "wait 0.5", "click Start", "wait 1",
 			"button menu", "wait 0.5", "click Change profile", "wait 0.5", Zeige, "click Back", "wait 0.5",
@@ -192,7 +183,7 @@ public class FlugTests
 	[Fact]
 	public void HelpAndThePauseKeyStopTheGameAndGoOn()
 	{
-		string[] bilder = Bilder(Flug(PlayerRun.NewDir(), "button help", "wait 1", Zeige, "button help", "wait 1", "key pause", "wait 3", Zeige, "key pause", "wait 1", Zeige));
+		string[] bilder = Bilder(PlayerRun.Flug(PlayerRun.NewDir(), "button help", "wait 1", Zeige, "button help", "wait 1", "key pause", "wait 3", Zeige, "key pause", "wait 1", Zeige));
 		Assert.Contains("Label \"Control 16\"", bilder[0]);
 		Assert.DoesNotContain("Mission_BG", bilder[0]);
 		Assert.DoesNotContain("Mission_BG", bilder[1]);

@@ -9,13 +9,6 @@ using Xunit;
 
 public class FlugUmweltTests
 {
-	/// <summary>From the first start through the loading of Flug (9 s), then the lines.</summary>
-	static string Flug(string dir, params string[] zeilen)
-	{
-		string[] hin = { "wait 5", "click OK", "wait 1", "click Start game", "wait 1", "click Profile 1", "wait 9" };
-		return PlayerRun.Run(dir, hin.Concat(zeilen).ToArray());
-	}
-
 	/// <summary>The lines n times over.</summary>
 	static string[] Mal(int n, params string[] zeilen) { return Enumerable.Repeat(zeilen, n).SelectMany(z => z).ToArray(); }
 
@@ -26,7 +19,7 @@ public class FlugUmweltTests
 	public void F9SavesNumberedScreenshots()
 	{
 		string dir = PlayerRun.NewDir();
-		Flug(dir, "key f9", "wait 0.1", "key f9", "wait 0.1");
+		PlayerRun.Flug(dir, "key f9", "wait 0.1", "key f9", "wait 0.1");
 		Assert.Equal(new[] { "screen0001.png", "screen0002.png" }, Directory.GetFiles(Path.Combine(dir, "save")).Select(Path.GetFileName).OrderBy(n => n));
 	}
 
@@ -37,7 +30,7 @@ public class FlugUmweltTests
 		Directory.CreateDirectory(Path.Combine(dir, "radio"));
 		foreach (string datei in new[] { "Trommeln.ogg", "Savanne.ogg", "liesmich.txt" }) File.WriteAllText(Path.Combine(dir, "radio", datei), "");
 		// page 5, the own music, then each song's end (a clip of 1 s and 2 s after it)
-		string[] seiten = Flug(dir, ZumRadio.Concat(new[] { "show" }).Concat(Mal(4, "axis NaviSeite 1", "wait 0.1")).Concat(Mal(4, "show", "wait 3")).ToArray()).Split("Radio_BG").Skip(1).ToArray();
+		string[] seiten = PlayerRun.Flug(dir, ZumRadio.Concat(new[] { "show" }).Concat(Mal(4, "axis NaviSeite 1", "wait 0.1")).Concat(Mal(4, "show", "wait 3")).ToArray()).Split("Radio_BG").Skip(1).ToArray();
 		Assert.Contains("Label \"Station 1\"", seiten[0]);
 		Assert.Contains("Label \"Sender 1 Lied", seiten[0]);
 		string[] lieder = seiten.Skip(1).Select(s => Regex.Match(s, "Label \"([^\"]*)\" at 17,497").Groups[1].Value).ToArray();
@@ -45,14 +38,14 @@ public class FlugUmweltTests
 		Assert.All(lieder, l => Assert.Contains(l, new[] { "Trommeln.ogg", "Savanne.ogg" }));
 		Assert.All(lieder.Skip(1), (l, i) => Assert.NotEqual(lieder[i], l));
 
-		Assert.Contains("Label \"Own music\"", Flug(dir, ZumRadio.Concat(new[] { "show" }).ToArray()));
+		Assert.Contains("Label \"Own music\"", PlayerRun.Flug(dir, ZumRadio.Concat(new[] { "show" }).ToArray()));
 	}
 
 	[Fact]
 	public void PastItsThresholdTheWorldMovesBackWithHiddenTilesAndTheHudsOffsetFollows()
 	{
 		// The flight camera is placed by hand; tiles are shown within 12 km of it.
-		string output = Flug(PlayerRun.NewDir(), "place Lionceau 0 400 12000", "place UniStormCamera 0 405 11980", "wait 0.5",
+		string output = PlayerRun.Flug(PlayerRun.NewDir(), "place Lionceau 0 400 12000", "place UniStormCamera 0 405 11980", "wait 0.5",
 			"place z-FliegerStart at Terrain1", "wait 4", "show", "place z-FliegerStart at Lionceau", "wait 17",
 			"place Lionceau 0 100 -15000", "place UniStormCamera 0 105 -15020", "wait 1", "place z-FliegerStart at Terrain2", "place z-FliegerStart at Terrain16",
 			"place Lionceau 0 100 4000", "wait 0.1", "show");
@@ -106,7 +99,7 @@ public class FlugUmweltTests
 	public void AHerdComesToTheSpawnPointNearThePlaneFleesFromItAndGoesWhenItLeaves()
 	{
 		string[] herden = new[] { "giraffeViel", "zebraGazelle", "nashornViel", "zebraViel" }.Select(h => "place z-FliegerStart at Herde_" + h).ToArray();
-		string[] teile = Flug(PlayerRun.NewDir(), new[] { "place Lionceau at Landebahn_2", "wait 1" }.Concat(herden)
+		string[] teile = PlayerRun.Flug(PlayerRun.NewDir(), new[] { "place Lionceau at Landebahn_2", "wait 1" }.Concat(herden)
 			.Concat(new[] { "place Lionceau at Landebahn_2_Herdenpunkt", "wait 3" }).Concat(herden)
 			.Concat(new[] { "place Lionceau at startbahn_O", "wait 1" }).Concat(herden).ToArray()).Split("Placed Lionceau at ");
 		string[] orte = teile.Skip(1).Select(t => string.Join(" ", Regex.Matches(t, "Placed z-FliegerStart at (.*)").Select(m => m.Groups[1].Value))).ToArray();

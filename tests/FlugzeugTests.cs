@@ -8,14 +8,6 @@ using Xunit;
 
 public class FlugzeugTests
 {
-	/// <summary>From the first start through the loading of Flug (9 s).</summary>
-	static readonly string[] ZumFlug = { "wait 5", "click OK", "wait 1", "click Start game", "wait 1", "click Profile 1", "wait 9" };
-
-	static string Flug(string dir, params string[] zeilen)
-	{
-		return PlayerRun.Run(dir, ZumFlug.Concat(zeilen).SelectMany(z => z.Split('\n')).ToArray());
-	}
-
 	/// <summary>Prints where the object is: moves the marker z-FliegerStart (read only at the start) onto it.</summary>
 	static string Wo(string objekt) { return "place z-FliegerStart at " + objekt; }
 
@@ -53,7 +45,7 @@ public class FlugzeugTests
 	[Fact]
 	public void ThePilotGetsOutBesideThePlaneWalksAndGetsInOnlyWithinReach()
 	{
-		string output = Flug(PlayerRun.NewDir(), Wo("Lionceau/Tuer/Tuerblatt"), "button Action", "wait 1", Wo("Model_Pilot"),
+		string output = PlayerRun.Flug(PlayerRun.NewDir(), Wo("Lionceau/Tuer/Tuerblatt"), "button Action", "wait 1", Wo("Model_Pilot"),
 			Wo("Lionceau/Tuer/Tuerblatt"), Wo("UniStormCamera"), "show", "axis Vertical 1 6", "button Action", "wait 1", Wo("Model_Pilot"),
 			Wo("Lionceau/Tuer/Tuerblatt"), Wo("UniStormCamera"), "axis Vertical -1 6", "button Action", "wait 1", Wo("Lionceau/Tuer/Tuerblatt"),
 			Wo("Model_Pilot"), "show");
@@ -80,7 +72,7 @@ public class FlugzeugTests
 	public void ThePlaneTakesOffClimbsTurnsAndLandsAndRaisesItsGearOnlyInTheAir()
 	{
 		string rad = "Lionceau/Fahrwerk1/Bein/Rad";
-		string output = Flug(PlayerRun.NewDir(), "button LandingGear", "wait 2", Wo(rad), "axis Throttle 1 4", "wait 8", "axis Pitch -1 1",
+		string output = PlayerRun.Flug(PlayerRun.NewDir(), "button LandingGear", "wait 2", Wo(rad), "axis Throttle 1 4", "wait 8", "axis Pitch -1 1",
 			"wait 6", "show", "button LandingGear", "wait 2", Wo(rad), Wo("Lionceau"), "button LandingGear", "wait 2", Wo(rad), Wo("Lionceau"),
 			"axis Roll 1 0.5", "wait 3", "axis Roll -1 0.5", "wait 10", Wo("Lionceau"), "axis Throttle -1 4", "wait 40", "show",
 			"button Brake 25", "show");
@@ -103,7 +95,7 @@ public class FlugzeugTests
 	{
 		// 150.000 $, newspaper issue 10, the first plane's engine at 50 %
 		string dir = MitProfil("0=150000_0_0_", "5=50_100_100_100_", "12=10_0_0_");
-		string output = Flug(dir, "button Action", "wait 1", Wo("UniStormCamera"), "place Model_Pilot at HangarEingang", "wait 0.5",
+		string output = PlayerRun.Flug(dir, "button Action", "wait 1", Wo("UniStormCamera"), "place Model_Pilot at HangarEingang", "wait 0.5",
 			"click UY 1200", "wait 0.1", "show", "click CB 34", "wait 0.1", "show", "click Buy", "wait 0.6", "click UY 1200", "wait 0.1", "show",
 			"click CB 34", "wait 0.6", "click Paint", "wait 0.6", "click Paint", "wait 0.1", "click cessnaFarben1", "wait 0.6", "click Upgrade",
 			"wait 0.1", "show", "click 8.000$", "wait 0.6", "click LO 55", "wait 0.1", "click Repair", "wait 0.1", "show", "click 2.000$",
@@ -141,7 +133,7 @@ public class FlugzeugTests
 	{
 		// CB 34 owned, in colour 2, engine stage 2 (1.25 times 2600 RPM), engine at 60 % and rudder at 70 %
 		string dir = MitProfil("3=1_1_0_0_", "4=0_2_0_0_", "5=100_60_100_100_", "7=100_70_100_100_", "9=0_2_0_0_");
-		string output = Flug(dir, "button Action", "wait 1", "place Model_Pilot at HangarEingang", "wait 0.5", "click CB 34", "wait 0.6",
+		string output = PlayerRun.Flug(dir, "button Action", "wait 1", "place Model_Pilot at HangarEingang", "wait 0.5", "click CB 34", "wait 0.6",
 			"click Paint", "wait 0.6", "click Paint", "wait 0.1", "show", "click Leave hangar", "wait 1", Wo("Cessna"), Wo("Lionceau"),
 			"place Model_Pilot at Cessna", "wait 0.1", "button Action", "wait 1", "axis NaviKat 1", "wait 0.2", "axis NaviKat 1", "wait 0.2",
 			"axis NaviKat 1", "wait 0.2", "show");
@@ -162,7 +154,7 @@ public class FlugzeugTests
 	{
 		// electrics, rudder and body at 40 %: each of their checks (every 90 to 180 s) fails one time in four
 		string dir = MitProfil("6=40_100_100_100_", "7=40_100_100_100_", "8=40_100_100_100_");
-		string output = Flug(dir, new[] { "axis Throttle 1 4", "wait 8", "axis Pitch -1 1" }.Concat(Schritte("wait 4\nshow", 60)).ToArray());
+		string output = PlayerRun.Flug(dir, new[] { "axis Throttle 1 4", "wait 8", "axis Pitch -1 1" }.Concat(Schritte("wait 4\nshow", 60)).ToArray());
 		string[][] paare = { new[] { "failed!\"", "The controls work again" }, new[] { "The engine is losing power!", "The engine has full power again" } };
 		Assert.Contains(paare, p => output.Contains(p[0]) && output.Substring(output.IndexOf(p[0])).Contains(p[1]));
 		Assert.DoesNotContain("Engine failure!", output);
@@ -175,7 +167,7 @@ public class FlugzeugTests
 	public void ACrashCostsTheSalvageAndDamageAndABirdStrikeCanGroundThePlaneUntilRepaired()
 	{
 		string absturz = MitProfil();
-		string output = Flug(absturz, "axis Throttle 1 4", "wait 8", "axis Pitch -1 1", "wait 6", "axis Roll 1 1.5", "axis Pitch 1 2", "wait 4", "show");
+		string output = PlayerRun.Flug(absturz, "axis Throttle 1 4", "wait 8", "axis Pitch -1 1", "wait 6", "axis Roll 1 1.5", "axis Pitch 1 2", "wait 4", "show");
 		Assert.Contains("Label \"Crash! Salvage costs paid: 500 $\"", output);
 		string[] profil = Profil(absturz);
 		// 500 $ salvage and the mission's 500 $ penalty; one crash; the body takes 10 to 24 points
@@ -185,7 +177,7 @@ public class FlugzeugTests
 
 		// CB 34 with its body at 26 %, after the loading (the progress then stays at 110)
 		string vogel = MitProfil("0=5000_0_1_", "3=1_1_0_0_", "8=100_26_100_100_");
-		output = Flug(vogel, "wait 5", "place Vogel at Cessna", "wait 0.5", "show", "place Vogel 5000 600 5000", Wo("Model_Pilot"),
+		output = PlayerRun.Flug(vogel, "wait 5", "place Vogel at Cessna", "wait 0.5", "show", "place Vogel 5000 600 5000", Wo("Model_Pilot"),
 			"button Action", "wait 1", Wo("Model_Pilot"), "place Model_Pilot at HangarEingang", "wait 0.5", "key v", "wait 0.1", "show",
 			"click Repair", "wait 0.6", "click Repair", "wait 0.1", "click 447 211", "wait 0.1", "show", "click Leave hangar", "wait 1",
 			"place Model_Pilot at Cessna", "button Action", "wait 1", "show");

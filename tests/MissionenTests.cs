@@ -30,7 +30,7 @@ public class MissionenTests
 	/// <summary>From the first start into Flug on the profile in dir; the script's lines follow once the mission has begun.</summary>
 	static string Spielen(string dir, Func<Func<string>, IEnumerable<string>> skript)
 	{
-		return PlayerRun.Run(dir, ausgabe => FlugTests.ZumFlug.Concat(new[] { "wait 10" }).Concat(skript(ausgabe)));
+		return PlayerRun.Run(dir, ausgabe => PlayerRun.ZumFlug.Concat(new[] { "wait 10" }).Concat(skript(ausgabe)));
 	}
 
 	/// <summary>Runs mission nr from the first start: the lines follow once it has begun.</summary>

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Loader;
 using Xunit;
@@ -20,6 +21,15 @@ public static class PlayerRun
 				return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, n.Name + ".dll"));
 			return null;
 		}
+	}
+
+	/// <summary>From the first start through the setup screen and the main menu to a pick of profile 1, which loads Flug.</summary>
+	public static readonly string[] ZumFlug = { "wait 5", "click OK", "wait 1", "click Start game", "wait 1", "click Profile 1" };
+
+	/// <summary>Runs to Flug, waits out its loading (9 s) and runs the lines; a line may hold several, split at \n.</summary>
+	public static string Flug(string dir, params string[] zeilen)
+	{
+		return Run(dir, ZumFlug.Concat(new[] { "wait 9" }).Concat(zeilen).SelectMany(z => z.Split('\n')).ToArray());
 	}
 
 	/// <summary>A new, empty working directory.</summary>

@@ -512,9 +512,6 @@ public class PlaneChanger : MonoBehaviour
                 if(!resetAktion){
                     missionsGUI.showSchadensMessage(BP_Sprache.Text(59),5f);
                 }
-                // This message is shown unconditionally, so on a non-reset revert it appears
-                // twice.
-                missionsGUI.showSchadensMessage(BP_Sprache.Text(59),5f);
                 gravityCenter[currentPlane].transform.position = centerGrundPunkt[currentPlane].position;
                 break;
             case BuschEnums.Ereignisse.ruderschaden:
