@@ -82,7 +82,7 @@ public static partial class Scenes
 		Radio(radio);
 		Karte(karte, planeChanger, pilot);
 
-		// "_MAIN": SteuerScript, dann Settings, die Kamerasteuerung, Himmel, Uhr und Hilfe
+		// "_MAIN": SteuerScript, dann Settings, die Kamerasteuerung, Himmel, Uhr, Hilfe und die Bildrate
 		GameObject main = new GameObject("_MAIN");
 		SteuerScript steuerScript = main.AddComponent<SteuerScript>();
 		Settings settings = main.AddComponent<Settings>();
@@ -100,6 +100,7 @@ public static partial class Scenes
 		Blanks(hilfe);
 		ClockClass uhr = main.AddComponent<ClockClass>();
 		uhr.wetterController = main.AddComponent<WetterControllerClass>();
+		main.AddComponent<FPS>();
 
 		steuerScript.kameraSteuerung = kameraSteuerung;
 		steuerScript.pilotScript = pilot;
@@ -125,9 +126,6 @@ public static partial class Scenes
 		pilot.steuerScript = steuerScript;
 		skyOrigin.pilotScript = pilot;
 		skyOrigin.mapC = karte;
-
-		// Steam-Statistik für die Erfolge
-		new GameObject("SteamObject").AddComponent<Stats>();
 		Umwelt(main);
 	}
 

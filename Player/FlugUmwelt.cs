@@ -1,6 +1,6 @@
 // The world around the flight in Flug beyond what the other scene files hold: screenshots, clouds,
-// a wind turbine, a night light, wheel dust, the standing animals, the birds and a door; and the
-// fauna of terrain2.
+// a wind turbine, a night light, a road, wheel dust, the standing animals, the birds and a door;
+// and the fauna of terrain2.
 using System.Linq;
 using UnityEngine;
 using Edelweiss.CloudSystem;
@@ -11,11 +11,12 @@ public static partial class Scenes
 	/// <summary>
 	/// On "_MAIN": Screenshot (F9), and the cloud grid (on with UniStorm or the skybox: 3 by 3
 	/// clouds 2 km apart at 1500 m around the flight camera, two dense and two light prefabs).
-	/// Beside the start runway a wind turbine's "Rotor", a "Scheinwerfer" for the night and the hut
-	/// "Huette" whose "Tuer" (tagged doorClosed) opens when the pilot (collisions) walks into it.
-	/// Dust at each plane's main wheels (a WheelCollider and DustController). The walk target's six
-	/// animals stand (StandAnimalController, three LODs, tagged Animal); hippos by the water
-	/// (SimpleStandAnimalController); six flocks follow the flown plane ("Voegel").
+	/// Beside the start runway a wind turbine's "Rotor", a "Scheinwerfer" for the night, a road
+	/// "Strasse" (StrassenRenderer) and the hut "Huette" whose "Tuer" (tagged doorClosed) opens when
+	/// the pilot (collisions) walks into it. Dust at each plane's main wheels (a WheelCollider and
+	/// DustController). The walk target's six animals stand (StandAnimalController, three LODs,
+	/// tagged Animal); hippos by the water (SimpleStandAnimalController); six flocks follow the
+	/// flown plane ("Voegel").
 	/// </summary>
 	static void Umwelt(GameObject main)
 	{
@@ -43,6 +44,9 @@ public static partial class Scenes
 		lampe.type = LightType.Spot;
 		lampe.enabled = false;
 		licht.AddComponent<Scheinwerfer>();
+		GameObject strasse = Neu("Strasse", null, new Vector3(60f, 0f, -250f));
+		strasse.AddComponent<MeshRenderer>();
+		strasse.AddComponent<StrassenRenderer>();
 		GameObject huette = Neu("Huette", null, new Vector3(-40f, 0f, -250f));
 		huette.AddComponent<Animation>();
 		GameObject tuer = Neu("Tuer", huette.transform, new Vector3(5f, 0f, 0f));

@@ -20,7 +20,8 @@ public static partial class Scenes
 	/// <summary>
 	/// A runway along z: its surface at the object's position (the collider below it, hoehe deep),
 	/// the plane's place 250 before its middle and three places to walk to beside that, on the
-	/// runway 12, 16 and 20 m from it.
+	/// runway 12, 16 and 20 m from it; its detail by altitude: the renderers "LOD0" and "LOD1"
+	/// (off) that LBLOD swaps, and the "Lichter" that LB2LOD raises.
 	/// </summary>
 	static LandebahnClass Landebahn(string name, int nummer, Vector3 position, float hoehe)
 	{
@@ -34,6 +35,11 @@ public static partial class Scenes
 		bahn.flugzeugPositionator = Neu("Flugzeugplatz", go.transform, new Vector3(0f, 0f, -250f));
 		bahn.laufPositionen = new Transform[3];
 		for (int i = 0; i < 3; i++) bahn.laufPositionen[i] = Neu("Laufplatz" + i, go.transform, new Vector3(12f + 4f * i, 0f, -250f)).transform;
+		LBLOD lod = go.AddComponent<LBLOD>();
+		lod.LOD0 = Neu("LOD0", go.transform, Vector3.zero).AddComponent<MeshRenderer>();
+		lod.LOD1 = Neu("LOD1", go.transform, Vector3.zero).AddComponent<MeshRenderer>();
+		lod.LOD1.enabled = false;
+		Neu("Lichter", go.transform, Vector3.zero).AddComponent<LB2LOD>();
 		return bahn;
 	}
 

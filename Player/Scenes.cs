@@ -11,7 +11,7 @@ public static partial class Scenes
 	{
 		switch (name)
 		{
-			case Runner.FirstScene: new GameObject("VorStart").AddComponent<VorStart>(); break;
+			case Runner.FirstScene: VorStartSzene(); break;
 			case "Start_Screen": StartScreen(); break;
 			case "Menue": Menue(); break;
 			case "MenueIm": MenueIm(); break;
@@ -23,6 +23,15 @@ public static partial class Scenes
 			case "terrain2": Terrain2(); break;
 			default: EngineLoop.Out.WriteLine("Scene not built here: " + name); break;
 		}
+	}
+
+	/// <summary>The first scene: VorStart, and "SteamObject" with the stats, which its SteamInterface keeps across all scenes.</summary>
+	static void VorStartSzene()
+	{
+		new GameObject("VorStart").AddComponent<VorStart>();
+		GameObject steam = new GameObject("SteamObject");
+		steam.AddComponent<SteamInterface>();
+		steam.AddComponent<Stats>();
 	}
 
 	/// <summary>The setup screen: the GUI token with options and language, and the setup script.</summary>

@@ -2,6 +2,7 @@
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
 public class FlugTests
@@ -119,6 +120,7 @@ public class FlugTests
 		Assert.Matches("Label \"[0-9]+°C\"", seiten[0]);
 		Assert.Contains("Label \"10:01\"", seiten[0]);
 		Assert.Contains("Label \"Current weather:\\n", seiten[0]);
+		Assert.DoesNotContain("FPS", seiten[0]);
 		Assert.Contains("Label \"100 min\"", seiten[1]);
 		Assert.Contains("Texture \"mapTexture\"", seiten[2]);
 		Assert.Contains("Texture \"MissionsZiel\"", seiten[2]);
@@ -134,9 +136,10 @@ public class FlugTests
 	[Fact]
 	public void TheClockAndTheForecastMoveOnAndTheSkyFollows()
 	{
-		// Nuaj with its overlay; the weather page now and after the forecast moved on at 10:20
+		// Nuaj with its overlay and the frame rate; the weather page now and after the forecast moved on at 10:20
 		string[] bilder = Bilder(PlayerRun.Flug(MitConfig("debug;1\nweather;0\nscreenshot;0\n"), "axis NaviKat 1", "wait 0.1", Zeige, "wait 120", Zeige));
 		Assert.Contains("Label \"10:01\"", bilder[0]);
+		Assert.Contains("Label \"60.00 FPS\" at 0,150", bilder[0]);
 		Assert.Contains("Label \"10:21\"", bilder[1]);
 		Assert.Matches("Label \"org: 10\\.0[0-9]* ->10:[0-9] Uhr - ZeitFaktor:0.0025\\\\nWetter: [A-Z_]+:", bilder[0]);
 		Assert.Contains("->10:1", bilder[1]);
@@ -161,14 +164,19 @@ public class FlugTests
 		Assert.DoesNotContain("Label \"Flight time: 60\"", output);
 	}
 
+	/// <summary>In the run: the stats objects, and where the one is.</summary>
+	static string Statistik() { return Object.FindObjectsOfType<Stats>().Length + " at " + GameObject.Find("SteamObject").transform.position; }
+
+	/// <summary>Leaving keeps the stats object made at the start: moved in the menu, it is still there, alone, once Flug is loaded again.</summary>
 	[Fact]
 	public void ThePauseMenuContinuesAbortsAndLeaves()
 	{
-		string[] bilder = Bilder(PlayerRun.Flug(PlayerRun.NewDir(), "button menu", "wait 0.5", Zeige, "click Continue", "wait 2", Zeige,
+		string output = PlayerRun.Flug(PlayerRun.NewDir(), Statistik, "button menu", "wait 0.5", Zeige, "click Continue", "wait 2", Zeige,
 			"button menu", "wait 0.5", "click Abort mission", "wait 0.5", Zeige, "click Yes", "wait 0.5", Zeige,
 			"click OK", "wait 0.5", "click OK", "wait 0.5", "click Start", "wait 1",
 			"button menu", "wait 0.5", "click Change profile", "wait 0.5", Zeige, "click Back", "wait 0.5",
-			"click Main menu", "wait 0.5", "click Yes", "wait 1"));
+			"click Main menu", "wait 0.5", "click Yes", "wait 1", "place SteamObject 1 2 3", "click Start game", "wait 0.5", "click Profile 1", "wait 9");
+		string[] bilder = Bilder(output);
 		Assert.Contains("Button \"Continue\"", bilder[0]);
 		Assert.Contains("Button \"Main menu\"", bilder[0]);
 		Assert.DoesNotContain("Button", bilder[1]);
@@ -178,6 +186,7 @@ public class FlugTests
 		Assert.Contains("Button \"OK\"", bilder[3]);
 		Assert.Contains("Button \"Profile 1 - 4.500 $ (1)\"", bilder[4]);
 		Assert.Contains("Scene loaded: MenueIm", bilder[4]);
+		Assert.EndsWith("1 at (1.0, 2.0, 3.0)\n", output.ReplaceLineEndings("\n"));
 	}
 
 	[Fact]

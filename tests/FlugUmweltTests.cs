@@ -96,6 +96,25 @@ public class FlugUmweltTests
 	}
 
 	[Fact]
+	public void AboveTheirHeightTheRunwaysShowTheirFarDetailWithTheLightsRaisedAndTheRoadSortsBeforeThem()
+	{
+		// 130 m is 426.4 ft, taken in whole feet
+		string output = PlayerRun.Flug(PlayerRun.NewDir(), FernDetail, "place Lionceau 0 131 0", "wait 0.1", "place z-FliegerStart at startbahn_O/Lichter",
+			"place Lionceau 0 129.9 0", "wait 0.1", "place z-FliegerStart at startbahn_O/Lichter", "place Lionceau 0 131 0", "wait 0.1");
+		string[] teile = output.Split("Placed z-FliegerStart at ");
+		Assert.StartsWith("(0.0, 0.6, 0.0)", teile[1]);
+		Assert.StartsWith("(0.0, 0.0, 0.0)", teile[2]);
+		Assert.EndsWith("17 of 17, 2301\n", output.ReplaceLineEndings("\n"));
+	}
+
+	/// <summary>In the run: how many runways show LOD1 and not LOD0, and the road's render queue.</summary>
+	static string FernDetail()
+	{
+		LBLOD[] bahnen = Object.FindObjectsOfType<LBLOD>();
+		return bahnen.Count(b => b.LOD1.enabled && !b.LOD0.enabled) + " of " + bahnen.Length + ", " + GameObject.Find("Strasse").renderer.material.renderQueue;
+	}
+
+	[Fact]
 	public void AHerdComesToTheSpawnPointNearThePlaneFleesFromItAndGoesWhenItLeaves()
 	{
 		string[] herden = new[] { "giraffeViel", "zebraGazelle", "nashornViel", "zebraViel" }.Select(h => "place z-FliegerStart at Herde_" + h).ToArray();

@@ -17,7 +17,7 @@ public static class PlayerRun
 		public Fresh() : base(true) { }
 		protected override Assembly Load(AssemblyName n)
 		{
-			if (n.Name == "UnityEngine" || n.Name == "Assembly-CSharp" || n.Name == "Player")
+			if (n.Name == "UnityEngine" || n.Name == "Assembly-CSharp" || n.Name == "Player" || n.Name == "Tests")
 				return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, n.Name + ".dll"));
 			return null;
 		}
@@ -27,9 +27,12 @@ public static class PlayerRun
 	public static readonly string[] ZumFlug = { "wait 5", "click OK", "wait 1", "click Start game", "wait 1", "click Profile 1" };
 
 	/// <summary>Runs to Flug, waits out its loading (9 s) and runs the lines; a line may hold several, split at \n.</summary>
-	public static string Flug(string dir, params string[] zeilen)
+	public static string Flug(string dir, params string[] zeilen) { return Flug(dir, null, zeilen); }
+
+	/// <summary>As Flug, then the test's look at the game's objects (see Run).</summary>
+	public static string Flug(string dir, Func<string> blick, params string[] zeilen)
 	{
-		return Run(dir, ZumFlug.Concat(new[] { "wait 9" }).Concat(zeilen).SelectMany(z => z.Split('\n')).ToArray());
+		return Run(dir, ausgabe => ZumFlug.Concat(new[] { "wait 9" }).Concat(zeilen).SelectMany(z => z.Split('\n')), blick);
 	}
 
 	/// <summary>A new, empty working directory.</summary>
@@ -56,9 +59,11 @@ public static class PlayerRun
 
 	/// <summary>
 	/// Starts the Player in dir and runs the lines the script gives; the script is handed what was
-	/// printed so far, so it can take its next lines by what the game showed.
+	/// printed so far, so it can take its next lines by what the game showed. Then blick, a static
+	/// method of the tests, looks at the game's objects as the run left them (run in the run's own
+	/// copy of the assemblies); what it returns is the output's last line.
 	/// </summary>
-	public static string Run(string dir, Func<Func<string>, IEnumerable<string>> skript)
+	public static string Run(string dir, Func<Func<string>, IEnumerable<string>> skript, Func<string> blick = null)
 	{
 		string before = Directory.GetCurrentDirectory();
 		Directory.SetCurrentDirectory(dir);
@@ -70,6 +75,9 @@ public static class PlayerRun
 			object r = Activator.CreateInstance(runner, output);
 			runner.GetMethod("Start").Invoke(r, null);
 			runner.GetMethod("Run").Invoke(r, new object[] { new Zeilen(skript(() => output.ToString())) });
+			if (blick != null)
+				output.WriteLine(context.LoadFromAssemblyName(typeof(PlayerRun).Assembly.GetName()).GetType(blick.Method.DeclaringType.FullName)
+					.GetMethod(blick.Method.Name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, null));
 		}
 		finally
 		{
