@@ -237,7 +237,7 @@ public static partial class Scenes
 	/// The mission markers: "MissionsZiel" and "Landehelfer_0".."_8" with their arrows, the walk
 	/// targets "Laufziel" (under "LaufzielMover", which the missions move to the runway's walk
 	/// place; with every object LaufZielPfeilClass switches and the drop zone "Abwurfzonenobjekt")
-	/// and "FlugzeugLaufziel", and "IndikatorObjekt" with its fire.
+	/// and "FlugzeugLaufziel", and "IndikatorObjekt" with its flames at the walk target's fire.
 	/// </summary>
 	static void Missionsobjekte(LandebahnClass startbahn)
 	{
@@ -260,7 +260,7 @@ public static partial class Scenes
 
 		GameObject indikator = new GameObject("IndikatorObjekt");
 		FeuerHerd herd = indikator.AddComponent<FeuerHerd>();
-		for (int i = 0; i < herd.feuerObjekte.Length; i++) herd.feuerObjekte[i] = Neu("Feuer" + i, indikator.transform, Vector3.zero);
+		for (int i = 0; i < herd.feuerObjekte.Length; i++) herd.feuerObjekte[i] = Neu("Feuer" + i, laufziel.feuer.transform, Vector3.zero);
 		indikator.AddComponent<IndikatorClass>().feuerHerd = herd;
 	}
 

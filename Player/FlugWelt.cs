@@ -45,9 +45,10 @@ public static partial class Scenes
 
 	/// <summary>
 	/// The target runways on a 7 km grid around the start, Buschbahn_3 (code 5) on a plateau 500 m
-	/// up; each with its fire place "_Feuer". For every runway the start runway gets three routes
-	/// there: direction 0 straight with 3 waypoints, 1 bent left with 5, 2 bent right with 7, at
-	/// 250 m over the way.
+	/// up. For every runway the start runway gets three routes there: direction 0 straight with 3
+	/// waypoints, 1 bent left with 5, 2 bent right with 7, at 250 m over the way; the runway's fire
+	/// place "_Feuer" is on the ground under direction 1's waypoint 3, where the fire missions'
+	/// drop zone is.
 	/// </summary>
 	static void Zielbahnen(LandebahnClass startbahn)
 	{
@@ -56,7 +57,6 @@ public static partial class Scenes
 			bool berg = code == 5;
 			Vector3 ort = new Vector3(-10500f + 7000f * ((code - 1) % 4), berg ? 500f : Flugzeug.Bodenhoehe, -10500f + 7000f * ((code - 1) / 4));
 			LandebahnClass bahn = Landebahn(Bahnnamen[code - 1], code, ort, berg ? 500f : 1f);
-			Neu(Bahnnamen[code - 1] + "_Feuer", bahn.transform, new Vector3(0f, 0f, 400f));
 
 			Vector3 quer = Vector3.Cross(Vector3.up, ort.normalized);
 			for (int richtung = 0; richtung < 3; richtung++)
@@ -75,6 +75,8 @@ public static partial class Scenes
 				string feld = Slotnamen[code - 1] + new[] { "_Eins", "_Zwei", "_Drei" }[richtung];
 				typeof(LandebahnClass).GetField(feld).SetValue(startbahn, slots);
 			}
+			Vector3 feuer = bahn.transform.Find("Wegpunkt1_3").position;
+			Neu(Bahnnamen[code - 1] + "_Feuer", bahn.transform, Vector3.zero).transform.position = new Vector3(feuer.x, 0f, feuer.z);
 		}
 	}
 

@@ -114,9 +114,11 @@ public class MissionenTests
 	public void WaldbrandPutsTheFireOutWithWaterLandsAndFliesHome()
 	{
 		string[] abwurf = { "place Lionceau at Abwurfzonenobjekt", "wait 0.2", "button Action", "wait 0.2", "show", "wait 5" };
-		string output = Mission(PlayerRun.NewDir(), 3, Schritte(Fliegen(3, "Buschbahn_4/Flugzeugplatz").Take(6), abwurf, abwurf, abwurf, Fliegen(5, "Buschbahn_4/Flugzeugplatz").Skip(6).SkipLast(1),
+		string output = Mission(PlayerRun.NewDir(), 3, Schritte(Fliegen(3, "Buschbahn_4/Flugzeugplatz").Take(6), "place z-FliegerStart at LaufzielMover/Laufziel/feuer/Feuer0", abwurf, abwurf, abwurf, Fliegen(5, "Buschbahn_4/Flugzeugplatz").Skip(6).SkipLast(1),
 			"wait 0.02", "show", "button Fire1", "wait 7", Fliegen(5, "startbahn_O"), "wait 3", "show"));
 		Nacheinander(output, "Label \"Good drop! The fire is still burning.\"", "Fire strength: 20\"", "Fire strength: 1\"", "Label \"The fire is out!\"", "Label \"Fire button: finish the job\"", "Label \"The fire is out!\"", "Button \"OK\"");
+		// the flames stand on the ground under the drop zone
+		Assert.Matches(@"Placed z-FliegerStart at \((-?[0-9.]+), 0\.0, (-?[0-9.]+)\)\r?\nPlaced Lionceau at \(\1, [0-9.]+, \2\)", output);
 		// the frame of the landing asks for the fire button, as the other missions do
 		Assert.DoesNotContain("Mission successful!", output.Substring(0, output.IndexOf("Label \"Fire button: finish the job\"")));
 		Assert.DoesNotContain("Script error", output);
