@@ -218,9 +218,13 @@ public static partial class Scenes
 		radio.channel_4 = sender[3];
 	}
 
-	/// <summary>The PDA's map: the whole world of 32 km, four zoom steps, the mission markers.</summary>
+	/// <summary>
+	/// The PDA's map: the whole world of 32 km, four zoom steps, the mission markers; blanks of a
+	/// map's size, the map 1024 pixels square and the icons 32.
+	/// </summary>
 	static void Karte(mapController karte, PlaneChanger planeChanger, PilotScript pilot)
 	{
+		Texture2D Symbol(string name) => new Texture2D(32, 32) { name = name };
 		karte.planeChanger = planeChanger;
 		karte.activePerson = pilot.transform;
 		karte.realMapWidth = 32000f;
@@ -229,8 +233,10 @@ public static partial class Scenes
 		karte.zoomFactorNew = 1f;
 		karte.mapObjects = Object.FindObjectsOfType<mapIndikator>();
 		karte.mapObjectIcons = new Texture2D[karte.mapObjects.Length];
-		for (int i = 0; i < karte.mapObjects.Length; i++) karte.mapObjectIcons[i] = Texture2D.Blank(karte.mapObjects[i].name);
-		Blanks(karte);
+		for (int i = 0; i < karte.mapObjects.Length; i++) karte.mapObjectIcons[i] = Symbol(karte.mapObjects[i].name);
+		karte.planeIcon = Symbol("planeIcon");
+		karte.personIcon = Symbol("personIcon");
+		karte.mapTexture = new Texture2D(1024, 1024) { name = "mapTexture" };
 	}
 
 	/// <summary>

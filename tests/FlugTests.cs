@@ -124,6 +124,8 @@ public class FlugTests
 		Assert.Contains("Label \"100 min\"", seiten[1]);
 		Assert.Contains("Texture \"mapTexture\"", seiten[2]);
 		Assert.Contains("Texture \"MissionsZiel\"", seiten[2]);
+		// the route's markers stand apart on the map
+		Assert.Equal(4, Regex.Matches(seiten[2], "Texture \"(Landehelfer_[0-2]|MissionsZiel)\" at ([0-9,]+)").Select(m => m.Groups[2].Value).Distinct().Count());
 		Assert.Contains("Label \"5.000 $\"", seiten[3]);
 		Assert.Contains("Label \"100 %\"", seiten[3]);
 		Assert.Contains("Label \"Station 1\"", seiten[4]);
