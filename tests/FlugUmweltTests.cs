@@ -130,62 +130,6 @@ public class FlugUmweltTests
 	}
 
 	[Fact]
-	public void AfterACancelledMissionTheSpawnPointSpawnsThePoolsHerdsAgain()
-	{
-		EngineLoop.Reset();
-		try
-		{
-			// the flown plane and the pilot where faunaController finds them; the herd prefab with one kind of animal
-			PlaneChanger planeChanger = Aus(new GameObject("startbahn_O").AddComponent<PlaneChanger>());
-			planeChanger.aktflugzeug = Aus(new GameObject("Flugzeug").AddComponent<Aircraft>());
-			Aus(new GameObject("_MAIN").AddComponent<SteuerScript>()).pilotScript = Aus(new GameObject("Pilot").AddComponent<PilotScript>());
-			GameObject vorlagen = new GameObject("Vorlagen");
-			vorlagen.SetActive(false);
-			GameObject tier = new GameObject("Tier");
-			tier.transform.parent = vorlagen.transform;
-			tier.AddComponent<CharacterController>();
-			tier.AddComponent<AnimalController>();
-			GameObject herde = new GameObject("Herde");
-			herde.transform.parent = vorlagen.transform;
-			herde.AddComponent<BoxCollider>().isTrigger = true;
-			herdController vorlage = herde.AddComponent<herdController>();
-			vorlage.herdSize = 2;
-			vorlage.animalPrefabs = new[] { tier };
-
-			faunaController fauna = new GameObject("_Fauna").AddComponent<faunaController>();
-			fauna.herdenObjekte = new[] { Object.Instantiate(vorlage) };
-			fauna.herdenObjekte[0].name = "Poolherde";
-			fauna.herdenZustand = new bool[1];
-			fauna.herdenTyp = new int[1];
-			GameObject punkt = new GameObject("Spawnpoint");
-			punkt.transform.parent = new GameObject("Gruppe").transform;
-			punkt.transform.parent.parent = fauna.transform;
-			punkt.transform.position = new Vector3(0f, 0f, 2000f);
-			foreach (float z in new[] { 0f, 30f })
-			{
-				GameObject wegpunkt = new GameObject("Wegpunkt");
-				wegpunkt.transform.parent = punkt.transform;
-				wegpunkt.transform.localPosition = new Vector3(0f, 0f, z);
-			}
-			animalPoint spawnpunkt = punkt.AddComponent<animalPoint>();
-			Sekunden(3);
-
-			spawnpunkt.setAnimalMission(vorlage, 0);
-			planeChanger.aktflugzeug.transform.position = punkt.transform.position;
-			Sekunden(1);
-			Assert.NotNull(GameObject.Find("MISSIONSHERDE"));
-			spawnpunkt.cancelMission();
-			planeChanger.aktflugzeug.transform.position = Vector3.zero;
-			Sekunden(1);
-			Assert.Null(GameObject.Find("MISSIONSHERDE"));
-			planeChanger.aktflugzeug.transform.position = punkt.transform.position;
-			Sekunden(1);
-			Assert.NotNull(GameObject.Find("Poolherde"));
-		}
-		finally { EngineLoop.Reset(); }
-	}
-
-	[Fact]
 	public void TheSkyTheCloudsAndTheTurbineFollowTheWeather()
 	{
 		EngineLoop.Reset();

@@ -161,6 +161,19 @@ public class MissionenTests
 		Assert.DoesNotContain("Script error", output);
 	}
 
+	/// <summary>
+	/// Mission 39's angry crocodile stands alone at the spawn point: a shot past it sends no herd
+	/// fleeing, the aimed one hits.
+	/// </summary>
+	[Fact]
+	public void TheSingleAnimalStandsAloneAndTheAimedShotHitsIt()
+	{
+		string output = Mission(PlayerRun.NewDir(), 39, Schritte(Fliegen(0, "Buschbahn_8/Flugzeugplatz"), Hin, "axis Vertical 1 10.5", "button Action", "wait 3",
+			"button Fire1", "wait 1", "show", "axis Vertical 1 0.37", "button Fire1", "wait 1", "show"));
+		Nacheinander(output, "Label \"Careful! Fire button: shoot\\nShots left: 3\"", "Label \"Good shot!\\nBack to the plane!\"");
+		Assert.DoesNotContain("fleeing", output);
+	}
+
 	/// <summary>A crash: the plane put into the ground beside the runways.</summary>
 	static readonly string[] Absturz = { "place Lionceau 500 -1 -2000", "wait 1", "show" };
 	/// <summary>From a mission's end to the choice: OK on the message box and on the newspaper.</summary>

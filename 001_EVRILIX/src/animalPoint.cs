@@ -160,7 +160,6 @@ public class animalPoint : MonoBehaviour {
     public void cancelMission()
     {
         wartetAufMission = false;
-        inMission = false;
         inPlayerRadius = false;
         if (herd != null)
         {
