@@ -9,7 +9,8 @@ public static partial class Scenes
 	/// The walk targets' parts: the drop box falls (Rigidbody, collider); the injured people play
 	/// their pose on an Animator, the injured animals through TierVerletzungsController; the single
 	/// animals of the photo and hunting missions are tagged Animal with a collider for the shot and
-	/// a StandAnimalController on three LODs.
+	/// a StandAnimalController on three LODs (the angry rhino attacks with "2HitAttack", the angry
+	/// crocodile with "biteHigh": the clips that StandAnimalController slows).
 	/// </summary>
 	static void Missionsziele(LaufZielPfeilClass ziel)
 	{
@@ -32,7 +33,7 @@ public static partial class Scenes
 			koerper.center = new Vector3(0f, 1f, 0f);
 			koerper.size = new Vector3(2f, 2f, 4f);
 			StandAnimalController stand = tier.AddComponent<StandAnimalController>();
-			stand.aliveAnimation = "Leben";
+			stand.aliveAnimation = tier == ziel.wuetendesNashorn ? "2HitAttack" : tier == ziel.wuetendesKrokodil ? "biteHigh" : "Leben";
 			stand.deathAnimation = "Sterben";
 			for (int i = 0; i < 3; i++) stand.tierLODs[i] = Neu("LOD" + i, tier.transform, Vector3.zero).AddComponent<Animation>();
 		}

@@ -1,6 +1,6 @@
 // The world around the flight in Flug beyond what the other scene files hold: screenshots, clouds,
-// a wind turbine, a night light, a road, wheel dust, the standing animals, the birds and a door;
-// and the fauna of terrain2.
+// a wind turbine, a night light, a road, wheel dust, the hippos, the birds and a door; and the
+// fauna of terrain2.
 using System.Linq;
 using UnityEngine;
 using Edelweiss.CloudSystem;
@@ -14,8 +14,7 @@ public static partial class Scenes
 	/// Beside the start runway a wind turbine's "Rotor", a "Scheinwerfer" for the night, a road
 	/// "Strasse" (StrassenRenderer) and the hut "Huette" whose "Tuer" (tagged doorClosed) opens when
 	/// the pilot (collisions) walks into it. Dust at each plane's main wheels (a WheelCollider and
-	/// DustController). The walk target's six animals stand (StandAnimalController, three LODs,
-	/// tagged Animal); hippos by the water (SimpleStandAnimalController); six flocks follow the
+	/// DustController). Hippos by the water (SimpleStandAnimalController); six flocks follow the
 	/// flown plane ("Voegel").
 	/// </summary>
 	static void Umwelt(GameObject main)
@@ -65,16 +64,6 @@ public static partial class Scenes
 				rad.gameObject.AddComponent<DustController>().dustPrefab = staub;
 			}
 
-		LaufZielPfeilClass laufziel = GameObject.Find("Laufziel").GetComponent<LaufZielPfeilClass>();
-		foreach (GameObject tier in new[] { laufziel.loewe, laufziel.krokodil, laufziel.nilpferd, laufziel.wuetendesNashorn, laufziel.wuetenderLoewe, laufziel.wuetendesKrokodil })
-		{
-			tier.tag = "Animal";
-			tier.AddComponent<BoxCollider>().size = new Vector3(1.5f, 1.5f, 3f);
-			StandAnimalController stehen = tier.AddComponent<StandAnimalController>();
-			stehen.aliveAnimation = tier == laufziel.wuetendesKrokodil ? "biteHigh" : tier.name.StartsWith("wuetend") ? "2HitAttack" : "idle";
-			stehen.deathAnimation = "death";
-			for (int i = 0; i < 3; i++) stehen.tierLODs[i] = Neu("LOD" + i, tier.transform, Vector3.zero).AddComponent<Animation>();
-		}
 		SimpleStandAnimalController nilpferde = Neu("Nilpferde", null, new Vector3(-4000f, 0f, 5950f)).AddComponent<SimpleStandAnimalController>();
 		nilpferde.Animationen = new[] { "idle", "idleEat", "yawn" };
 		nilpferde.tierLODs = new Animation[2];

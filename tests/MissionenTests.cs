@@ -27,10 +27,10 @@ public class MissionenTests
 		return Hilfsfunktionen.Entschl(File.ReadAllLines(Path.Combine(dir, datei))[zeile]);
 	}
 
-	/// <summary>From the first start into Flug on the profile in dir; the script's lines follow once the mission has begun.</summary>
-	static string Spielen(string dir, Func<Func<string>, IEnumerable<string>> skript)
+	/// <summary>From the first start into Flug on the profile in dir; the script's lines follow once the mission has begun, then the look (see PlayerRun.Run).</summary>
+	static string Spielen(string dir, Func<Func<string>, IEnumerable<string>> skript, Func<string> blick = null)
 	{
-		return PlayerRun.Run(dir, ausgabe => PlayerRun.ZumFlug.Concat(new[] { "wait 10" }).Concat(skript(ausgabe)));
+		return PlayerRun.Run(dir, ausgabe => PlayerRun.ZumFlug.Concat(new[] { "wait 10" }).Concat(skript(ausgabe)), blick);
 	}
 
 	/// <summary>Runs mission nr from the first start: the lines follow once it has begun.</summary>
@@ -162,16 +162,26 @@ public class MissionenTests
 	}
 
 	/// <summary>
-	/// Mission 39's angry crocodile stands alone at the spawn point: a shot past it sends no herd
-	/// fleeing, the aimed one hits.
+	/// Mission 39's angry crocodile stands alone at the spawn point, biting (its clip slowed): a
+	/// shot past it sends no herd fleeing, the aimed one hits.
 	/// </summary>
 	[Fact]
-	public void TheSingleAnimalStandsAloneAndTheAimedShotHitsIt()
+	public void TheSingleAnimalStandsAloneBitingAndTheAimedShotHitsIt()
 	{
-		string output = Mission(PlayerRun.NewDir(), 39, Schritte(Fliegen(0, "Buschbahn_8/Flugzeugplatz"), Hin, "axis Vertical 1 10.5", "button Action", "wait 3",
-			"button Fire1", "wait 1", "show", "axis Vertical 1 0.37", "button Fire1", "wait 1", "show"));
+		string dir = PlayerRun.NewDir();
+		Profil(dir, 39);
+		string output = Spielen(dir, ausgabe => Schritte(Fliegen(0, "Buschbahn_8/Flugzeugplatz"), Hin, "axis Vertical 1 10.5", "button Action", "wait 3",
+			"button Fire1", "wait 1", "show", "axis Vertical 1 0.37", "button Fire1", "wait 1", "show"), Biss);
 		Nacheinander(output, "Label \"Careful! Fire button: shoot\\nShots left: 3\"", "Label \"Good shot!\\nBack to the plane!\"");
 		Assert.DoesNotContain("fleeing", output);
+		Assert.EndsWith("\n0.5 0.5 0.5\n", output.ReplaceLineEndings("\n"));
+	}
+
+	/// <summary>In the run: the speed of "biteHigh" in each of the angry crocodile's animations.</summary>
+	static string Biss()
+	{
+		LaufZielPfeilClass ziel = UnityEngine.GameObject.Find("Laufziel").GetComponent<LaufZielPfeilClass>();
+		return string.Join(" ", ziel.wuetendesKrokodil.GetComponentsInChildren<UnityEngine.Animation>().Select(a => a["biteHigh"].speed));
 	}
 
 	/// <summary>A crash: the plane put into the ground beside the runways.</summary>
