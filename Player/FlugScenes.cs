@@ -82,7 +82,7 @@ public static partial class Scenes
 		Radio(radio);
 		Karte(karte, planeChanger, pilot);
 
-		// "_MAIN": SteuerScript, dann Settings, die Kamerasteuerung, Himmel, Uhr und Hilfe
+		// "_MAIN": SteuerScript, dann Settings, die Kamerasteuerung, Himmel, Uhr, Hilfe und die Bildrate
 		GameObject main = new GameObject("_MAIN");
 		SteuerScript steuerScript = main.AddComponent<SteuerScript>();
 		Settings settings = main.AddComponent<Settings>();
@@ -100,6 +100,7 @@ public static partial class Scenes
 		Blanks(hilfe);
 		ClockClass uhr = main.AddComponent<ClockClass>();
 		uhr.wetterController = main.AddComponent<WetterControllerClass>();
+		main.AddComponent<FPS>();
 
 		steuerScript.kameraSteuerung = kameraSteuerung;
 		steuerScript.pilotScript = pilot;
@@ -125,9 +126,6 @@ public static partial class Scenes
 		pilot.steuerScript = steuerScript;
 		skyOrigin.pilotScript = pilot;
 		skyOrigin.mapC = karte;
-
-		// Steam-Statistik für die Erfolge
-		new GameObject("SteamObject").AddComponent<Stats>();
 		Umwelt(main);
 	}
 
@@ -220,9 +218,13 @@ public static partial class Scenes
 		radio.channel_4 = sender[3];
 	}
 
-	/// <summary>The PDA's map: the whole world of 32 km, four zoom steps, the mission markers.</summary>
+	/// <summary>
+	/// The PDA's map: the whole world of 32 km, four zoom steps, the mission markers; blanks of a
+	/// map's size, the map 1024 pixels square and the icons 32.
+	/// </summary>
 	static void Karte(mapController karte, PlaneChanger planeChanger, PilotScript pilot)
 	{
+		Texture2D Symbol(string name) => new Texture2D(32, 32) { name = name };
 		karte.planeChanger = planeChanger;
 		karte.activePerson = pilot.transform;
 		karte.realMapWidth = 32000f;
@@ -231,15 +233,17 @@ public static partial class Scenes
 		karte.zoomFactorNew = 1f;
 		karte.mapObjects = Object.FindObjectsOfType<mapIndikator>();
 		karte.mapObjectIcons = new Texture2D[karte.mapObjects.Length];
-		for (int i = 0; i < karte.mapObjects.Length; i++) karte.mapObjectIcons[i] = Texture2D.Blank(karte.mapObjects[i].name);
-		Blanks(karte);
+		for (int i = 0; i < karte.mapObjects.Length; i++) karte.mapObjectIcons[i] = Symbol(karte.mapObjects[i].name);
+		karte.planeIcon = Symbol("planeIcon");
+		karte.personIcon = Symbol("personIcon");
+		karte.mapTexture = new Texture2D(1024, 1024) { name = "mapTexture" };
 	}
 
 	/// <summary>
 	/// The mission markers: "MissionsZiel" and "Landehelfer_0".."_8" with their arrows, the walk
 	/// targets "Laufziel" (under "LaufzielMover", which the missions move to the runway's walk
 	/// place; with every object LaufZielPfeilClass switches and the drop zone "Abwurfzonenobjekt")
-	/// and "FlugzeugLaufziel", and "IndikatorObjekt" with its fire.
+	/// and "FlugzeugLaufziel", and "IndikatorObjekt" with its flames at the walk target's fire.
 	/// </summary>
 	static void Missionsobjekte(LandebahnClass startbahn)
 	{
@@ -262,7 +266,7 @@ public static partial class Scenes
 
 		GameObject indikator = new GameObject("IndikatorObjekt");
 		FeuerHerd herd = indikator.AddComponent<FeuerHerd>();
-		for (int i = 0; i < herd.feuerObjekte.Length; i++) herd.feuerObjekte[i] = Neu("Feuer" + i, indikator.transform, Vector3.zero);
+		for (int i = 0; i < herd.feuerObjekte.Length; i++) herd.feuerObjekte[i] = Neu("Feuer" + i, laufziel.feuer.transform, Vector3.zero);
 		indikator.AddComponent<IndikatorClass>().feuerHerd = herd;
 	}
 

@@ -1,5 +1,5 @@
 // The world around the flight in Flug beyond what the other scene files hold: screenshots, clouds,
-// a wind turbine, a night light, wheel dust, the standing animals, the birds and a door; and the
+// a wind turbine, a night light, a road, wheel dust, the hippos, the birds and a door; and the
 // fauna of terrain2.
 using System.Linq;
 using UnityEngine;
@@ -11,11 +11,11 @@ public static partial class Scenes
 	/// <summary>
 	/// On "_MAIN": Screenshot (F9), and the cloud grid (on with UniStorm or the skybox: 3 by 3
 	/// clouds 2 km apart at 1500 m around the flight camera, two dense and two light prefabs).
-	/// Beside the start runway a wind turbine's "Rotor", a "Scheinwerfer" for the night and the hut
-	/// "Huette" whose "Tuer" (tagged doorClosed) opens when the pilot (collisions) walks into it.
-	/// Dust at each plane's main wheels (a WheelCollider and DustController). The walk target's six
-	/// animals stand (StandAnimalController, three LODs, tagged Animal); hippos by the water
-	/// (SimpleStandAnimalController); six flocks follow the flown plane ("Voegel").
+	/// Beside the start runway a wind turbine's "Rotor", a "Scheinwerfer" for the night, a road
+	/// "Strasse" (StrassenRenderer) and the hut "Huette" whose "Tuer" (tagged doorClosed) opens when
+	/// the pilot (collisions) walks into it. Dust at each plane's main wheels (a WheelCollider and
+	/// DustController). Hippos by the water (SimpleStandAnimalController); six flocks follow the
+	/// flown plane ("Voegel").
 	/// </summary>
 	static void Umwelt(GameObject main)
 	{
@@ -43,6 +43,9 @@ public static partial class Scenes
 		lampe.type = LightType.Spot;
 		lampe.enabled = false;
 		licht.AddComponent<Scheinwerfer>();
+		GameObject strasse = Neu("Strasse", null, new Vector3(60f, 0f, -250f));
+		strasse.AddComponent<MeshRenderer>();
+		strasse.AddComponent<StrassenRenderer>();
 		GameObject huette = Neu("Huette", null, new Vector3(-40f, 0f, -250f));
 		huette.AddComponent<Animation>();
 		GameObject tuer = Neu("Tuer", huette.transform, new Vector3(5f, 0f, 0f));
@@ -61,16 +64,6 @@ public static partial class Scenes
 				rad.gameObject.AddComponent<DustController>().dustPrefab = staub;
 			}
 
-		LaufZielPfeilClass laufziel = GameObject.Find("Laufziel").GetComponent<LaufZielPfeilClass>();
-		foreach (GameObject tier in new[] { laufziel.loewe, laufziel.krokodil, laufziel.nilpferd, laufziel.wuetendesNashorn, laufziel.wuetenderLoewe, laufziel.wuetendesKrokodil })
-		{
-			tier.tag = "Animal";
-			tier.AddComponent<BoxCollider>().size = new Vector3(1.5f, 1.5f, 3f);
-			StandAnimalController stehen = tier.AddComponent<StandAnimalController>();
-			stehen.aliveAnimation = tier == laufziel.wuetendesKrokodil ? "biteHigh" : tier.name.StartsWith("wuetend") ? "2HitAttack" : "idle";
-			stehen.deathAnimation = "death";
-			for (int i = 0; i < 3; i++) stehen.tierLODs[i] = Neu("LOD" + i, tier.transform, Vector3.zero).AddComponent<Animation>();
-		}
 		SimpleStandAnimalController nilpferde = Neu("Nilpferde", null, new Vector3(-4000f, 0f, 5950f)).AddComponent<SimpleStandAnimalController>();
 		nilpferde.Animationen = new[] { "idle", "idleEat", "yawn" };
 		nilpferde.tierLODs = new Animation[2];

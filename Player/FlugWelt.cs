@@ -20,7 +20,8 @@ public static partial class Scenes
 	/// <summary>
 	/// A runway along z: its surface at the object's position (the collider below it, hoehe deep),
 	/// the plane's place 250 before its middle and three places to walk to beside that, on the
-	/// runway 12, 16 and 20 m from it.
+	/// runway 12, 16 and 20 m from it; its detail by altitude: the renderers "LOD0" and "LOD1"
+	/// (off) that LBLOD swaps, and the "Lichter" that LB2LOD raises.
 	/// </summary>
 	static LandebahnClass Landebahn(string name, int nummer, Vector3 position, float hoehe)
 	{
@@ -34,14 +35,20 @@ public static partial class Scenes
 		bahn.flugzeugPositionator = Neu("Flugzeugplatz", go.transform, new Vector3(0f, 0f, -250f));
 		bahn.laufPositionen = new Transform[3];
 		for (int i = 0; i < 3; i++) bahn.laufPositionen[i] = Neu("Laufplatz" + i, go.transform, new Vector3(12f + 4f * i, 0f, -250f)).transform;
+		LBLOD lod = go.AddComponent<LBLOD>();
+		lod.LOD0 = Neu("LOD0", go.transform, Vector3.zero).AddComponent<MeshRenderer>();
+		lod.LOD1 = Neu("LOD1", go.transform, Vector3.zero).AddComponent<MeshRenderer>();
+		lod.LOD1.enabled = false;
+		Neu("Lichter", go.transform, Vector3.zero).AddComponent<LB2LOD>();
 		return bahn;
 	}
 
 	/// <summary>
 	/// The target runways on a 7 km grid around the start, Buschbahn_3 (code 5) on a plateau 500 m
-	/// up; each with its fire place "_Feuer". For every runway the start runway gets three routes
-	/// there: direction 0 straight with 3 waypoints, 1 bent left with 5, 2 bent right with 7, at
-	/// 250 m over the way.
+	/// up. For every runway the start runway gets three routes there: direction 0 straight with 3
+	/// waypoints, 1 bent left with 5, 2 bent right with 7, at 250 m over the way; the runway's fire
+	/// place "_Feuer" is on the ground under direction 1's waypoint 3, where the fire missions'
+	/// drop zone is.
 	/// </summary>
 	static void Zielbahnen(LandebahnClass startbahn)
 	{
@@ -50,7 +57,6 @@ public static partial class Scenes
 			bool berg = code == 5;
 			Vector3 ort = new Vector3(-10500f + 7000f * ((code - 1) % 4), berg ? 500f : Flugzeug.Bodenhoehe, -10500f + 7000f * ((code - 1) / 4));
 			LandebahnClass bahn = Landebahn(Bahnnamen[code - 1], code, ort, berg ? 500f : 1f);
-			Neu(Bahnnamen[code - 1] + "_Feuer", bahn.transform, new Vector3(0f, 0f, 400f));
 
 			Vector3 quer = Vector3.Cross(Vector3.up, ort.normalized);
 			for (int richtung = 0; richtung < 3; richtung++)
@@ -69,6 +75,8 @@ public static partial class Scenes
 				string feld = Slotnamen[code - 1] + new[] { "_Eins", "_Zwei", "_Drei" }[richtung];
 				typeof(LandebahnClass).GetField(feld).SetValue(startbahn, slots);
 			}
+			Vector3 feuer = bahn.transform.Find("Wegpunkt1_3").position;
+			Neu(Bahnnamen[code - 1] + "_Feuer", bahn.transform, Vector3.zero).transform.position = new Vector3(feuer.x, 0f, feuer.z);
 		}
 	}
 

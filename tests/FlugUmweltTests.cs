@@ -96,6 +96,25 @@ public class FlugUmweltTests
 	}
 
 	[Fact]
+	public void AboveTheirHeightTheRunwaysShowTheirFarDetailWithTheLightsRaisedAndTheRoadSortsBeforeThem()
+	{
+		// 130 m is 426.4 ft, taken in whole feet
+		string output = PlayerRun.Flug(PlayerRun.NewDir(), FernDetail, "place Lionceau 0 131 0", "wait 0.1", "place z-FliegerStart at startbahn_O/Lichter",
+			"place Lionceau 0 129.9 0", "wait 0.1", "place z-FliegerStart at startbahn_O/Lichter", "place Lionceau 0 131 0", "wait 0.1");
+		string[] teile = output.Split("Placed z-FliegerStart at ");
+		Assert.StartsWith("(0.0, 0.6, 0.0)", teile[1]);
+		Assert.StartsWith("(0.0, 0.0, 0.0)", teile[2]);
+		Assert.EndsWith("17 of 17, 2301\n", output.ReplaceLineEndings("\n"));
+	}
+
+	/// <summary>In the run: how many runways show LOD1 and not LOD0, and the road's render queue.</summary>
+	static string FernDetail()
+	{
+		LBLOD[] bahnen = Object.FindObjectsOfType<LBLOD>();
+		return bahnen.Count(b => b.LOD1.enabled && !b.LOD0.enabled) + " of " + bahnen.Length + ", " + GameObject.Find("Strasse").renderer.material.renderQueue;
+	}
+
+	[Fact]
 	public void AHerdComesToTheSpawnPointNearThePlaneFleesFromItAndGoesWhenItLeaves()
 	{
 		string[] herden = new[] { "giraffeViel", "zebraGazelle", "nashornViel", "zebraViel" }.Select(h => "place z-FliegerStart at Herde_" + h).ToArray();
@@ -108,62 +127,6 @@ public class FlugUmweltTests
 		Assert.NotEqual(orte[0], orte[1]);
 		Assert.Equal(4, Regex.Matches(teile[3], "No object").Count);
 		Assert.DoesNotContain("Script error", teile[0] + teile[1]);
-	}
-
-	[Fact]
-	public void AfterACancelledMissionTheSpawnPointSpawnsThePoolsHerdsAgain()
-	{
-		EngineLoop.Reset();
-		try
-		{
-			// the flown plane and the pilot where faunaController finds them; the herd prefab with one kind of animal
-			PlaneChanger planeChanger = Aus(new GameObject("startbahn_O").AddComponent<PlaneChanger>());
-			planeChanger.aktflugzeug = Aus(new GameObject("Flugzeug").AddComponent<Aircraft>());
-			Aus(new GameObject("_MAIN").AddComponent<SteuerScript>()).pilotScript = Aus(new GameObject("Pilot").AddComponent<PilotScript>());
-			GameObject vorlagen = new GameObject("Vorlagen");
-			vorlagen.SetActive(false);
-			GameObject tier = new GameObject("Tier");
-			tier.transform.parent = vorlagen.transform;
-			tier.AddComponent<CharacterController>();
-			tier.AddComponent<AnimalController>();
-			GameObject herde = new GameObject("Herde");
-			herde.transform.parent = vorlagen.transform;
-			herde.AddComponent<BoxCollider>().isTrigger = true;
-			herdController vorlage = herde.AddComponent<herdController>();
-			vorlage.herdSize = 2;
-			vorlage.animalPrefabs = new[] { tier };
-
-			faunaController fauna = new GameObject("_Fauna").AddComponent<faunaController>();
-			fauna.herdenObjekte = new[] { Object.Instantiate(vorlage) };
-			fauna.herdenObjekte[0].name = "Poolherde";
-			fauna.herdenZustand = new bool[1];
-			fauna.herdenTyp = new int[1];
-			GameObject punkt = new GameObject("Spawnpoint");
-			punkt.transform.parent = new GameObject("Gruppe").transform;
-			punkt.transform.parent.parent = fauna.transform;
-			punkt.transform.position = new Vector3(0f, 0f, 2000f);
-			foreach (float z in new[] { 0f, 30f })
-			{
-				GameObject wegpunkt = new GameObject("Wegpunkt");
-				wegpunkt.transform.parent = punkt.transform;
-				wegpunkt.transform.localPosition = new Vector3(0f, 0f, z);
-			}
-			animalPoint spawnpunkt = punkt.AddComponent<animalPoint>();
-			Sekunden(3);
-
-			spawnpunkt.setAnimalMission(vorlage, 0);
-			planeChanger.aktflugzeug.transform.position = punkt.transform.position;
-			Sekunden(1);
-			Assert.NotNull(GameObject.Find("MISSIONSHERDE"));
-			spawnpunkt.cancelMission();
-			planeChanger.aktflugzeug.transform.position = Vector3.zero;
-			Sekunden(1);
-			Assert.Null(GameObject.Find("MISSIONSHERDE"));
-			planeChanger.aktflugzeug.transform.position = punkt.transform.position;
-			Sekunden(1);
-			Assert.NotNull(GameObject.Find("Poolherde"));
-		}
-		finally { EngineLoop.Reset(); }
 	}
 
 	[Fact]

@@ -27,10 +27,10 @@ public class MissionenTests
 		return Hilfsfunktionen.Entschl(File.ReadAllLines(Path.Combine(dir, datei))[zeile]);
 	}
 
-	/// <summary>From the first start into Flug on the profile in dir; the script's lines follow once the mission has begun.</summary>
-	static string Spielen(string dir, Func<Func<string>, IEnumerable<string>> skript)
+	/// <summary>From the first start into Flug on the profile in dir; the script's lines follow once the mission has begun, then the look (see PlayerRun.Run).</summary>
+	static string Spielen(string dir, Func<Func<string>, IEnumerable<string>> skript, Func<string> blick = null)
 	{
-		return PlayerRun.Run(dir, ausgabe => PlayerRun.ZumFlug.Concat(new[] { "wait 10" }).Concat(skript(ausgabe)));
+		return PlayerRun.Run(dir, ausgabe => PlayerRun.ZumFlug.Concat(new[] { "wait 10" }).Concat(skript(ausgabe)), blick);
 	}
 
 	/// <summary>Runs mission nr from the first start: the lines follow once it has begun.</summary>
@@ -114,9 +114,11 @@ public class MissionenTests
 	public void WaldbrandPutsTheFireOutWithWaterLandsAndFliesHome()
 	{
 		string[] abwurf = { "place Lionceau at Abwurfzonenobjekt", "wait 0.2", "button Action", "wait 0.2", "show", "wait 5" };
-		string output = Mission(PlayerRun.NewDir(), 3, Schritte(Fliegen(3, "Buschbahn_4/Flugzeugplatz").Take(6), abwurf, abwurf, abwurf, Fliegen(5, "Buschbahn_4/Flugzeugplatz").Skip(6).SkipLast(1),
+		string output = Mission(PlayerRun.NewDir(), 3, Schritte(Fliegen(3, "Buschbahn_4/Flugzeugplatz").Take(6), "place z-FliegerStart at LaufzielMover/Laufziel/feuer/Feuer0", abwurf, abwurf, abwurf, Fliegen(5, "Buschbahn_4/Flugzeugplatz").Skip(6).SkipLast(1),
 			"wait 0.02", "show", "button Fire1", "wait 7", Fliegen(5, "startbahn_O"), "wait 3", "show"));
 		Nacheinander(output, "Label \"Good drop! The fire is still burning.\"", "Fire strength: 20\"", "Fire strength: 1\"", "Label \"The fire is out!\"", "Label \"Fire button: finish the job\"", "Label \"The fire is out!\"", "Button \"OK\"");
+		// the flames stand on the ground under the drop zone
+		Assert.Matches(@"Placed z-FliegerStart at \((-?[0-9.]+), 0\.0, (-?[0-9.]+)\)\r?\nPlaced Lionceau at \(\1, [0-9.]+, \2\)", output);
 		// the frame of the landing asks for the fire button, as the other missions do
 		Assert.DoesNotContain("Mission successful!", output.Substring(0, output.IndexOf("Label \"Fire button: finish the job\"")));
 		Assert.DoesNotContain("Script error", output);
@@ -157,6 +159,29 @@ public class MissionenTests
 		Nacheinander(output, "Label \"Careful, dangerous animal! \\nAction button: draw the rifle\"", "Texture \"gunSight\" at 368,236",
 			"Label \"Careful! Fire button: shoot\\nShots left: 4\"", "Label \"Good shot!\\nBack to the plane!\"", "Label \"Good shot!\"", "Button \"OK\"");
 		Assert.DoesNotContain("Script error", output);
+	}
+
+	/// <summary>
+	/// Mission 39's angry crocodile stands alone at the spawn point, biting (its clip slowed): a
+	/// shot past it sends no herd fleeing, the aimed one hits.
+	/// </summary>
+	[Fact]
+	public void TheSingleAnimalStandsAloneBitingAndTheAimedShotHitsIt()
+	{
+		string dir = PlayerRun.NewDir();
+		Profil(dir, 39);
+		string output = Spielen(dir, ausgabe => Schritte(Fliegen(0, "Buschbahn_8/Flugzeugplatz"), Hin, "axis Vertical 1 10.5", "button Action", "wait 3",
+			"button Fire1", "wait 1", "show", "axis Vertical 1 0.37", "button Fire1", "wait 1", "show"), Biss);
+		Nacheinander(output, "Label \"Careful! Fire button: shoot\\nShots left: 3\"", "Label \"Good shot!\\nBack to the plane!\"");
+		Assert.DoesNotContain("fleeing", output);
+		Assert.EndsWith("\n0.5 0.5 0.5\n", output.ReplaceLineEndings("\n"));
+	}
+
+	/// <summary>In the run: the speed of "biteHigh" in each of the angry crocodile's animations.</summary>
+	static string Biss()
+	{
+		LaufZielPfeilClass ziel = UnityEngine.GameObject.Find("Laufziel").GetComponent<LaufZielPfeilClass>();
+		return string.Join(" ", ziel.wuetendesKrokodil.GetComponentsInChildren<UnityEngine.Animation>().Select(a => a["biteHigh"].speed));
 	}
 
 	/// <summary>A crash: the plane put into the ground beside the runways.</summary>
