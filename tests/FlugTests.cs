@@ -40,17 +40,23 @@ public class FlugTests
 	}
 
 	[Fact]
-	public void TheWeatherSystemComesFromTheConfigElseFromTheQuality()
+	public void TheWeatherSystemComesFromTheConfigElseFromTheQualityAndTheSkyboxCameraFollowsPilotAndPlane()
 	{
 		// the quality field's left arrow three times: Fast
 		string[] schnell = { "wait 5", "click 220 263", "click 220 263", "click 220 263", "click OK", "wait 1", "click Start game", "wait 1", "click Profile 1", "wait 1" };
+		string[] kamera = { "wait 8", "button Action", "wait 1", "place z-FliegerStart at SkyMainCamera", "place z-FliegerStart at Model_Pilot",
+			"button Action", "wait 1", "axis Throttle 1 4", "place z-FliegerStart at SkyMainCamera", "place z-FliegerStart at Lionceau" };
 		string gut = PlayerRun.Run(PlayerRun.NewDir(), PlayerRun.ZumFlug.Concat(new[] { "wait 1" }).ToArray());
-		string fast = PlayerRun.Run(PlayerRun.NewDir(), schnell);
+		string fast = PlayerRun.Run(PlayerRun.NewDir(), schnell.Concat(kamera).ToArray());
 		string nuaj = PlayerRun.Run(MitConfig("debug;0\nweather;0\nscreenshot;0\n"), schnell);
 		Assert.Contains("Scene added: uniStormLevel", gut);
 		Assert.DoesNotContain("Scene added: NuajLevel", gut);
 		Assert.Contains("Scene added: terrain2", fast);
 		Assert.DoesNotContain("Level", fast.Split("Scene loaded: Flug")[1]);
+		// the skybox's flight camera: 5 m behind and 3 m over the pilot, then 12 m behind and 3 m over the rolling plane
+		float[][] orte = FlugzeugTests.Orte(fast);
+		Assert.Equal(new[] { 0f, 3f, -5f }, orte[0].Zip(orte[1], (kamera, pilot) => System.MathF.Round(kamera - pilot, 1)));
+		Assert.Equal(new[] { 0f, 3f, -12f }, orte[2].Zip(orte[3], (kamera, flugzeug) => System.MathF.Round(kamera - flugzeug, 1)));
 		Assert.Contains("Scene added: NuajLevel", nuaj);
 		Assert.DoesNotContain("Script error", gut + fast + nuaj);
 	}
@@ -188,7 +194,8 @@ public class FlugTests
 		Assert.Contains("Button \"OK\"", bilder[3]);
 		Assert.Contains("Button \"Profile 1 - 4.500 $ (1)\"", bilder[4]);
 		Assert.Contains("Scene loaded: MenueIm", bilder[4]);
-		Assert.EndsWith("1 at (1.0, 2.0, 3.0)\n", output.ReplaceLineEndings("\n"));
+		// kept, and moved with the world by the first shift
+		Assert.EndsWith("1 at (1.0, 2.0, 265.0)\n", output.ReplaceLineEndings("\n"));
 	}
 
 	[Fact]

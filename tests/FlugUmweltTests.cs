@@ -42,23 +42,37 @@ public class FlugUmweltTests
 	}
 
 	[Fact]
-	public void PastItsThresholdTheWorldMovesBackWithHiddenTilesAndTheHudsOffsetFollows()
+	public void PastItsThresholdTheWorldMovesBackWithHiddenTilesAndTheHudsOffsetAndTheCloudsFollow()
 	{
-		// The flight camera is placed by hand; tiles are shown within 12 km of it.
-		string output = PlayerRun.Flug(PlayerRun.NewDir(), "place Lionceau 0 400 12000", "place UniStormCamera 0 405 11980", "wait 0.5",
-			"place z-FliegerStart at Terrain1", "wait 4", "show", "place z-FliegerStart at Lionceau", "wait 17",
-			"place Lionceau 0 100 -15000", "place UniStormCamera 0 105 -15020", "wait 1", "place z-FliegerStart at Terrain2", "place z-FliegerStart at Terrain16",
-			"place Lionceau 0 100 4000", "wait 0.1", "show");
+		// Climbing past 900 ft, the flight camera behind the plane is past the threshold: the world
+		// moves back and the game stands while the terrain loads (6 s); tiles are shown within 12 km.
+		// Once the stop is over and before the next shift may come, the plane is put 15 km north.
+		string output = PlayerRun.Run(PlayerRun.NewDir(), ausgabe => PlayerRun.ZumFlug
+			.Concat(new[] { "wait 9", "place z-FliegerStart at Terrain1", "axis Throttle 1 4", "wait 8", "axis Pitch -1 1" })
+			.Concat(Mal(90, "wait 1", "show").TakeWhile(z => !ausgabe().Contains("Loading terrain...")))
+			.Concat(new[] { "place z-FliegerStart at startbahn_O", "place z-FliegerStart at Lionceau", "place z-FliegerStart at Terrain1",
+				"wait 7", "place Lionceau 0 700 15000", "wait 9.5", "show" }), Wolkenmitte);
 		string[] teile = output.Split("Placed z-FliegerStart at ");
-		Assert.Contains("No object: Terrain1", teile[0]);
-		Assert.Contains("Label \"Loading terrain...\"", teile[0]);
-		Assert.Matches("^\\(0\\.0, 3[0-9]{2}\\.[0-9], [0-9]{1,2}\\.[0-9]\\)", teile[1]);
-		// the hidden tile moved with the rest
-		Assert.StartsWith("(-8000.0, 0.0, -27980.0)", teile[2]);
-		Assert.Contains("No object: Terrain16", teile[2]);
-		// 4 km north of the new origin is 16 km north of the old one
-		Assert.Contains("Label \"Edge of the map reached (north)!\"", teile[2]);
+		Assert.StartsWith("(-16000.0, 0.0, -15738.0)", teile[1]);
+		Assert.Contains("Label \"Loading terrain...\"", teile[1]);
+		// the camera's place is the new origin: the runway lies the way flown behind, the plane just ahead
+		Assert.Matches("^\\(0\\.0, 0\\.0, -1[0-9]{3}\\.[0-9]\\)", teile[2]);
+		Assert.Matches("^\\(0\\.0, 2[7-9][0-9]\\.[0-9], 1[0-9]\\.[0-9]\\)", teile[3]);
+		Assert.Contains("No object: Terrain1", teile[3]);
+		// 15 km north of the new origin is more than 15.5 km north of the old one
+		Assert.Contains("Label \"Edge of the map reached (north)!\"", teile[3]);
+		// the cloud grid's middle cell holds the camera
+		float[] mitte = Regex.Match(output, "Clouds' middle \\((.*), (.*)\\)").Groups.Values.Skip(1).Select(g => float.Parse(g.Value, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+		Assert.All(mitte, d => Assert.InRange(d, -1000f, 1000f));
 		Assert.DoesNotContain("Script error", output);
+	}
+
+	/// <summary>Where the cloud grid's middle lies from the flight camera, across the ground.</summary>
+	static string Wolkenmitte()
+	{
+		CS_Cloud[] wolken = Object.FindObjectsOfType<CS_Cloud>();
+		Vector3 mitte = wolken.Aggregate(Vector3.zero, (s, w) => s + w.transform.position) / wolken.Length - Camera.main.transform.position;
+		return "Clouds' middle " + new Vector2(mitte.x, mitte.z);
 	}
 
 	[Fact]
@@ -102,8 +116,8 @@ public class FlugUmweltTests
 		string output = PlayerRun.Flug(PlayerRun.NewDir(), FernDetail, "place Lionceau 0 131 0", "wait 0.1", "place z-FliegerStart at startbahn_O/Lichter",
 			"place Lionceau 0 129.9 0", "wait 0.1", "place z-FliegerStart at startbahn_O/Lichter", "place Lionceau 0 131 0", "wait 0.1");
 		string[] teile = output.Split("Placed z-FliegerStart at ");
-		Assert.StartsWith("(0.0, 0.6, 0.0)", teile[1]);
-		Assert.StartsWith("(0.0, 0.0, 0.0)", teile[2]);
+		Assert.StartsWith("(0.0, 0.6, 262.0)", teile[1]);
+		Assert.StartsWith("(0.0, 0.0, 262.0)", teile[2]);
 		Assert.EndsWith("17 of 17, 2301\n", output.ReplaceLineEndings("\n"));
 	}
 
@@ -122,8 +136,9 @@ public class FlugUmweltTests
 			.Concat(new[] { "place Lionceau at Landebahn_2_Herdenpunkt", "wait 3" }).Concat(herden)
 			.Concat(new[] { "place Lionceau at startbahn_O", "wait 1" }).Concat(herden).ToArray()).Split("Placed Lionceau at ");
 		string[] orte = teile.Skip(1).Select(t => string.Join(" ", Regex.Matches(t, "Placed z-FliegerStart at (.*)").Select(m => m.Groups[1].Value))).ToArray();
-		// one of the pool's herds, 40 m from the spawn point 150 m beside the runway at (-3500, -10500)
-		Assert.Matches("^\\(-33[0-9]{2}\\.[0-9], 0\\.1, -10[45][0-9]{2}\\.[0-9]\\)$", orte[0]);
+		// one of the pool's herds, 40 m from the spawn point 150 m beside the runway, at (-3500, -10238)
+		// after the first world shift
+		Assert.Matches("^\\(-33[0-9]{2}\\.[0-9], 0\\.1, -10[12][0-9]{2}\\.[0-9]\\)$", orte[0]);
 		Assert.NotEqual(orte[0], orte[1]);
 		Assert.Equal(4, Regex.Matches(teile[3], "No object").Count);
 		Assert.DoesNotContain("Script error", teile[0] + teile[1]);

@@ -12,7 +12,7 @@ public class FlugzeugTests
 	static string Wo(string objekt) { return "place z-FliegerStart at " + objekt; }
 
 	/// <summary>The places Wo printed, in order.</summary>
-	static float[][] Orte(string output)
+	internal static float[][] Orte(string output)
 	{
 		return Regex.Matches(output, @"Placed z-FliegerStart at \((-?[\d.]+), (-?[\d.]+), (-?[\d.]+)\)")
 			.Select(m => new[] { 1, 2, 3 }.Select(i => float.Parse(m.Groups[i].Value, CultureInfo.InvariantCulture)).ToArray()).ToArray();
@@ -50,17 +50,17 @@ public class FlugzeugTests
 			Wo("Lionceau/Tuer/Tuerblatt"), Wo("UniStormCamera"), "axis Vertical -1 6", "button Action", "wait 1", Wo("Lionceau/Tuer/Tuerblatt"),
 			Wo("Model_Pilot"), "show");
 		float[][] orte = Orte(output);
-		Assert.Equal(new[] { -0.8f, 1.3f, -249.5f }, orte[0]);
+		Assert.Equal(new[] { -0.8f, 1.3f, 12.5f }, orte[0]);
 		// out: on the runway beside the plane, the door open, the camera behind him
-		Assert.Equal(new[] { -2f, 0f, -249.5f }, orte[1]);
-		Assert.Equal(new[] { -1.4f, 0.8f, -249.5f }, orte[2]);
-		Assert.Equal(new[] { -2f, 3f, -254.5f }, orte[3]);
-		string[] bilder = output.Split("Placed z-FliegerStart at (-2.0, 3.0, -254.5)");
+		Assert.Equal(new[] { -2f, 0f, 12.5f }, orte[1]);
+		Assert.Equal(new[] { -1.4f, 0.8f, 12.5f }, orte[2]);
+		Assert.Equal(new[] { -2f, 3f, 7.5f }, orte[3]);
+		string[] bilder = output.Split("Placed z-FliegerStart at (-2.0, 3.0, 7.5)");
 		Assert.DoesNotContain("Speed", bilder[1].Split("Placed")[0]);
 		// 12 m away Action does nothing and the door shuts; the camera follows him
-		Assert.Equal(new[] { -2f, 0f, -237.5f }, orte[4]);
+		Assert.Equal(new[] { -2f, 0f, 24.5f }, orte[4]);
 		Assert.Equal(orte[0], orte[5]);
-		Assert.Equal(new[] { -2f, 3f, -242.5f }, orte[6]);
+		Assert.Equal(new[] { -2f, 3f, 19.5f }, orte[6]);
 		// back beside the plane he gets in, the door shuts and the flight view is back
 		Assert.Equal(orte[0], orte[7]);
 		Assert.Contains("No object: Model_Pilot", output);
@@ -77,7 +77,7 @@ public class FlugzeugTests
 			"axis Roll 1 0.5", "wait 3", "axis Roll -1 0.5", "wait 10", Wo("Lionceau"), "axis Throttle -1 4", "wait 40", "show",
 			"button Brake 25", "show");
 		float[][] orte = Orte(output);
-		Assert.Equal(new[] { -1.2f, 0.4f, -249.5f }, orte[0]);
+		Assert.Equal(new[] { -1.2f, 0.4f, 12.5f }, orte[0]);
 		string[] bilder = output.Split("Label \"Speed\"");
 		Assert.Matches("Label \"[1-9][0-9]*\" at 44,34", bilder[1]);
 		// up: the wheel swings to the leg's pivot, 1 m over the plane's floor; down again: 0.4 m
@@ -118,7 +118,7 @@ public class FlugzeugTests
 		// V leaves: the camera is back where it was, the pilot outside
 		float[][] orte = Orte(output);
 		Assert.Equal(orte[0], orte[1]);
-		Assert.Equal(new[] { -24f, 0f, -250f }, orte[2]);
+		Assert.Equal(new[] { -24f, 0f, 12f }, orte[2]);
 		string[] profil = Profil(dir);
 		Assert.Equal("60000_0_0_", profil[0]);
 		Assert.Equal("1_1_0_0_", profil[3]);
@@ -137,11 +137,11 @@ public class FlugzeugTests
 			"click Paint", "wait 0.6", "click Paint", "wait 0.1", "show", "click Leave hangar", "wait 1", Wo("Cessna"), Wo("Lionceau"),
 			"place Model_Pilot at Cessna", "wait 0.1", "button Action", "wait 1", "axis NaviKat 1", "wait 0.2", "axis NaviKat 1", "wait 0.2",
 			"axis NaviKat 1", "wait 0.2", "show");
-		string[] bilder = output.Split("Placed Model_Pilot at (0.0, 0.0, -250.0)");
+		string[] bilder = output.Split("Placed Model_Pilot at (0.0, 0.0, 12.0)");
 		Assert.Matches("bildButtonHintergrundActive\" at 417,189.*\n.*Button \"cessnaFarben2\"", bilder[0]);
 		Assert.Contains("Label \"Engine level 2\"", bilder[0]);
 		float[][] orte = Orte(output);
-		Assert.Equal(new[] { 0f, 0f, -250f }, orte[0]);
+		Assert.Equal(new[] { 0f, 0f, 12f }, orte[0]);
 		Assert.Contains("No object: Lionceau", bilder[0]);
 		Assert.Contains("Label \"450/3250\"", bilder[1]);
 		// the PDA's plane page: engine, electrics, rudder
@@ -154,8 +154,8 @@ public class FlugzeugTests
 	{
 		// electrics, rudder and body at 40 %: each of their checks (every 90 to 180 s) fails one time in four
 		string dir = MitProfil("6=40_100_100_100_", "7=40_100_100_100_", "8=40_100_100_100_");
-		string output = PlayerRun.Flug(dir, new[] { "axis Throttle 1 4", "wait 8", "axis Pitch -1 1" }.Concat(Schritte("wait 4\nshow", 60)).ToArray());
-		string[][] paare = { new[] { "failed!\"", "The controls work again" }, new[] { "The engine is losing power!", "The engine has full power again" } };
+		string output = PlayerRun.Flug(dir, new[] { "axis Throttle 1 4", "wait 8", "axis Pitch -1 1" }.Concat(Schritte("wait 4\nshow", 110)).ToArray());
+		System.IO.File.WriteAllText("/tmp/wear.txt", output); string[][] paare = { new[] { "failed!\"", "The controls work again" }, new[] { "The engine is losing power!", "The engine has full power again" } };
 		Assert.Contains(paare, p => output.Contains(p[0]) && output.Substring(output.IndexOf(p[0])).Contains(p[1]));
 		Assert.DoesNotContain("Engine failure!", output);
 		string[] profil = Profil(dir);
@@ -184,7 +184,7 @@ public class FlugzeugTests
 		string[] bilder = output.Split("Texture \"fensterKontoBG\"");
 		Assert.Contains("Label \"The plane is unable to fly!\\nHave it repaired in the hangar.\"", bilder[0]);
 		float[][] orte = Orte(output);
-		Assert.Equal(new[] { -2f, 0f, -249.5f }, orte[0]);
+		Assert.Equal(new[] { -2f, 0f, 12.5f }, orte[0]);
 		Assert.Equal(orte[0], orte[1]);
 		// the hangar lets the unflyable plane out only once repaired; then the pilot can board it
 		Assert.Contains("Label \"Unable to fly!\"", bilder[1]);

@@ -97,7 +97,7 @@ void KameraUpdate()
         } 
     }
    
-   else if (aktiveCam == (int)AKTIVE_CAM.FlugCam)
+   else if (aktiveCam == (int)AKTIVE_CAM.PersonCam)
     {
         //binden
         SkyCam.transform.position = PersonCam.transform.position;

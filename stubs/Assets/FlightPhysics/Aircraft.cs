@@ -15,6 +15,8 @@
 // pitching nose down or more than maxGroundPitch nose up. Gravity and the ground below are the
 // Rigidbody's (engine stand-in). Forces are taken as accelerations for the mass the plane has at
 // its start, so a heavier load climbs worse and sinks.
+// While the plane is flown, the main camera takes the plane's view at CurrentCameraIndex (0 the
+// outside view FlugzeugCam, else CockpitCam) once a frame, after the plane has moved.
 // PilotPunkt and flugzeugHeadClass are the project's own fields on this class.
 using UnityEngine;
 
@@ -195,5 +197,14 @@ public class Aircraft : MonoBehaviour
 			float nick = e.x > 180f ? e.x - 360f : e.x;
 			rb.rotation = Quaternion.Euler(Mathf.Clamp(nick, -maxGroundPitch, 0f), e.y, 0f);
 		}
+	}
+
+	void LateUpdate()
+	{
+		Camera kamera = Camera.main;
+		if (!gesteuert || kamera == null || flugzeugHeadClass == null) return;
+		Transform sicht = (CurrentCameraIndex == 0 ? flugzeugHeadClass.FlugzeugCam : flugzeugHeadClass.CockpitCam).transform;
+		kamera.transform.position = sicht.position;
+		kamera.transform.rotation = sicht.rotation;
 	}
 }
