@@ -4,7 +4,6 @@
 using System.Linq;
 using UnityEngine;
 using Edelweiss.CloudSystem;
-using Object = UnityEngine.Object;
 
 public static partial class Scenes
 {
@@ -82,39 +81,33 @@ public static partial class Scenes
 		return go;
 	}
 
-	/// <summary>The kinds of animal in the herds, as the herds' names hold them.</summary>
-	static readonly string[] Tierarten = { "elefant", "gazelle", "giraffe", "zebra", "nashorn" };
+	/// <summary>The kinds of animal in the pool's herds, as the herds' names hold them.</summary>
+	static readonly string[] Tierarten = { "gazelle", "giraffe", "zebra", "nashorn" };
 
 	/// <summary>
-	/// The free herds on "_Fauna": 15 herd prefabs in BuschEnums.herdenwahl order (types 0..14;
-	/// 6 animals for "Viel", else two more than its kinds of animal), a pool of four herds made
-	/// from them ("Herde_" and the prefab's name), and under "_Fauna/Spawnpunkte" a spawn point
-	/// "&lt;runway&gt;_Herdenpunkt" 150 m beside each target runway's middle with three waypoints
-	/// 40 m around it. The missions' herd prefabs and spawn points follow (Missionstiere).
+	/// The free herds on "_Fauna": a pool of four herds of BuschEnums.herdenwahl's types 4, 8, 11
+	/// and 13 ("Herde_" and the type's name; 6 animals for "Viel", else two more than its kinds of
+	/// animal), and under "_Fauna/Spawnpunkte" a spawn point "&lt;runway&gt;_Herdenpunkt" 150 m
+	/// beside each target runway's middle with three waypoints 40 m around it. The missions' herd
+	/// prefabs and spawn points follow (Missionstiere).
 	/// </summary>
 	static void Fauna(faunaController fauna)
 	{
 		GameObject vorlagen = new GameObject("Tiervorlagen");
 		vorlagen.SetActive(false);
 		GameObject[] tiere = Tierarten.Select(art => Tier(art, vorlagen.transform)).ToArray();
-		fauna.herdPrefabs = new herdController[15];
-		for (int k = 0; k < 15; k++)
-		{
-			string name = ((BuschEnums.herdenwahl)k).ToString();
-			GameObject go = Neu(name, vorlagen.transform, Vector3.zero);
-			go.AddComponent<BoxCollider>().isTrigger = true;
-			herdController herde = go.AddComponent<herdController>();
-			herde.herdenTyp = k;
-			herde.animalPrefabs = tiere.Where((t, i) => name.ToLower().Contains(Tierarten[i])).ToArray();
-			herde.herdSize = name.EndsWith("Viel") ? 6 : 2 + herde.animalPrefabs.Length;
-			fauna.herdPrefabs[k] = herde;
-		}
 		int[] pool = { 4, 8, 11, 13 };
 		fauna.herdenObjekte = new herdController[pool.Length];
 		for (int i = 0; i < pool.Length; i++)
 		{
-			fauna.herdenObjekte[i] = (herdController)Object.Instantiate(fauna.herdPrefabs[pool[i]]);
-			fauna.herdenObjekte[i].name = "Herde_" + fauna.herdPrefabs[pool[i]].name;
+			string name = ((BuschEnums.herdenwahl)pool[i]).ToString();
+			GameObject go = new GameObject("Herde_" + name);
+			go.AddComponent<BoxCollider>().isTrigger = true;
+			herdController herde = go.AddComponent<herdController>();
+			herde.herdenTyp = pool[i];
+			herde.animalPrefabs = tiere.Where((t, k) => name.ToLower().Contains(Tierarten[k])).ToArray();
+			herde.herdSize = name.EndsWith("Viel") ? 6 : 2 + herde.animalPrefabs.Length;
+			fauna.herdenObjekte[i] = herde;
 		}
 		fauna.herdenZustand = new bool[pool.Length];
 		fauna.herdenTyp = new int[pool.Length];
