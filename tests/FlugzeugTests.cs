@@ -75,7 +75,7 @@ public class FlugzeugTests
 		string output = PlayerRun.Flug(PlayerRun.NewDir(), "button LandingGear", "wait 2", Wo(rad), "axis Throttle 1 4", "wait 8", "axis Pitch -1 1",
 			"wait 6", "show", "button LandingGear", "wait 2", Wo(rad), Wo("Lionceau"), "button LandingGear", "wait 2", Wo(rad), Wo("Lionceau"),
 			"axis Roll 1 0.5", "wait 3", "axis Roll -1 0.5", "wait 10", Wo("Lionceau"), "axis Throttle -1 4", "wait 40", "show",
-			"button Brake 25", "show");
+			"button Brake 25", "show", "button Action", "wait 1", Wo("Model_Pilot"));
 		float[][] orte = Orte(output);
 		Assert.Equal(new[] { -1.2f, 0.4f, -249.5f }, orte[0]);
 		string[] bilder = output.Split("Label \"Speed\"");
@@ -88,6 +88,8 @@ public class FlugzeugTests
 		Assert.Matches("Label \"[1-9][0-9]*\" at 2,34.*\n.*\n.*\n.*Label \"0\" at 44,34", bilder[2]);
 		Assert.Matches("Label \"0\" at 2,34.*\n.*\n.*\n.*Label \"0\" at 44,34", bilder[3]);
 		Assert.DoesNotContain("Crash", output);
+		// the pilot gets out onto the ground beside the turned plane
+		Assert.Equal(0f, orte[6][1]);
 	}
 
 	[Fact]

@@ -1,6 +1,7 @@
-// Engine stand-in (physics), plainly: colliders are boxes (a TerrainCollider is its terrain's flat
-// ground), raycasts hit them, rigidbodies move by their velocity with gravity and stop on the ground,
-// and overlapping colliders send OnTriggerEnter/Stay/Exit when one of them is a trigger.
+// Engine stand-in (physics), plainly: colliders are boxes turned with their objects (a TerrainCollider
+// is its terrain's flat ground), raycasts hit them, rigidbodies move by their velocity with gravity
+// and stop on the ground, and overlapping colliders (by their axis-aligned bounds) send
+// OnTriggerEnter/Stay/Exit when one of them is a trigger.
 using System;
 using System.Collections.Generic;
 
@@ -29,30 +30,43 @@ namespace UnityEngine
 		}
 		/// <summary>Local box of the collider: centre and size before the transform's scale.</summary>
 		internal virtual Bounds LocalBox { get { return new Bounds(Vector3.zero, Vector3.one); } }
-		public virtual Bounds bounds
+		/// <summary>The box in its own frame: its centre in the world and its scaled size, turned by Drehung about the centre.</summary>
+		internal virtual Bounds Kiste
 		{
 			get
 			{
 				Bounds l = LocalBox;
-				Vector3 e = l.extents, c = transform.TransformPoint(l.center);
 				Vector3 s = transform.lossyScale;
-				e = new Vector3(e.x * Math.Abs(s.x), e.y * Math.Abs(s.y), e.z * Math.Abs(s.z));
-				Quaternion q = transform.rotation;
-				Vector3 ax = q * new Vector3(e.x, 0, 0), ay = q * new Vector3(0, e.y, 0), az = q * new Vector3(0, 0, e.z);
-				Vector3 w = new Vector3(Math.Abs(ax.x) + Math.Abs(ay.x) + Math.Abs(az.x), Math.Abs(ax.y) + Math.Abs(ay.y) + Math.Abs(az.y), Math.Abs(ax.z) + Math.Abs(ay.z) + Math.Abs(az.z));
-				return new Bounds(c, w * 2f);
+				return new Bounds(transform.TransformPoint(l.center), new Vector3(l.size.x * Math.Abs(s.x), l.size.y * Math.Abs(s.y), l.size.z * Math.Abs(s.z)));
 			}
 		}
+		internal virtual Quaternion Drehung { get { return transform.rotation; } }
+		/// <summary>The axis-aligned box around the turned box.</summary>
+		public virtual Bounds bounds
+		{
+			get
+			{
+				Bounds k = Kiste;
+				Vector3 e = k.extents;
+				Quaternion q = Drehung;
+				Vector3 ax = q * new Vector3(e.x, 0, 0), ay = q * new Vector3(0, e.y, 0), az = q * new Vector3(0, 0, e.z);
+				Vector3 w = new Vector3(Math.Abs(ax.x) + Math.Abs(ay.x) + Math.Abs(az.x), Math.Abs(ax.y) + Math.Abs(ay.y) + Math.Abs(az.y), Math.Abs(ax.z) + Math.Abs(ay.z) + Math.Abs(az.z));
+				return new Bounds(k.center, w * 2f);
+			}
+		}
+		/// <summary>The ray against the box, both turned back by Drehung: the box in its own frame.</summary>
 		public bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
 		{
 			hit = new RaycastHit();
-			Bounds b = bounds;
+			Quaternion q = Drehung, zurueck = Quaternion.Inverse(q);
+			Bounds k = Kiste, b = new Bounds(zurueck * k.center, k.size);
+			Vector3 start = zurueck * ray.origin, richtung = zurueck * ray.direction;
 			Vector3 min = b.min, max = b.max;
 			float t0 = 0f, t1 = maxDistance;
 			int axis = -1; float sign = 0;
 			for (int i = 0; i < 3; i++)
 			{
-				float o = ray.origin[i], d = ray.direction[i];
+				float o = start[i], d = richtung[i];
 				if (Math.Abs(d) < 1e-8f) { if (o < min[i] || o > max[i]) return false; continue; }
 				float a = (min[i] - o) / d, c = (max[i] - o) / d;
 				float near = Math.Min(a, c), far = Math.Max(a, c);
@@ -61,8 +75,8 @@ namespace UnityEngine
 				if (t0 > t1) return false;
 			}
 			hit.distance = t0; hit.point = ray.GetPoint(t0); hit.collider = this;
-			Vector3 n = Vector3.zero; if (axis >= 0) n[axis] = sign; else n = -ray.direction;
-			hit.normal = n;
+			Vector3 n = Vector3.zero; if (axis >= 0) n[axis] = sign; else n = -richtung;
+			hit.normal = q * n;
 			return true;
 		}
 	}
@@ -91,7 +105,7 @@ namespace UnityEngine
 	public class TerrainCollider : Collider
 	{
 		public TerrainData terrainData;
-		public override Bounds bounds
+		internal override Bounds Kiste
 		{
 			get
 			{
@@ -100,6 +114,7 @@ namespace UnityEngine
 				return new Bounds(p + new Vector3(d.size.x / 2f, -0.5f, d.size.z / 2f), new Vector3(d.size.x, 1f, d.size.z));
 			}
 		}
+		internal override Quaternion Drehung { get { return Quaternion.identity; } }
 	}
 
 	public struct WheelHit
