@@ -330,8 +330,9 @@ public static partial class Scenes
 	/// bottom at the root); a ControlSurface per surface (the wings on Roll, the tail fins on Yaw,
 	/// the elevator on Pitch), the engines, the nose wheel and a WheelBrake at each main wheel's
 	/// hub; the six crash colliders, clear of the ground even at the most nose-up pitch on the
-	/// wheels; the pilot's door, the centres of gravity and the smoke. Plane 0 stands on the start
-	/// runway, the others are parked inactive where PlaneChanger parks them.
+	/// wheels, the nose's reaching down to 0.1 m over the underside, so that a dive nose first hits
+	/// the ground with it; the pilot's door, the centres of gravity and the smoke. Plane 0 stands on
+	/// the start runway, the others are parked inactive where PlaneChanger parks them.
 	/// </summary>
 	internal class Flugzeug
 	{
@@ -386,8 +387,8 @@ public static partial class Scenes
 			f.bremseRechts = Teil<WheelBrake>("RadRechts", t, new Vector3(1.2f, 0.4f, 0.5f));
 
 			string[] crashNamen = { "Crash_Nase", "Crash_Heck", "Crash_FluegelLinks", "Crash_FluegelRechts", "Crash_Dach", "Crash_Bauch" };
-			Vector3[] crashOrte = { new Vector3(0f, 1.2f, 3.6f), new Vector3(0f, 2.2f, -3.4f), new Vector3(-5.5f, 1.6f, 0f), new Vector3(5.5f, 1.6f, 0f), new Vector3(0f, 2.1f, 0.5f), new Vector3(0f, 0.9f, 0f) };
-			Vector3[] crashGroessen = { new Vector3(1f, 0.6f, 0.6f), new Vector3(0.4f, 0.4f, 0.4f), new Vector3(1f, 0.4f, 1.5f), new Vector3(1f, 0.4f, 1.5f), new Vector3(1.2f, 0.4f, 2f), new Vector3(1f, 0.3f, 2f) };
+			Vector3[] crashOrte = { new Vector3(0f, 0.8f, 3.6f), new Vector3(0f, 2.2f, -3.4f), new Vector3(-5.5f, 1.6f, 0f), new Vector3(5.5f, 1.6f, 0f), new Vector3(0f, 2.1f, 0.5f), new Vector3(0f, 0.9f, 0f) };
+			Vector3[] crashGroessen = { new Vector3(1f, 1.4f, 0.6f), new Vector3(0.4f, 0.4f, 0.4f), new Vector3(1f, 0.4f, 1.5f), new Vector3(1f, 0.4f, 1.5f), new Vector3(1.2f, 0.4f, 2f), new Vector3(1f, 0.3f, 2f) };
 			for (int i = 0; i < 6; i++)
 			{
 				BoxCollider box = Teil<BoxCollider>(crashNamen[i], t, crashOrte[i]);

@@ -44,9 +44,10 @@ public class FlugUmweltTests
 	[Fact]
 	public void PastItsThresholdTheWorldMovesBackWithHiddenTilesAndTheHudsOffsetFollows()
 	{
-		// The flight camera is placed by hand; tiles are shown within 12 km of it.
+		// The flight camera is placed by hand; tiles are shown within 12 km of it. The stick held back keeps the
+		// stopped plane from diving into the ground.
 		string output = PlayerRun.Flug(PlayerRun.NewDir(), "place Lionceau 0 400 12000", "place UniStormCamera 0 405 11980", "wait 0.5",
-			"place z-FliegerStart at Terrain1", "wait 4", "show", "place z-FliegerStart at Lionceau", "wait 17",
+			"place z-FliegerStart at Terrain1", "wait 4", "show", "place z-FliegerStart at Lionceau", "axis Pitch -1 17",
 			"place Lionceau 0 100 -15000", "place UniStormCamera 0 105 -15020", "wait 1", "place z-FliegerStart at Terrain2", "place z-FliegerStart at Terrain16",
 			"place Lionceau 0 100 4000", "wait 0.1", "show");
 		string[] teile = output.Split("Placed z-FliegerStart at ");

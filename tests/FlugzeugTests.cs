@@ -168,8 +168,9 @@ public class FlugzeugTests
 	[Fact]
 	public void ACrashCostsTheSalvageAndDamageAndABirdStrikeCanGroundThePlaneUntilRepaired()
 	{
+		// a dive nose first into the ground
 		string absturz = MitProfil();
-		string output = PlayerRun.Flug(absturz, "axis Throttle 1 4", "wait 8", "axis Pitch -1 1", "wait 6", "axis Roll 1 1.5", "axis Pitch 1 2", "wait 4", "show");
+		string output = PlayerRun.Flug(absturz, "axis Throttle 1 4", "wait 8", "axis Pitch -1 1", "wait 6", "axis Pitch 1 2", "wait 4", "show");
 		Assert.Contains("Label \"Crash! Salvage costs paid: 500 $\"", output);
 		string[] profil = Profil(absturz);
 		// 500 $ salvage and the mission's 500 $ penalty; one crash; the body takes 10 to 24 points

@@ -113,7 +113,8 @@ public class MissionenTests
 	[Fact]
 	public void WaldbrandPutsTheFireOutWithWaterLandsAndFliesHome()
 	{
-		string[] abwurf = { "place Lionceau at Abwurfzonenobjekt", "wait 0.2", "button Action", "wait 0.2", "show", "wait 5" };
+		// between the drops the stick is held back, so that the stopped plane does not fall nose first (and crash when put on the runway)
+		string[] abwurf = { "place Lionceau at Abwurfzonenobjekt", "wait 0.2", "button Action", "wait 0.2", "show", "axis Pitch -1 5" };
 		string output = Mission(PlayerRun.NewDir(), 3, Schritte(Fliegen(3, "Buschbahn_4/Flugzeugplatz").Take(6), abwurf, abwurf, abwurf, Fliegen(5, "Buschbahn_4/Flugzeugplatz").Skip(6).SkipLast(1),
 			"wait 0.02", "show", "button Fire1", "wait 7", Fliegen(5, "startbahn_O"), "wait 3", "show"));
 		Nacheinander(output, "Label \"Good drop! The fire is still burning.\"", "Fire strength: 20\"", "Fire strength: 1\"", "Label \"The fire is out!\"", "Label \"Fire button: finish the job\"", "Label \"The fire is out!\"", "Button \"OK\"");
