@@ -240,13 +240,16 @@ public class MissionenTests
 
 	/// <summary>
 	/// A Zielflug with the Cessna (a tenth more of pay and penalty) while the newspaper asks for
-	/// 40,000 $ earned with the Lionceau (issue 50), then the choice of the next mission.
+	/// 40,000 $ earned with the Lionceau (issue 50), then the choice of the next mission. The stats
+	/// service kept ten missions, nine of them successes, and the achievement for ten missions from
+	/// earlier starts.
 	/// </summary>
 	[Fact]
 	public void SuccessPaysWithThePlanesBonusCountsAchievementsAndNewspaperAndThePickedOfferStarts()
 	{
 		string dir = PlayerRun.NewDir();
 		Profil(dir, 0, meldung: 50, flugzeug: 1, verdient: new[] { 2000, 0, 0, 7000 });
+		File.WriteAllLines(Path.Combine(dir, "Stats.txt"), new[] { "MISSION_COMPLETE=10", "MISSION_SUCCESS=9", "Achievement=0" });
 		string output = Spielen(dir, ausgabe => Schritte(Fliegen(3, "Buschbahn_1/Flugzeugplatz", "Cessna"), "button Fire1", "wait 7",
 			Fliegen(3, "startbahn_O", "Cessna"), "wait 3", "show", "click OK", "wait 0.5", "show", "click OK", "wait 0.5", "click Offer 2", "wait 0.1", "show",
 			"click Start", "wait 1", "show"));
@@ -259,6 +262,10 @@ public class MissionenTests
 		Assert.Equal("2000_1650_0_7000_", Gespeichert(dir, 14));
 		foreach (int zeile in new[] { 0, 2, 8 }) Assert.Equal("1_1_0_", Gespeichert(dir, zeile, "BuschpilotA.tva"));
 		Assert.Equal("0_1_", Gespeichert(dir, 18, "BuschpilotA.tva"));
+		// the tenth success unlocks its achievement, and the service keeps it for the next start
+		Assert.Contains("Achievement 1 freigeschaltet", output);
+		Assert.DoesNotContain("Achievement 0 freigeschaltet", output);
+		Assert.Contains("Achievement=1", File.ReadAllLines(Path.Combine(dir, "Stats.txt")));
 
 		string name = System.Text.RegularExpressions.Regex.Match(teile[teile.Length - 2], "Label \"Name: ([^\"]*)\"").Groups[1].Value;
 		Assert.Contains("Label \"" + name + "\" at 8,434", teile[teile.Length - 1]);
