@@ -1,7 +1,8 @@
 // Stand-in for the flight-physics asset's engine (UnityFS): its RPM follows the throttle while it is
 // Running and falls to 0 when it is Off; each knot of airspeed adds RPMToAddPerKTOfSpeed, up to
-// MaxRPM. The throttle is the desired RPM, which its Aircraft moves by the Throttle axis. The
-// engine pulls its Aircraft forward by its RPM (thrustPerRPM, for the plane's start mass).
+// MaxRPM. The throttle is a share of MaxRPM (setDesiredRPM takes it as an RPM), which its Aircraft
+// moves by the Throttle axis, so it keeps its share while MaxRPM changes. The engine pulls its
+// Aircraft forward by its RPM (thrustPerRPM, for the plane's start mass).
 using UnityEngine;
 
 public class Engine : MonoBehaviour
@@ -18,7 +19,7 @@ public class Engine : MonoBehaviour
 	/// <summary>Forward acceleration (m/s²) per RPM.</summary>
 	public float thrustPerRPM = 0.001f;
 
-	float gewuenschteRPM;
+	float gasAnteil;
 	internal float aktuelleRPM { get; private set; }
 
 	public void setCurrentRPM(float rpm)
@@ -28,13 +29,13 @@ public class Engine : MonoBehaviour
 
 	public void setDesiredRPM(float rpm)
 	{
-		gewuenschteRPM = rpm;
+		gasAnteil = rpm / MaxRPM;
 	}
 
 	/// <summary>Moves the throttle by a share of the full range (negative closes it).</summary>
 	internal void Gas(float anteil)
 	{
-		gewuenschteRPM = Mathf.Clamp(gewuenschteRPM + anteil * MaxRPM, 0f, MaxRPM);
+		gasAnteil = Mathf.Clamp01(gasAnteil + anteil);
 	}
 
 	internal float Schub()
@@ -49,7 +50,7 @@ public class Engine : MonoBehaviour
 		{
 			Aircraft flugzeug = Aircraft.Von(transform);
 			float knoten = flugzeug != null ? flugzeug.GetAirspeedKnots() : 0f;
-			ziel = Mathf.Min(Mathf.Max(gewuenschteRPM + RPMToAddPerKTOfSpeed * knoten, IdleRPM), MaxRPM);
+			ziel = Mathf.Min(Mathf.Max(gasAnteil * MaxRPM + RPMToAddPerKTOfSpeed * knoten, IdleRPM), MaxRPM);
 		}
 		aktuelleRPM = Mathf.MoveTowards(aktuelleRPM, ziel, RPMChangePerSecond * Time.fixedDeltaTime);
 	}
