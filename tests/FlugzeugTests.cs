@@ -1,5 +1,7 @@
 // The plane, the pilot and the hangar in Flug: getting out and in, flying, the hangar, changing the
 // plane, wear and failures, crashes and bird strikes.
+using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -75,7 +77,7 @@ public class FlugzeugTests
 		string output = PlayerRun.Flug(PlayerRun.NewDir(), "button LandingGear", "wait 2", Wo(rad), "axis Throttle 1 4", "wait 8", "axis Pitch -1 1",
 			"wait 6", "show", "button LandingGear", "wait 2", Wo(rad), Wo("Lionceau"), "button LandingGear", "wait 2", Wo(rad), Wo("Lionceau"),
 			"axis Roll 1 0.5", "wait 3", "axis Roll -1 0.5", "wait 10", Wo("Lionceau"), "axis Throttle -1 4", "wait 40", "show",
-			"button Brake 25", "show");
+			"button Brake 25", "show", "button Action", "wait 1", Wo("Model_Pilot"));
 		float[][] orte = Orte(output);
 		Assert.Equal(new[] { -1.2f, 0.4f, 12.5f }, orte[0]);
 		string[] bilder = output.Split("Label \"Speed\"");
@@ -88,6 +90,8 @@ public class FlugzeugTests
 		Assert.Matches("Label \"[1-9][0-9]*\" at 2,34.*\n.*\n.*\n.*Label \"0\" at 44,34", bilder[2]);
 		Assert.Matches("Label \"0\" at 2,34.*\n.*\n.*\n.*Label \"0\" at 44,34", bilder[3]);
 		Assert.DoesNotContain("Crash", output);
+		// the pilot gets out onto the ground beside the turned plane
+		Assert.Equal(0f, orte[6][1]);
 	}
 
 	[Fact]
@@ -163,11 +167,36 @@ public class FlugzeugTests
 		Assert.True(zustand.Sum() < 220 && zustand[0] <= 100 && zustand.Skip(1).All(z => z <= 40));
 	}
 
+	/// <summary>Waits and shows until the text is shown (or 500 s have passed), then shows once more 3 s on.</summary>
+	static IEnumerable<string> Bis(Func<string> ausgabe, string text)
+	{
+		for (int i = 0; i < 100 && !ausgabe().Contains(text); i++) { yield return "wait 5"; yield return "show"; }
+		yield return "wait 3";
+		yield return "show";
+	}
+
+	[Fact]
+	public void TheThrottleKeepsItsShareOfTheRpmThroughAPowerLoss()
+	{
+		// the body at 40 %: its second check, 5 minutes on, brings the power loss (40 % of the RPM) for some seconds
+		string[] meldungen = { "The engine is losing power!", "The engine has full power again" };
+		string output = PlayerRun.Run(MitProfil("8=40_100_100_100_"), ausgabe => PlayerRun.ZumFlug
+			.Concat(new[] { "wait 9", "axis Throttle 1 1.5", "wait 12", "axis Pitch -1 1" }).Concat(meldungen.SelectMany(m => Bis(ausgabe, m))));
+		int verlust = output.IndexOf(meldungen[0]), wieder = output.IndexOf(meldungen[1]);
+		// the RPM last shown before, during and after it: three quarters of the maximum, and a little for the speed
+		foreach (string teil in new[] { output.Substring(0, verlust), output.Substring(verlust, wieder - verlust), output.Substring(wieder) })
+		{
+			Match rpm = Regex.Matches(teil, "Label \"([0-9]+)/([0-9]+)\" at 125,34").Last();
+			Assert.InRange(float.Parse(rpm.Groups[1].Value) / float.Parse(rpm.Groups[2].Value), 0.75f, 0.85f);
+		}
+	}
+
 	[Fact]
 	public void ACrashCostsTheSalvageAndDamageAndABirdStrikeCanGroundThePlaneUntilRepaired()
 	{
+		// a dive nose first into the ground
 		string absturz = MitProfil();
-		string output = PlayerRun.Flug(absturz, "axis Throttle 1 4", "wait 8", "axis Pitch -1 1", "wait 6", "axis Roll 1 1.5", "axis Pitch 1 2", "wait 4", "show");
+		string output = PlayerRun.Flug(absturz, "axis Throttle 1 4", "wait 8", "axis Pitch -1 1", "wait 6", "axis Pitch 1 2", "wait 4", "show");
 		Assert.Contains("Label \"Crash! Salvage costs paid: 500 $\"", output);
 		string[] profil = Profil(absturz);
 		// 500 $ salvage and the mission's 500 $ penalty; one crash; the body takes 10 to 24 points
