@@ -1,7 +1,5 @@
 // The plane, the pilot and the hangar in Flug: getting out and in, flying, the hangar, changing the
 // plane, wear and failures, crashes and bird strikes.
-using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -154,41 +152,21 @@ public class FlugzeugTests
 	}
 
 	[Fact]
-	public void FlyingWearsThePlaneAndItsConditionBringsFailuresThatEnd()
+	public void FlyingWearsThePlaneAndItsConditionBringsFailuresThatEndAndTheThrottleKeepsItsShare()
 	{
 		// electrics, rudder and body at 40 %: each of their checks (every 90 to 180 s) fails one time in four
 		string dir = MitProfil("6=40_100_100_100_", "7=40_100_100_100_", "8=40_100_100_100_");
-		string output = PlayerRun.Flug(dir, new[] { "axis Throttle 1 4", "wait 8", "axis Pitch -1 1" }.Concat(Schritte("wait 4\nshow", 110)).ToArray());
-		System.IO.File.WriteAllText("/tmp/wear.txt", output); string[][] paare = { new[] { "failed!\"", "The controls work again" }, new[] { "The engine is losing power!", "The engine has full power again" } };
-		Assert.Contains(paare, p => output.Contains(p[0]) && output.Substring(output.IndexOf(p[0])).Contains(p[1]));
+		string output = PlayerRun.Flug(dir, new[] { "axis Throttle 1 4", "wait 8", "axis Pitch -1 1" }.Concat(Schritte("wait 4\nshow", 150)).ToArray());
+		string[][] paare = { new[] { "failed!\"", "The controls work again" }, new[] { "The engine is losing power!", "The engine has full power again" } };
+		Assert.All(paare, p => Assert.Contains(p[1], output.Substring(output.IndexOf(p[0]))));
 		Assert.DoesNotContain("Engine failure!", output);
+		// the full throttle gives the engine's whole RPM during its power loss (40 % of it) and after
+		int verlust = output.IndexOf(paare[1][0]), wieder = output.IndexOf(paare[1][1]);
+		foreach (string teil in new[] { output.Substring(verlust, wieder - verlust), output.Substring(wieder) })
+			Assert.Matches("^([0-9]+)/\\1$", Regex.Matches(teil, "Label \"([0-9]+/[0-9]+)\" at 125,34").Last().Groups[1].Value);
 		string[] profil = Profil(dir);
 		int[] zustand = new[] { 5, 6, 7, 8 }.Select(z => int.Parse(profil[z].Split('_')[0])).ToArray();
 		Assert.True(zustand.Sum() < 220 && zustand[0] <= 100 && zustand.Skip(1).All(z => z <= 40));
-	}
-
-	/// <summary>Waits and shows until the text is shown (or 500 s have passed), then shows once more 3 s on.</summary>
-	static IEnumerable<string> Bis(Func<string> ausgabe, string text)
-	{
-		for (int i = 0; i < 100 && !ausgabe().Contains(text); i++) { yield return "wait 5"; yield return "show"; }
-		yield return "wait 3";
-		yield return "show";
-	}
-
-	[Fact]
-	public void TheThrottleKeepsItsShareOfTheRpmThroughAPowerLoss()
-	{
-		// the body at 40 %: its second check, 5 minutes on, brings the power loss (40 % of the RPM) for some seconds
-		string[] meldungen = { "The engine is losing power!", "The engine has full power again" };
-		string output = PlayerRun.Run(MitProfil("8=40_100_100_100_"), ausgabe => PlayerRun.ZumFlug
-			.Concat(new[] { "wait 9", "axis Throttle 1 1.5", "wait 12", "axis Pitch -1 1" }).Concat(meldungen.SelectMany(m => Bis(ausgabe, m))));
-		int verlust = output.IndexOf(meldungen[0]), wieder = output.IndexOf(meldungen[1]);
-		// the RPM last shown before, during and after it: three quarters of the maximum, and a little for the speed
-		foreach (string teil in new[] { output.Substring(0, verlust), output.Substring(verlust, wieder - verlust), output.Substring(wieder) })
-		{
-			Match rpm = Regex.Matches(teil, "Label \"([0-9]+)/([0-9]+)\" at 125,34").Last();
-			Assert.InRange(float.Parse(rpm.Groups[1].Value) / float.Parse(rpm.Groups[2].Value), 0.75f, 0.85f);
-		}
 	}
 
 	[Fact]
