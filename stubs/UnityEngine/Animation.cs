@@ -1,12 +1,12 @@
-// Engine stand-in (animation): Animation and Animator keep the current state and its length, and
-// the state's time moves on with the frames; an Animator's controller leads bool parameters to
-// states; nothing is posed.
+// Engine stand-in (animation): Animation keeps the current state and its length, and the state's
+// time moves on with the frames; Animator keeps its current state, to which its controller leads
+// bool parameters; nothing is posed.
 using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default, Loop }
 
 	public class AnimationState
 	{
@@ -38,21 +38,16 @@ namespace UnityEngine
 		public bool IsPlaying(string name) { return m_Current == name && isPlaying; }
 		public bool Play() { return m_Current != null && Play(m_Current); }
 		public bool Play(string name) { m_Current = name; m_Started = Time.time; this[name].enabled = true; return true; }
-		public void CrossFade(string name) { Play(name); }
 		public void CrossFade(string name, float fade) { Play(name); }
 		public void Stop() { m_Current = null; }
-		public void Stop(string name) { if (m_Current == name) m_Current = null; }
 		public IEnumerator GetEnumerator() { return m_States.Values.GetEnumerator(); }
 	}
 
 	public struct AnimatorStateInfo
 	{
 		internal string m_Name;
-		internal float m_Time;
 		public bool IsName(string name) { return m_Name == name || (m_Name != null && m_Name.EndsWith("." + name)); }
 		public bool IsTag(string tag) { return m_Name == tag; }
-		public float normalizedTime { get { return m_Time; } }
-		public float length { get { return 1f; } }
 	}
 
 	/// <summary>The animator's controller asset, plainly: the state each bool parameter leads to while it is true.</summary>
@@ -63,17 +58,14 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, float> m_Floats = new Dictionary<string, float>();
 		readonly Dictionary<string, bool> m_Bools = new Dictionary<string, bool>();
 		string m_State = "";
-		float m_Started;
 		public float speed = 1f;
 		public RuntimeAnimatorController runtimeAnimatorController;
 
-		public void Play(string state) { m_State = state; m_Started = Time.time; }
+		public void Play(string state) { m_State = state; }
 		public void CrossFade(string state, float fade) { Play(state); }
-		public void SetFloat(string name, float v) { m_Floats[name] = v; }
-		public float GetFloat(string name) { return m_Floats.TryGetValue(name, out float v) ? v : 0f; }
+		public void SetFloat(string name, float v) { }
 		/// <summary>A bool that changes plays the state its controller leads to while it is true, and the start state when it goes false.</summary>
 		public void SetBool(string name, bool v)
 		{
@@ -82,12 +74,11 @@ namespace UnityEngine
 			if (v != vorher && runtimeAnimatorController != null && runtimeAnimatorController.boolStates.TryGetValue(name, out string state)) Play(v ? state : "");
 		}
 		public bool GetBool(string name) { return m_Bools.TryGetValue(name, out bool v) && v; }
-		public void SetInteger(string name, int v) { m_Floats[name] = v; }
 		/// <summary>A trigger plays the state of the same name.</summary>
 		public void SetTrigger(string name) { Play(name); }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer)
 		{
-			return new AnimatorStateInfo { m_Name = m_State, m_Time = (Time.time - m_Started) * speed };
+			return new AnimatorStateInfo { m_Name = m_State };
 		}
 	}
 }

@@ -5,24 +5,19 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public enum SystemLanguage { German, English, Unknown }
-	public enum RuntimePlatform { LinuxPlayer, WindowsPlayer, OSXPlayer }
+	public enum SystemLanguage { German, English }
 
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1f : 0f; } }
 	}
 
 	public static class Application
 	{
 		public static string loadedLevelName { get; internal set; } = "";
 		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
-		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-		public static bool isEditor { get { return false; } }
 		/// <summary>Data/ under the working directory, so dataPath/.. is the working directory.</summary>
 		public static string dataPath { get { return Path.Combine(Directory.GetCurrentDirectory(), "Data"); } }
-		public static string persistentDataPath { get { return Directory.GetCurrentDirectory(); } }
 
 		public static void LoadLevel(string name) { EngineLoop.QueueLoad(name, null); }
 		public static void LoadLevelAdditive(string name) { EngineLoop.QueueLoad(name, new AsyncOperation()); }
@@ -56,9 +51,6 @@ namespace UnityEngine
 		public static int height { get; private set; } = 1080;
 		public static bool fullScreen { get; set; } = true;
 		public static Resolution[] resolutions { get { return (Resolution[])s_Modes.Clone(); } }
-		public static Resolution currentResolution { get { return Mode(width, height); } }
-		public static bool showCursor { get; set; } = true;
-		public static bool lockCursor { get; set; }
 
 		public static void SetResolution(int w, int h, bool full)
 		{
@@ -86,21 +78,14 @@ namespace UnityEngine
 		public static float lodBias { get; set; } = 1f;
 		public static float shadowDistance { get; set; } = 50f;
 		public static int antiAliasing { get; set; }
-		public static int GetQualityLevel() { return (int)currentLevel; }
 	}
 
 	public static class Debug
 	{
-		public static bool isDebugBuild { get { return false; } }
 		public static void Log(object message) { EngineLoop.Out.WriteLine(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Log(message); }
 		public static void LogError(object message) { Log(message); }
-		public static void LogException(Exception e) { Log(e); }
 		/// <summary>Pauses the editor; the player has none, so it does nothing.</summary>
 		public static void Break() { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
 }

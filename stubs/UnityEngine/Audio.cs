@@ -4,7 +4,7 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public enum AudioType { UNKNOWN, OGGVORBIS, WAV, MPEG }
+	public enum AudioType { OGGVORBIS }
 
 	public class AudioClip : Object
 	{
@@ -17,21 +17,11 @@ namespace UnityEngine
 		float m_Start;
 		public AudioClip clip;
 		public float volume = 1f;
-		public float pitch = 1f;
 		public bool loop;
-		public bool mute;
-		public bool playOnAwake = true;
 		public bool isPlaying { get { return m_Playing && clip != null && (loop || Time.realtimeSinceStartup - m_Start < clip.length); } }
 		public void Play() { m_Playing = clip != null; m_Start = Time.realtimeSinceStartup; }
 		public void Stop() { m_Playing = false; }
-		public void Pause() { m_Playing = false; }
 		public void PlayOneShot(AudioClip c) { }
-		public void PlayOneShot(AudioClip c, float volumeScale) { }
-	}
-
-	public class AudioListener : Behaviour
-	{
-		public static float volume { get; set; } = 1f;
 	}
 
 	/// <summary>Reads a file:// address (or a path) at once; nothing is fetched from a network.</summary>
@@ -40,14 +30,11 @@ namespace UnityEngine
 		readonly string m_Url;
 		public WWW(string url) { m_Url = url; }
 		public bool isDone { get { return true; } }
-		public string url { get { return m_Url; } }
 		string LocalPath { get { return m_Url.StartsWith("file://") ? m_Url.Substring(7) : m_Url; } }
-		public string error { get { return File.Exists(LocalPath) ? null : "not found: " + m_Url; } }
 		public string text { get { return File.Exists(LocalPath) ? File.ReadAllText(LocalPath) : ""; } }
 		public AudioClip GetAudioClip(bool threeD, bool stream, AudioType type)
 		{
 			return new AudioClip { name = Path.GetFileNameWithoutExtension(LocalPath) };
 		}
-		public AudioClip GetAudioClip(bool threeD) { return GetAudioClip(threeD, false, AudioType.UNKNOWN); }
 	}
 }

@@ -33,7 +33,7 @@ namespace UnityEngine
 		public static System.IO.TextWriter Out = Console.Out;
 
 		class InvokeEntry { public MonoBehaviour Owner; public string Method; public float Due; public float Repeat; }
-		class Routine { public MonoBehaviour Owner; public Stack<IEnumerator> Stack = new Stack<IEnumerator>(); public string Name; public float WaitUntil; public Coroutine WaitFor; public WWW WaitWww; public Coroutine Handle; }
+		class Routine { public MonoBehaviour Owner; public Stack<IEnumerator> Stack = new Stack<IEnumerator>(); public float WaitUntil; public Coroutine WaitFor; public WWW WaitWww; public Coroutine Handle; }
 
 		internal static IEnumerable<GameObject> Alive()
 		{
@@ -241,7 +241,7 @@ namespace UnityEngine
 					if (mb.m_Awoken && mb.enabled && mb.gameObject.activeInHierarchy) Call(mb, "OnDisable", null);
 					if (mb.m_Awoken) Call(mb, "OnDestroy", null);
 					CancelInvoke(mb, null);
-					StopCoroutines(mb, null);
+					StopCoroutines(mb);
 					s_Unstarted.Remove(mb);
 				}
 				c.m_Destroyed = true;
@@ -261,10 +261,6 @@ namespace UnityEngine
 		{
 			s_Invokes.RemoveAll(i => i.Owner == (object)mb && (method == null || i.Method == method));
 		}
-		internal static bool IsInvoking(MonoBehaviour mb, string method)
-		{
-			return s_Invokes.Exists(i => i.Owner == (object)mb && i.Method == method);
-		}
 
 		static void RunInvokes()
 		{
@@ -279,15 +275,15 @@ namespace UnityEngine
 
 		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator e)
 		{
-			Routine r = new Routine { Owner = mb, Name = e.GetType().Name, Handle = new Coroutine() };
+			Routine r = new Routine { Owner = mb, Handle = new Coroutine() };
 			r.Stack.Push(e);
 			if (Step(r)) s_Routines.Add(r);
 			return r.Handle;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour mb, string name)
+		internal static void StopCoroutines(MonoBehaviour mb)
 		{
-			s_Routines.RemoveAll(r => r.Owner == (object)mb && (name == null || r.Name.Contains("<" + name + ">")));
+			s_Routines.RemoveAll(r => r.Owner == (object)mb);
 		}
 
 		/// <summary>Advances a coroutine to its next wait; false once it has ended.</summary>
@@ -338,7 +334,6 @@ namespace UnityEngine
 					if (!go.m_Destroyed && go.transform.parent == null && !go.m_DontDestroy) DestroyNow(go);
 				s_ToDestroy.RemoveAll(d => Object.IsNull(d.Key));
 				Application.loadedLevelName = name;
-				Time.LevelLoaded();
 			}
 			SceneLoaded?.Invoke(name, additive != null);
 			if (SceneBuilder != null) Build(() => SceneBuilder(name));

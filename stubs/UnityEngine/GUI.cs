@@ -7,11 +7,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerCenter }
+	public enum FontStyle { Normal, Italic }
+	public enum ScaleMode { ScaleToFit }
 
-	/// <summary>One thing drawn by OnGUI: kind (Label, Button, Texture, Box, Window), text or texture name, screen rectangle.</summary>
+	/// <summary>One thing drawn by OnGUI: kind (Label, Button, Texture, Window), text or texture name, screen rectangle.</summary>
 	public class GUIEntry
 	{
 		public string Kind;
@@ -32,20 +32,13 @@ namespace UnityEngine
 	public class GUIStyle
 	{
 		public string name = "";
-		public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState(), focused = new GUIStyleState();
-		public GUIStyleState onNormal = new GUIStyleState(), onHover = new GUIStyleState(), onActive = new GUIStyleState(), onFocused = new GUIStyleState();
+		public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState();
+		public GUIStyleState onFocused = new GUIStyleState();
 		public Font font;
 		public int fontSize;
 		public FontStyle fontStyle;
 		public TextAnchor alignment;
-		public bool wordWrap;
 		public GUIStyle() { }
-		public GUIStyle(GUIStyle other)
-		{
-			name = other.name; normal = other.normal; hover = other.hover; active = other.active; focused = other.focused;
-			onNormal = other.onNormal; onHover = other.onHover; onActive = other.onActive; onFocused = other.onFocused;
-			font = other.font; fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment; wordWrap = other.wordWrap;
-		}
 		public static implicit operator GUIStyle(string name) { return new GUIStyle { name = name }; }
 		/// <summary>Height of the text wrapped at the width, from the font size.</summary>
 		public float CalcHeight(GUIContent content, float width)
@@ -56,11 +49,6 @@ namespace UnityEngine
 				lines += Math.Max(1, (int)Math.Ceiling(line.Length * size * 0.5f / Math.Max(1f, width)));
 			return lines * size * 1.2f;
 		}
-		public Vector2 CalcSize(GUIContent content)
-		{
-			int size = fontSize > 0 ? fontSize : 13;
-			return new Vector2((content.text ?? "").Length * size * 0.5f, size * 1.2f);
-		}
 	}
 
 	public class GUISkin : Object
@@ -68,22 +56,14 @@ namespace UnityEngine
 		public Font font;
 		public GUIStyle label = new GUIStyle { name = "label" };
 		public GUIStyle button = new GUIStyle { name = "button", alignment = TextAnchor.MiddleCenter };
-		public GUIStyle box = new GUIStyle { name = "box", alignment = TextAnchor.UpperCenter };
-		public GUIStyle textField = new GUIStyle { name = "textfield" };
-		public GUIStyle window = new GUIStyle { name = "window" };
 		public GUIStyle verticalScrollbar = new GUIStyle(), verticalScrollbarThumb = new GUIStyle();
 		public GUIStyle verticalSlider = new GUIStyle(), verticalSliderThumb = new GUIStyle();
-		public GUIStyle horizontalSlider = new GUIStyle(), horizontalSliderThumb = new GUIStyle();
 	}
 
 	public class GUIContent
 	{
 		public string text;
-		public Texture image;
-		public GUIContent() { }
 		public GUIContent(string text) { this.text = text; }
-		public GUIContent(Texture image) { this.image = image; }
-		public GUIContent(string text, Texture image) { this.text = text; this.image = image; }
 	}
 
 	public static class GUIUtility
@@ -92,11 +72,6 @@ namespace UnityEngine
 		{
 			Vector3 p = GUI.Unclip(pivot);
 			GUI.matrix = Matrix4x4.TRS(p, Quaternion.Euler(0, 0, angle), Vector3.one) * Matrix4x4.TRS(-p, Quaternion.identity, Vector3.one) * GUI.matrix;
-		}
-		public static void ScaleAroundPivot(Vector2 scale, Vector2 pivot)
-		{
-			Vector3 p = GUI.Unclip(pivot);
-			GUI.matrix = Matrix4x4.TRS(p, Quaternion.identity, new Vector3(scale.x, scale.y, 1)) * Matrix4x4.TRS(-p, Quaternion.identity, Vector3.one) * GUI.matrix;
 		}
 	}
 
@@ -114,12 +89,8 @@ namespace UnityEngine
 
 		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 		public static Color color { get; set; } = Color.white;
-		public static Color backgroundColor { get; set; } = Color.white;
-		public static Color contentColor { get; set; } = Color.white;
 		public static bool enabled { get; set; } = true;
-		public static bool changed { get; set; }
 		public static int depth { get; set; }
-		public static string tooltip { get; set; } = "";
 		public static GUISkin skin { get { return s_Skin; } set { if (value != null) s_Skin = value; } }
 
 		/// <summary>Puts the mouse on a screen point for the next frame: a click.</summary>
@@ -168,13 +139,6 @@ namespace UnityEngine
 		}
 
 		public static void Label(Rect r, string text) { Record("Label", text, r); }
-		public static void Label(Rect r, string text, GUIStyle style) { Record("Label", text, r); }
-		public static void Label(Rect r, GUIContent c) { Record("Label", c.text ?? Name(c.image), r); }
-		public static void Label(Rect r, GUIContent c, GUIStyle style) { Label(r, c); }
-		public static void Label(Rect r, Texture t) { Record("Texture", Name(t), r); }
-		public static void Box(Rect r, string text) { Record("Box", text, r); }
-		public static void Box(Rect r, string text, GUIStyle style) { Record("Box", text, r); }
-		public static void Box(Rect r, Texture t) { Record("Box", Name(t), r); }
 
 		/// <summary>A button without text is recorded under its style's background texture.</summary>
 		static string Caption(string text, GUIStyle style)
@@ -184,19 +148,10 @@ namespace UnityEngine
 
 		public static bool Button(Rect r, string text) { return Button(r, text, skin.button); }
 		public static bool Button(Rect r, string text, GUIStyle style) { return Hit(Record("Button", Caption(text, style), r)); }
-		public static bool Button(Rect r, Texture t) { return Hit(Record("Button", Name(t), r)); }
-		public static bool Button(Rect r, Texture t, GUIStyle style) { return Button(r, t); }
-		public static bool Button(Rect r, GUIContent c) { return Hit(Record("Button", c.text ?? Name(c.image), r)); }
-		public static bool Button(Rect r, GUIContent c, GUIStyle style) { return Button(r, c); }
 		public static bool RepeatButton(Rect r, string text) { return Button(r, text); }
-		public static bool RepeatButton(Rect r, string text, GUIStyle style) { return Button(r, text, style); }
-		public static bool RepeatButton(Rect r, Texture t) { return Button(r, t); }
-		public static bool RepeatButton(Rect r, Texture t, GUIStyle style) { return Button(r, t); }
 
 		public static void DrawTexture(Rect r, Texture t) { Record("Texture", Name(t), r); }
 		public static void DrawTexture(Rect r, Texture t, ScaleMode mode) { DrawTexture(r, t); }
-		public static void DrawTexture(Rect r, Texture t, ScaleMode mode, bool alphaBlend) { DrawTexture(r, t); }
-		public static void DrawTexture(Rect r, Texture t, ScaleMode mode, bool alphaBlend, float aspect) { DrawTexture(r, t); }
 		public static void DrawTextureWithTexCoords(Rect r, Texture t, Rect texCoords) { DrawTexture(r, t); }
 
 		public static void BeginGroup(Rect r)

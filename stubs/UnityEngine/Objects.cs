@@ -9,8 +9,8 @@ using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 4, NotEditable = 8 }
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+	public enum HideFlags { None = 0, HideInHierarchy = 1 }
+	public enum PrimitiveType { Quad }
 
 	public class Object
 	{
@@ -22,7 +22,6 @@ namespace UnityEngine
 		public virtual string name { get { return m_Name; } set { m_Name = value; } }
 
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
-		public int GetInstanceID() { return RuntimeHelpers.GetHashCode(this); }
 		internal Object CloneFields() { return (Object)MemberwiseClone(); }
 
 		internal static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_Destroyed; }
@@ -35,13 +34,10 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public override bool Equals(object o) { return o is Object ob ? this == ob : o == null && IsNull(this); }
 		public override int GetHashCode() { return RuntimeHelpers.GetHashCode(this); }
-		public static implicit operator bool(Object o) { return !IsNull(o); }
 
 		public static void Destroy(Object o) { EngineLoop.Destroy(o, 0f); }
 		public static void Destroy(Object o, float t) { EngineLoop.Destroy(o, t); }
-		public static void DestroyImmediate(Object o) { EngineLoop.DestroyNow(o); }
 		public static void DestroyObject(Object o) { EngineLoop.Destroy(o, 0f); }
-		public static void DestroyObject(Object o, float t) { EngineLoop.Destroy(o, t); }
 
 		public static void DontDestroyOnLoad(Object o)
 		{
@@ -49,12 +45,10 @@ namespace UnityEngine
 			if (!IsNull(go)) go.transform.root.gameObject.m_DontDestroy = true;
 		}
 
-		public static Object Instantiate(Object original) { return EngineLoop.Clone(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			return EngineLoop.Clone(original, position, rotation);
 		}
-		public static T Instantiate<T>(T original) where T : Object { return (T)EngineLoop.Clone(original, null, null); }
 
 		public static Object[] FindObjectsOfType(Type type)
 		{
@@ -76,7 +70,6 @@ namespace UnityEngine
 			return all.Length > 0 ? all[0] : null;
 		}
 		public static T[] FindObjectsOfType<T>() where T : Object { return (T[])FindObjectsOfType(typeof(T)); }
-		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 	}
 
 	public sealed class GameObject : Object
@@ -97,10 +90,6 @@ namespace UnityEngine
 			m_Components.Add(m_Transform);
 			EngineLoop.Register(this);
 		}
-		public GameObject(string name, params Type[] components) : this(name)
-		{
-			foreach (Type t in components) AddComponent(t);
-		}
 
 		public Transform transform { get { return m_Transform; } }
 		public GameObject gameObject { get { return this; } }
@@ -109,7 +98,6 @@ namespace UnityEngine
 		{
 			get { return m_Active && !m_Destroyed && (m_Transform.parent == null || m_Transform.parent.gameObject.activeInHierarchy); }
 		}
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 		public bool CompareTag(string t) { return tag == t; }
 
 		public void SetActive(bool value)
@@ -275,13 +263,10 @@ namespace UnityEngine
 	{
 		internal bool m_Awoken;
 		internal bool m_Started;
-		public bool useGUILayout = true;
 
 		public void Invoke(string methodName, float time) { EngineLoop.AddInvoke(this, methodName, time, -1f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineLoop.AddInvoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { EngineLoop.CancelInvoke(this, null); }
 		public void CancelInvoke(string methodName) { EngineLoop.CancelInvoke(this, methodName); }
-		public bool IsInvoking(string methodName) { return EngineLoop.IsInvoking(this, methodName); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return EngineLoop.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
@@ -290,10 +275,6 @@ namespace UnityEngine
 			object r = EngineLoop.Call(this, methodName, value == null ? null : new object[] { value });
 			return r is IEnumerator e ? EngineLoop.StartCoroutine(this, e) : null;
 		}
-		public void StopCoroutine(string methodName) { EngineLoop.StopCoroutines(this, methodName); }
-		public void StopAllCoroutines() { EngineLoop.StopCoroutines(this, null); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class YieldInstruction { }
@@ -306,8 +287,6 @@ namespace UnityEngine
 		internal float m_Seconds;
 		public WaitForSeconds(float seconds) { m_Seconds = seconds; }
 	}
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
@@ -318,11 +297,5 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class HideInInspector : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
 }

@@ -7,8 +7,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
+	public enum CollisionFlags { None = 0, Below = 4 }
 
 	public struct RaycastHit
 	{
@@ -87,19 +86,6 @@ namespace UnityEngine
 		public Vector3 size = Vector3.one;
 		internal override Bounds LocalBox { get { return new Bounds(center, size); } }
 	}
-	public class SphereCollider : Collider
-	{
-		public Vector3 center;
-		public float radius = 0.5f;
-		internal override Bounds LocalBox { get { return new Bounds(center, Vector3.one * radius * 2f); } }
-	}
-	public class CapsuleCollider : Collider
-	{
-		public Vector3 center;
-		public float radius = 0.5f, height = 2f;
-		internal override Bounds LocalBox { get { return new Bounds(center, new Vector3(radius * 2f, height, radius * 2f)); } }
-	}
-	public class MeshCollider : Collider { }
 
 	/// <summary>Its terrain's flat ground: the terrain's area at the object's height, one metre thick below.</summary>
 	public class TerrainCollider : Collider
@@ -127,7 +113,6 @@ namespace UnityEngine
 	{
 		public float radius = 0.3f;
 		public float suspensionDistance = 0.1f;
-		public float motorTorque, brakeTorque, steerAngle, rpm;
 		/// <summary>True when ground lies within the wheel's radius and suspension below it.</summary>
 		public bool GetGroundHit(out WheelHit hit)
 		{
@@ -152,27 +137,8 @@ namespace UnityEngine
 		public bool useGravity = true;
 		public bool isKinematic;
 		public bool freezeRotation;
-		public Vector3 centerOfMass;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
-		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
-		public void AddForce(Vector3 f, ForceMode mode)
-		{
-			switch (mode)
-			{
-				case ForceMode.Force: velocity += f / mass * Time.fixedDeltaTime; break;
-				case ForceMode.Acceleration: velocity += f * Time.fixedDeltaTime; break;
-				case ForceMode.Impulse: velocity += f / mass; break;
-				default: velocity += f; break;
-			}
-		}
-		public void AddRelativeForce(Vector3 f) { AddForce(transform.TransformDirection(f)); }
-		public void AddTorque(Vector3 t) { angularVelocity += t / mass * Time.fixedDeltaTime; }
-		public void AddRelativeTorque(Vector3 t) { AddTorque(transform.TransformDirection(t)); }
-		public void MovePosition(Vector3 p) { transform.position = p; }
-		public void MoveRotation(Quaternion q) { transform.rotation = q; }
-		public void Sleep() { velocity = Vector3.zero; angularVelocity = Vector3.zero; }
-		public void WakeUp() { }
 	}
 
 	public class ControllerColliderHit
@@ -189,7 +155,7 @@ namespace UnityEngine
 	/// <summary>Moves its object and stands it on whatever ground lies below; touching colliders get OnControllerColliderHit.</summary>
 	public class CharacterController : Collider
 	{
-		public float height = 2f, radius = 0.5f, stepOffset = 0.3f, slopeLimit = 45f;
+		public float height = 2f, radius = 0.5f, stepOffset = 0.3f;
 		public Vector3 center;
 		public bool isGrounded { get; private set; }
 		public Vector3 velocity { get; private set; }
@@ -215,7 +181,6 @@ namespace UnityEngine
 			velocity = Time.deltaTime > 0 ? (p - before) / Time.deltaTime : Vector3.zero;
 			return flags;
 		}
-		public bool SimpleMove(Vector3 speed) { Move(speed * Time.deltaTime + Physics.gravity * Time.deltaTime); return isGrounded; }
 	}
 
 	public static class Physics
@@ -233,12 +198,7 @@ namespace UnityEngine
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) { return Raycast(ray.origin, ray.direction, out hit, maxDistance, -1, null); }
-		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray, out hit, float.PositiveInfinity); }
-		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask) { return Raycast(ray.origin, ray.direction, out hit, maxDistance, layerMask, null); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance, int layerMask) { return Raycast(origin, direction, out hit, maxDistance, layerMask, null); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) { return Raycast(origin, direction, out hit, maxDistance, -1, null); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast(origin, direction, out hit, float.PositiveInfinity, -1, null); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return Raycast(origin, direction, out RaycastHit h, maxDistance, -1, null); }
 
 		/// <summary>Every non-trigger collider on the ray, in no particular order.</summary>
 		public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance)
@@ -341,7 +301,6 @@ namespace UnityEngine
 	public class TerrainData : Object
 	{
 		public Vector3 size = new Vector3(1000f, 600f, 1000f);
-		public float GetHeight(int x, int y) { return 0f; }
 	}
 
 	public class Terrain : Behaviour
@@ -351,8 +310,5 @@ namespace UnityEngine
 		public float treeDistance = 2000f, treeBillboardDistance = 50f, treeCrossFadeLength = 5f;
 		public int treeMaximumFullLODCount = 50, heightmapMaximumLOD;
 		public bool castShadows;
-		public static Terrain activeTerrain { get { return Object.FindObjectOfType(typeof(Terrain)) as Terrain; } }
-		/// <summary>The ground is flat: its height is the terrain object's own.</summary>
-		public float SampleHeight(Vector3 p) { return transform.position.y; }
 	}
 }

@@ -33,24 +33,7 @@ namespace UnityEngine
 			return Values.TryGetValue("i " + key, out string v) ? int.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
 		}
 		public static void SetInt(string key, int value) { Values["i " + key] = value.ToString(CultureInfo.InvariantCulture); }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue)
-		{
-			return Values.TryGetValue("f " + key, out string v) ? float.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
-		}
 		public static void SetFloat(string key, float value) { Values["f " + key] = value.ToString("R", CultureInfo.InvariantCulture); }
-		public static string GetString(string key) { return GetString(key, ""); }
-		public static string GetString(string key, string defaultValue)
-		{
-			return Values.TryGetValue("s " + key, out string v) ? v : defaultValue;
-		}
-		public static void SetString(string key, string value) { Values["s " + key] = value; }
-		public static bool HasKey(string key)
-		{
-			return Values.ContainsKey("i " + key) || Values.ContainsKey("f " + key) || Values.ContainsKey("s " + key);
-		}
-		public static void DeleteKey(string key) { Values.Remove("i " + key); Values.Remove("f " + key); Values.Remove("s " + key); }
-		public static void DeleteAll() { Values.Clear(); }
 
 		public static void Save()
 		{

@@ -2,7 +2,7 @@
 // particles and text meshes only hold their values.
 namespace UnityEngine
 {
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+	public enum CameraClearFlags { Skybox = 1 }
 	public enum LightType { Spot, Directional, Point }
 
 	public class Texture : Object
@@ -28,16 +28,11 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Material() { }
-		public Material(Material other) { color = other.color; shader = other.shader; mainTexture = other.mainTexture; renderQueue = other.renderQueue; name = other.name; }
-		public Material(Shader shader) { this.shader = shader; }
 		public Color color = Color.white;
 		public Shader shader;
 		public Texture mainTexture;
 		public int renderQueue = 2000;
-		public void SetColor(string property, Color c) { if (property == "_Color") color = c; }
-		public Color GetColor(string property) { return color; }
 		public void SetFloat(string property, float v) { }
-		public void SetTexture(string property, Texture t) { if (property == "_MainTex") mainTexture = t; }
 	}
 
 	public class Renderer : Component
@@ -45,30 +40,22 @@ namespace UnityEngine
 		Material m_Material;
 		public bool enabled = true;
 		public bool castShadows = true;
-		public bool receiveShadows = true;
 		/// <summary>True while enabled and active: nothing is culled here.</summary>
 		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 		public Material material { get { return m_Material ?? (m_Material = new Material()); } set { m_Material = value; } }
 		public Material sharedMaterial { get { return material; } set { material = value; } }
-		public Material[] materials { get { return new[] { material }; } set { if (value != null && value.Length > 0) material = value[0]; } }
-		public Material[] sharedMaterials { get { return materials; } set { materials = value; } }
 		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
 	}
 	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer { }
 	public class ParticleRenderer : Renderer { }
-	public class LineRenderer : Renderer { }
 	public class MeshFilter : Component { }
 
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60f;
 		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
 		public int cullingMask = -1;
-		public float depth;
 		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-		public Color backgroundColor = Color.black;
 		public RenderTexture targetTexture;
 		public int pixelWidth { get { return targetTexture != null ? targetTexture.width : Screen.width; } }
 		public int pixelHeight { get { return targetTexture != null ? targetTexture.height : Screen.height; } }
@@ -96,33 +83,20 @@ namespace UnityEngine
 			float nx = (p.x / pixelWidth * 2f - 1f) * h * aspect, ny = (p.y / pixelHeight * 2f - 1f) * h;
 			return new Ray(transform.position, transform.TransformDirection(new Vector3(nx, ny, 1f)));
 		}
-		public Vector3 WorldToScreenPoint(Vector3 w)
-		{
-			Vector3 l = transform.InverseTransformPoint(w);
-			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-			if (Mathf.Abs(l.z) < 1e-5f) l.z = 1e-5f;
-			return new Vector3((l.x / (l.z * h * aspect) + 1f) * 0.5f * pixelWidth, (l.y / (l.z * h) + 1f) * 0.5f * pixelHeight, l.z);
-		}
 	}
 
 	public class Light : Behaviour
 	{
 		public float intensity = 1f;
-		public float range = 10f;
 		public Color color = Color.white;
 		public LightType type = LightType.Point;
 	}
 	public class Skybox : Behaviour { public Material material; }
-	public class TextMesh : Component { public string text = ""; public Color color = Color.white; public int fontSize; public float characterSize = 1f; }
-	public class Projector : Behaviour { }
+	public class TextMesh : Component { public string text = ""; public Color color = Color.white; public int fontSize; }
 
 	public static class RenderSettings
 	{
 		public static bool fog { get; set; }
-		public static Color fogColor { get; set; } = Color.grey;
-		public static float fogDensity { get; set; } = 0.01f;
-		public static Color ambientLight { get; set; } = Color.grey;
-		public static Material skybox { get; set; }
 	}
 
 	public class ParticleSystem : Component
@@ -132,12 +106,9 @@ namespace UnityEngine
 		public bool isPlaying { get { return m_Playing; } }
 		public void Play() { m_Playing = true; }
 		public void Stop() { m_Playing = false; }
-		public void Pause() { m_Playing = false; }
 	}
 	public class ParticleEmitter : Component
 	{
-		public bool emit = true;
 		public bool enabled = true;
-		public float minEmission, maxEmission;
 	}
 }

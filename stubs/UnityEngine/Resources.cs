@@ -9,10 +9,8 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		string m_Text;
-		public TextAsset() { m_Text = ""; }
 		public TextAsset(string text) { m_Text = text; }
 		public string text { get { return m_Text; } }
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(m_Text); } }
 		/// <summary>Reads a file as the inspector's TextAsset would hold it.</summary>
 		public static TextAsset FromFile(string path)
 		{
@@ -60,8 +58,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public static Object Load(string path, Type type) { Object o = Load(path); return type.IsInstanceOfType(o) ? o : null; }
-		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
 	}
 

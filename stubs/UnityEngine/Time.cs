@@ -6,15 +6,12 @@ namespace UnityEngine
 	{
 		public const float Step = 0.02f;
 		static bool s_First = true;
-		static float s_LevelStart;
 
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
-		public static float unscaledDeltaTime { get { return Step; } }
 		public static float fixedDeltaTime { get; set; } = Step;
 		public static float timeScale { get; set; } = 1f;
 		public static float realtimeSinceStartup { get; private set; }
-		public static float timeSinceLevelLoad { get { return time - s_LevelStart; } }
 		public static int frameCount { get; private set; }
 
 		internal static void BeginFrame()
@@ -26,12 +23,10 @@ namespace UnityEngine
 			realtimeSinceStartup += Step;
 		}
 
-		internal static void LevelLoaded() { s_LevelStart = time; }
-
 		internal static void Reset()
 		{
 			s_First = true; time = 0f; deltaTime = 0f; realtimeSinceStartup = 0f; frameCount = 0;
-			timeScale = 1f; fixedDeltaTime = Step; s_LevelStart = 0f;
+			timeScale = 1f; fixedDeltaTime = Step;
 		}
 	}
 }
