@@ -224,7 +224,6 @@ public static partial class Scenes
 	/// </summary>
 	static void Karte(mapController karte, PlaneChanger planeChanger, PilotScript pilot)
 	{
-		Texture2D Symbol(string name) => new Texture2D(32, 32) { name = name };
 		karte.planeChanger = planeChanger;
 		karte.activePerson = pilot.transform;
 		karte.realMapWidth = 32000f;
@@ -233,10 +232,10 @@ public static partial class Scenes
 		karte.zoomFactorNew = 1f;
 		karte.mapObjects = Object.FindObjectsOfType<mapIndikator>();
 		karte.mapObjectIcons = new Texture2D[karte.mapObjects.Length];
-		for (int i = 0; i < karte.mapObjects.Length; i++) karte.mapObjectIcons[i] = Symbol(karte.mapObjects[i].name);
-		karte.planeIcon = Symbol("planeIcon");
-		karte.personIcon = Symbol("personIcon");
-		karte.mapTexture = new Texture2D(1024, 1024) { name = "mapTexture" };
+		for (int i = 0; i < karte.mapObjects.Length; i++) karte.mapObjectIcons[i] = Texture2D.Blank(karte.mapObjects[i].name, 32);
+		karte.planeIcon = Texture2D.Blank("planeIcon", 32);
+		karte.personIcon = Texture2D.Blank("personIcon", 32);
+		karte.mapTexture = Texture2D.Blank("mapTexture", 1024);
 	}
 
 	/// <summary>

@@ -13,8 +13,8 @@ namespace UnityEngine
 	public class Texture2D : Texture
 	{
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
-		/// <summary>A blank placeholder named after what it stands for.</summary>
-		public static Texture2D Blank(string name) { return new Texture2D(4, 4) { name = name }; }
+		/// <summary>A blank placeholder named after what it stands for, seite pixels square.</summary>
+		public static Texture2D Blank(string name, int seite = 4) { return new Texture2D(seite, seite) { name = name }; }
 	}
 	public class RenderTexture : Texture
 	{
