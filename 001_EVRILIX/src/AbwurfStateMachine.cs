@@ -99,7 +99,7 @@ public class AbwurfStateMachine : MissionStateMachine {
 		} 
 		
 		// soll die Zeit checken?
-		if (mitCountdown && erfolgreich==false && wartetAufErfolg==false && flightTimer.getTime()>3f && countDownTimer.istAbgelaufen()) {
+		if (mitCountdown && gescheitert==false && erfolgreich==false && wartetAufErfolg==false && flightTimer.getTime()>3f && countDownTimer.istAbgelaufen()) {
 				abbruchGrund=BuschEnums.Abbruchgrund.zeit;
 				enterState (8);
 		}

@@ -28,11 +28,12 @@ public class AbwurfzonenClass : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Every frame a collider stays inside pushes the timeout forward.
+	/// Every frame a collider stays inside pushes the timeout forward, and counts as inside again.
 	/// </summary>
 	void OnTriggerStay ( Collider other  )
 	{
 		ablaufTimer = Time.time + 0.5f;
+		inside = true;
 	}
 
 	void OnTriggerEnter ( Collider other  )

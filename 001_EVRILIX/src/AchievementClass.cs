@@ -125,7 +125,7 @@ public class AchievementClass : MonoBehaviour {
                         str_abwurfMissionen = str_abwurfMissionen + abwurfMissionen[i] + "_";
                         str_heilungsMissionen = str_heilungsMissionen + heilungsMissionen[i] + "_";
 
-                        str_flugschreiber = str_flugschreiber + missionen[i] + "_";
+                        str_flugschreiber = str_flugschreiber + flugschreiber[i] + "_";
 
                         str_lionceauFlugschreiber = str_lionceauFlugschreiber + lionceauFlugschreiber[i] + "_";
                         str_cessnaFlugschreiber = str_cessnaFlugschreiber + cessnaFlugschreiber[i] + "_";
@@ -204,6 +204,8 @@ public class AchievementClass : MonoBehaviour {
                 zeile++;
                 testZeile = sr.ReadLine();
             }
+            // Closed before the lines are decoded, so a line that fails below leaves no file open.
+            sr.Close();
 
             //splitten
             temp[0] = Hilfsfunktionen.Entschl(temp[0]);
@@ -278,7 +280,6 @@ public class AchievementClass : MonoBehaviour {
             commanderBlackbox = ZerlegerClass.stringInArrayZerlegen('_', temp[22], 2);
 
 
-            sr.Close();
             // ready becomes true only when every line was read and parsed without an exception.
             ready = true;
         }

@@ -100,7 +100,7 @@ public class AnimalController : MonoBehaviour
                                 lodObjects[i].animation.CrossFade(anim, .5f);
                                 // time counts down the current clip length; when it drops below 0
                                 // the next idle or eating clip starts.
-                                time = lodObjects[0].animation[anim].length;
+                                if (i == 0) time = lodObjects[0].animation[anim].length;
                             }
                             break;
                         //Walk

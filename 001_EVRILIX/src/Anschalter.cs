@@ -7,10 +7,11 @@ public class Anschalter : MonoBehaviour {
     }
 
     /// <summary>
-    /// Starts the coroutine by name, so renaming StartActiv breaks it without a compile error.
+    /// Calls StartActiv directly: a coroutine cannot start on an inactive object, the one case in
+    /// which activating matters.
     /// </summary>
     void Testan() {
-        StartCoroutine("StartActiv");
+        StartActiv();
     }
 
     /// <summary>

@@ -76,10 +76,11 @@ public class BP_Bildbutton {
 			GUI.skin.button.alignment = TextAnchor.MiddleCenter;
 		}
 		
-		// Without a highlight image, hover and focus show the normal image.
+		// Without a highlight image, hover, focus and press show the normal image.
 		if (m_Bild_h == null) {
 			GUI.skin.button.hover.background = m_Bild;
 			GUI.skin.button.onFocused.background = m_Bild;
+			GUI.skin.button.active.background = m_Bild;
 		} else {
 			GUI.skin.button.hover.background = m_Bild_h;
 			GUI.skin.button.onFocused.background = m_Bild_h;

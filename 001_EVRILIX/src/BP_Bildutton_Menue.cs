@@ -281,10 +281,9 @@ public class BP_Bildutton_Menue  {
       {
        if(m_Sel < AnzahlButtons - 1) m_Sel+= 1; 	
        else m_Sel = 0;
-	   // Recursion walks on until a visible entry is found; if every entry is hidden it never
-	   // stops, so check checkVollstaendigeUnsichtbarkeit first. The 0.2 s delay is only restarted
-	   // on a visible entry, so the skip happens within one call.
-	   if(istUnsichtbar[m_Sel]) selElementHochPlus(); // if button unsichtbar, einen weiter gehen
+	   // Recursion walks on until a visible entry is found, within one call; if every entry is
+	   // hidden it stops after one step.
+	   if(istUnsichtbar[m_Sel] && !checkVollstaendigeUnsichtbarkeit()) selElementHochPlus(); // if button unsichtbar, einen weiter gehen
 	   else PadTime = Time.realtimeSinceStartup + 0.2F;
 	   	
       }
@@ -296,9 +295,8 @@ public class BP_Bildutton_Menue  {
       {
        if(m_Sel > 0) m_Sel -= 1; 	
        else m_Sel = AnzahlButtons - 1;
-	   // Same rule downward: all entries hidden means endless recursion, and the delay is only
-	   // restarted once a visible entry is reached.
-	   if(istUnsichtbar[m_Sel]) selElementRunterPlus(); // if button unsichtbar, einen weiter gehen
+	   // Same rule downward.
+	   if(istUnsichtbar[m_Sel] && !checkVollstaendigeUnsichtbarkeit()) selElementRunterPlus(); // if button unsichtbar, einen weiter gehen
 	   else PadTime = Time.realtimeSinceStartup + 0.2F;
       }
     }

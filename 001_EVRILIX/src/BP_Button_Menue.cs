@@ -229,9 +229,8 @@ public class BP_Button_Menue  {
       {
        if(m_Sel < AnzahlButtons - 1) m_Sel+= 1; 	
        else m_Sel = 0;
-	   // Loops forever if all buttons are hidden; PadTime is only set once a visible button is
-	   // reached.
-	   if(istUnsichtbar[m_Sel]) selElementHochPlus(); // if button unsichtbar, einen weiter gehen
+	   // Skips hidden buttons; with all of them hidden it stops after one step.
+	   if(istUnsichtbar[m_Sel] && !checkVollstaendigeUnsichtbarkeit()) selElementHochPlus(); // if button unsichtbar, einen weiter gehen
 	   else PadTime = Time.realtimeSinceStartup + 0.2F;
 	   	
       }
@@ -243,8 +242,8 @@ public class BP_Button_Menue  {
       {
        if(m_Sel > 0) m_Sel -= 1; 	
        else m_Sel = AnzahlButtons - 1;
-	   // Same downward; guard with checkVollstaendigeUnsichtbarkeit.
-	   if(istUnsichtbar[m_Sel]) selElementRunterPlus(); // if button unsichtbar, einen weiter gehen
+	   // Same downward.
+	   if(istUnsichtbar[m_Sel] && !checkVollstaendigeUnsichtbarkeit()) selElementRunterPlus(); // if button unsichtbar, einen weiter gehen
 	   else PadTime = Time.realtimeSinceStartup + 0.2F;
       }
     } // runter,plus

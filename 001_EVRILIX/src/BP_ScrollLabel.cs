@@ -76,7 +76,7 @@ public class BP_ScrollLabel
 			
 			if (m_Bild != null)
 			{
-				GUI.DrawTexture(new Rect(m_Groesse.width/2 - m_Bildhohe/2,m_Groesse.yMin,m_Bildhohe,m_Bildhohe),m_Bild);
+				GUI.DrawTexture(new Rect(m_Groesse.width/2 - m_Bildhohe/2,m_InnerGroesse.yMin,m_Bildhohe,m_Bildhohe),m_Bild);
 			}
 			
 		
@@ -156,11 +156,11 @@ public class BP_ScrollLabel
 			dLabel.m_Fontgr = m_Fontgr;
 			dLabel.m_Farbe = m_Farbe;
 			dLabel.m_Alligment = (int)BP_Label.alligment.UpperLeft;
-			GUIStyle sty = "Label";
+			// A copy of the skin's label style, so the font size stays with this text.
+			GUIStyle sty = new GUIStyle("Label");
 			sty.fontSize = m_Fontgr;
-			// Measured with the width from the previous call; on the first call that width is 0,
-			// and it only becomes the right one on the next frame.
-			float H = sty.CalcHeight(new GUIContent(m_Text), m_InnerGroesse.width);
+			// Measured with the width the label gets below.
+			float H = sty.CalcHeight(new GUIContent(m_Text), m_Groesse.width-130);
 			m_Hoehe = (int)H;
 			m_InnerGroesse = new Rect(30f,0f, m_Groesse.width-130, m_Hoehe + m_Bildhohe);
 			

@@ -16,8 +16,8 @@ public class BP_Selectfeld{
 			
 			m_Intervall = 1;
 			m_MinWert = 0;
-			// A negative maximum means there is no upper limit; wrapping then only happens at the
-			// bottom.
+			// A negative maximum means there is no upper limit; wrapping then happens at neither
+			// end.
 			m_MaxWert = -1;
 			m_Wert = 0;
 			m_gestrecht = false;
@@ -98,9 +98,9 @@ public class BP_Selectfeld{
 				{
 					if (m_Wert < m_MinWert)
 					{
-						// Wrapping below the minimum goes to m_MaxWert, which is -1 when there is
-						// no upper limit.
-						m_Wert = m_MaxWert;
+						// Wrapping below the minimum goes to m_MaxWert; with no upper limit there is
+						// nothing to wrap to, and the value stays at the minimum.
+						m_Wert = m_MaxWert >= 0 ? m_MaxWert : m_MinWert;
 					}
 					if (m_Wert > m_MaxWert && m_MaxWert >= 0)
 					{
@@ -187,7 +187,7 @@ public class BP_Selectfeld{
 				{
 					if (m_Wert < m_MinWert)
 					{
-						m_Wert = m_MaxWert;
+						m_Wert = m_MaxWert >= 0 ? m_MaxWert : m_MinWert;
 					}
 					if (m_Wert > m_MaxWert && m_MaxWert >= 0)
 					{

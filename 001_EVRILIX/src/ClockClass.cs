@@ -93,7 +93,7 @@ public class ClockClass : MonoBehaviour {
                 {
 					minuten -= 60;
 					stunden++;
-					if (stunden > 24)
+					if (stunden >= 24)
 						stunden -= 24;
 					if (stunden % 3 == 0)
 						wetterController.wetterUmschwung (false);

@@ -165,7 +165,7 @@ public class FotoStateMachine : MissionStateMachine {
 
 		// The first 3 seconds of flight time are ignored, for the timeout here and for the crash
 		// check above. This keeps a fresh mission from failing on stale timer or crash state.
-		if(mitCountdown && !erfolgreich && !wartetAufErfolg && flightTimer.getTime()>3 && countDownTimer.istAbgelaufen()){
+		if(mitCountdown && !gescheitert && !erfolgreich && !wartetAufErfolg && flightTimer.getTime()>3 && countDownTimer.istAbgelaufen()){
 
 			//abbruchgrund-zeit
 
@@ -176,7 +176,7 @@ public class FotoStateMachine : MissionStateMachine {
 					}//endif
 		
 		//fotos und abschüsse sind abbruchgrund munition
-		if (currentState>3 && currentState<5 && !erfolgreich && !wartetAufErfolg && shootingController.getRestmunition()==0) {
+		if (currentState>3 && currentState<5 && !gescheitert && !erfolgreich && !wartetAufErfolg && shootingController.getRestmunition()==0) {
 				
 				//abbruchgrund-bilder oder munition
 			if(foto){abbruchGrund = BuschEnums.Abbruchgrund.bilder; }

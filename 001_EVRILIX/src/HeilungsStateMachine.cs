@@ -135,7 +135,7 @@ public class HeilungsStateMachine : MissionStateMachine {
 		if(mitCountdown){
 			// A pending success check suppresses the timeout, so landing just as the countdown
 			// ends still counts.
-			if(!erfolgreich && !wartetAufErfolg && flightTimer.getTime()>3 && countDownTimer.istAbgelaufen()){
+			if(!gescheitert && !erfolgreich && !wartetAufErfolg && flightTimer.getTime()>3 && countDownTimer.istAbgelaufen()){
 				abbruchGrund = BuschEnums.Abbruchgrund.zeit;
 				enterState(9);
 			}

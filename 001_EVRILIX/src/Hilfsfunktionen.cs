@@ -172,7 +172,7 @@ public static class Hilfsfunktionen
 		} else {
 			// In Kommazahl mode the last three characters plus zusatzzeichen are treated as
 			// decimals and stay joined to the last group of three.
-			Text.Replace (".", ",");
+			Text = Text.Replace (".", ",");
 			if (Text.Substring (0, 1) != "-") {
 				if (Text.Length == 7 + zusatzzeichen) {
 					res = Text.Substring (0, 1) + "." + Right (Text, 3 + zusatzzeichen + 3);

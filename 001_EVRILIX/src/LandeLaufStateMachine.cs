@@ -219,7 +219,7 @@ public class LandeLaufStateMachine : MissionStateMachine {
 		}
 
 		// Countdown aktiv, nicht erfolgreich beendet und abgelaufen
-		if(mitCountdown && !erfolgreich && !wartetAufErfolg && (flightTimer.getTime() > 3f) && countDownTimer.istAbgelaufen()) {
+		if(mitCountdown && !gescheitert && !erfolgreich && !wartetAufErfolg && (flightTimer.getTime() > 3f) && countDownTimer.istAbgelaufen()) {
 			abbruchGrund	= BuschEnums.Abbruchgrund.zeit;
 			enterState (9);
 		}

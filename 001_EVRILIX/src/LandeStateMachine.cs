@@ -70,7 +70,7 @@ public class LandeStateMachine : MissionStateMachine {
 		
 		// The timeout is ignored while success is pending, so a countdown expiring during the
 		// final check cannot turn a success into a failure.
-		if (mitCountdown && (!erfolgreich) && (!wartetAufErfolg)
+		if (mitCountdown && (!gescheitert) && (!erfolgreich) && (!wartetAufErfolg)
 		    && (flightTimer.getTime() > 3.0f) && countDownTimer.istAbgelaufen()) {
 		  abbruchGrund = BuschEnums.Abbruchgrund.zeit;
 	      enterState(STATE_NOSUCCESS);

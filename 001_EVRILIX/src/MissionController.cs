@@ -345,6 +345,11 @@ public class MissionController : MonoBehaviour
         {
             resetMissionsStatemachines(currentMission.getMissionsart());
         }
+        else
+        {
+            // Without data for that number no mission is set up; Update then waits for one.
+            return;
+        }
         // The crash protection is withdrawn at every mission start. Update sets it again only
         // after 5 seconds and once the plane is more than 10 units from the runway start point.
         currentFlugzeug.absturzSchutzEntziehen();

@@ -602,7 +602,7 @@ public class MissionsGUI : MonoBehaviour {
 					}
 					if( missionstart.Paint() ) {
 						
-						// The same start done by pad does not set Erstversetzung.
+						// The same start done by pad also sets Erstversetzung.
 						FloatingOrigin.Erstversetzung = true;
 						missionController.waehleMission(missionsAuswahl[missionsMenue.m_Sel], true);
 						// Going back to phase 0 means the next pause shows the notice again.
@@ -654,6 +654,7 @@ public class MissionsGUI : MonoBehaviour {
 		// only guard against a repeat.
 		if( MEbene != 0 && Input.GetButton("PadA") && PadKlickTime < Time.realtimeSinceStartup ) {
 			
+			FloatingOrigin.Erstversetzung = true;
 			missionController.waehleMission(missionsAuswahl[missionsMenue.m_Sel], true);
 			
 			missionController.setWaehlphase(0); //resete waehlphase

@@ -88,8 +88,8 @@ public class PDA : MonoBehaviour {
 
 			playerClass = (PlayerClass) GameObject.Find("PlayerObject").GetComponent("PlayerClass");
 		}
-		// Defaults to 0 when no zoom was saved; NaviSeite only ever stores 1..4.
-		Zoom = PlayerPrefs.GetInt("Zoom",0);
+		// Defaults to 1 when no zoom was saved; NaviSeite only ever stores 1..4.
+		Zoom = PlayerPrefs.GetInt("Zoom",1);
 		mapCtrl = GetComponent<mapController>();
 	}
 	
@@ -164,8 +164,7 @@ public class PDA : MonoBehaviour {
 				// Radio pages are 1-based while channels are 0-based, so channel 0 shows as page
 				// 1.
 				case 4: seiten = 5; akseite = (radio.aktChanel+1); break;
-				// A Zoom of 0, the value when nothing is saved, gives page 0 and so zoom factor -1
-				// in PaintKarte until the player pages once.
+				// With nothing saved, Zoom is 1: page 1, zoom factor 0.
 				case 2: seiten = 4; akseite = Zoom; break;
 				case 3: seiten = 1; akseite = 1; break;
 				case 0: seiten = 2; akseite = 1; break;

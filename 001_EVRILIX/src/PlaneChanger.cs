@@ -984,8 +984,8 @@ public class PlaneChanger : MonoBehaviour
                 missionController.setEngines(motoren,1);
             }
             aktflugzeug=flugzeuge[currentPlane];
-            // The base mass is read from the rigidbody at switch time, so it takes whatever mass
-            // the body has at that moment.
+            // The base mass is read from the rigidbody at switch time; setcurrentplane has taken
+            // back what events did to it.
             grundGewicht=aktflugzeug.rigidbody.mass;
             steuerScript.FlugzeugWechsel();
             oldPlane = currentPlane;
@@ -1026,6 +1026,12 @@ public class PlaneChanger : MonoBehaviour
     /// in the next Update through ausHangar or the index change.
     /// </summary>
     public void setcurrentplane(int newPlane, bool hangarWechsel){
+        // What the events did is taken back on the plane they hit, before the switch: none of them
+        // goes on to act on the new plane, and the base mass read at the switch is the plane's own.
+        ruderschadenLaeuft=feuerLaeuft=luftlochLaeuft=leistungsAbfallLaeuft=lastverschiebungLaeuft=false;
+        foreach(BuschEnums.Ereignisse ereignis in new BuschEnums.Ereignisse[]{BuschEnums.Ereignisse.feuer,BuschEnums.Ereignisse.lastverschiebung,BuschEnums.Ereignisse.leistungsabfall,BuschEnums.Ereignisse.luftloch,BuschEnums.Ereignisse.ruderschaden}){
+            eventZuruecknehmen(ereignis,true);
+        }
         currentPlane=newPlane;
         ausHangar=hangarWechsel;
         if(hangarWechsel){

@@ -329,12 +329,12 @@ public class RadioScript : MonoBehaviour {
 		}
 
 		if (GUI.Button (new Rect (290, bTop, 20, 20), "0")) {
-			selectChannel (0);
+			selectChannel (0, true);
 			StartCoroutine (NextSong ());
 		}
 				
 		if (GUI.Button (new Rect (320, bTop, 20, 20), "1")) {
-			selectChannel (1);
+			selectChannel (1, true);
 			StartCoroutine (NextSong ());
 		}
 	}

@@ -38,6 +38,7 @@ public class Settings : MonoBehaviour {
 
 
 		// das restliche Programm
+		StreamReader sReader = null;
 		try {
 			string[] strGoldseq = new string[5];
 			int i = 0;
@@ -46,7 +47,7 @@ public class Settings : MonoBehaviour {
 			string[] GoldWert = new string[5];
 			string strPfad = "Content/Config.txt";
 		
-			StreamReader sReader = new StreamReader(strPfad);
+			sReader = new StreamReader(strPfad);
 			string textzeile = sReader.ReadLine();
 			while ( textzeile != null)		{
 				textzeile = textzeile.Replace("/n","\n");
@@ -98,6 +99,7 @@ public class Settings : MonoBehaviour {
 			sReader.Close();
 		}
 		catch{
+			if (sReader != null) sReader.Close();
 			DebugMode = true;
 			Deb.Schreiben("FEHLER IN CONFIG-DATEI");
 			steuerScript.Terrainan = true;

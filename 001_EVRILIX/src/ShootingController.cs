@@ -223,7 +223,8 @@ public class ShootingController : MonoBehaviour {
 	}
 
 	public void FireGun() {
-		// A count that reaches 0 fires nothing; the next call goes below zero and reloads 4.
+		// A count that reaches 0 fires nothing; the next call goes below zero and reloads 4, unless
+		// the limited reserve is used up, and then nothing fires any more.
 		ammuCount--;
 
 		if(ammuCount < 0) 
@@ -239,7 +240,7 @@ public class ShootingController : MonoBehaviour {
 			}
 		}
 
-		if(ammuCount == 0) {return;}
+		if(ammuCount <= 0) {return;}
 		if(gesperrt) {return;}
 
 		RaycastHit hit;

@@ -180,7 +180,7 @@ public class StartSetupScript : MonoBehaviour {
 			for (int i = 0; i < SFeld.sfeld[0].m_TextAnzahl; i++) {
 				SFeld.sfeld[0].m_Text[i] = BP_Sprache.Text(9)+"\n"+myResReso[i].width + " x " + myResReso[i].height;
 			}
-			if (SFeld.sfeld[0].m_Wert < myRes.Length-1) {
+			if (Optionen.Auflnr < myRes.Length) {
 				SFeld.sfeld[0].m_Wert = Optionen.Auflnr;
 			} else {
 				SFeld.sfeld[0].m_Wert = 0;

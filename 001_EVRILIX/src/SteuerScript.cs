@@ -177,8 +177,9 @@ public class SteuerScript : MonoBehaviour {
 			SetzeLadeSchirm(10);
 		}
 
-		// With no Nuaj or UniStorm scene to wait for, the weather stage counts as done right away.
-		if (Nujaan == false && UnistormAn == false) {
+		// With the skybox there is no Nuaj or UniStorm scene to wait for, so the weather stage
+		// counts as done once StartSteuerung has chosen it.
+		if (SkyboxAn) {
 			SetzeLadeSchirm (10);
 		}
 
@@ -226,8 +227,8 @@ public class SteuerScript : MonoBehaviour {
 				if (menueScript != null) {
 					menueScript.im_Spiel = true;
 					menueScript.Schirm = 0;
-				}
 					menueScript.SetClasses (planeChanger.playerClass, missionController);
+				}
 			}
 		
 		}

@@ -447,6 +447,7 @@ using UnityEngine;
 
 					t_Terrain[aktTerrainNr].zeigen=true;
 					t_Terrain[aktTerrainNr].dTerrain.enabled=true;
+					t_Terrain[aktTerrainNr].obj.SetActive(true);
 
 					if(!tCollider[aktTerrainNr].enabled)
 					{

@@ -123,7 +123,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 		}	
 		
 		
-		if (mitCountdown && !erfolgreich && !wartetAufErfolg && flightTimer.getTime() > 3f && countDownTimer.istAbgelaufen()) {
+		if (mitCountdown && !gescheitert && !erfolgreich && !wartetAufErfolg && flightTimer.getTime() > 3f && countDownTimer.istAbgelaufen()) {
 			abbruchGrund = BuschEnums.Abbruchgrund.zeit;
 			enterState(8);
 		}

@@ -115,7 +115,8 @@ public class WetterControllerClass : MonoBehaviour {
 	private BuschEnums.Wetter getFolgeWetter (BuschEnums.Wetter vorherWetter){
 		int aktuellesWetter = (int) vorherWetter;
 		// A random walk inside the mood's band that reflects at the edges, e.g. gut: 3 always goes
-		// to 2, 0 always to 1.
+		// to 2, 0 always to 1. A weather outside the band, after a mood change or normal's
+		// lightRain start, steps back towards it.
 		switch (wetterStimmung) {
 		case (BuschEnums.Wetterstimmung.zufall): 
 			if (aktuellesWetter==9){
@@ -131,7 +132,7 @@ public class WetterControllerClass : MonoBehaviour {
 			}
 			break;
 		case (BuschEnums.Wetterstimmung.gut):
-			if (aktuellesWetter==3){
+			if (aktuellesWetter>=3){
 				aktuellesWetter --;
 			} else {
 				if (aktuellesWetter == 0){
@@ -142,12 +143,10 @@ public class WetterControllerClass : MonoBehaviour {
 			}
 			break;
 		case (BuschEnums.Wetterstimmung.normal):
-			if (aktuellesWetter==6){
+			if (aktuellesWetter>=6){
 				aktuellesWetter --;
 			} else {
-				// If the previous weather lies outside the band, for example after a mood change,
-				// only the exact edge values are reflected, so the walk can leave the band.
-				if (aktuellesWetter == 3){
+				if (aktuellesWetter <= 3){
 					aktuellesWetter ++;
 				}else{
 					if (Random.Range (0,10)>5){aktuellesWetter++;}else{aktuellesWetter--;}
@@ -158,7 +157,7 @@ public class WetterControllerClass : MonoBehaviour {
 			if (aktuellesWetter==9){
 				aktuellesWetter --;
 			} else {
-				if (aktuellesWetter == 6){
+				if (aktuellesWetter <= 6){
 					aktuellesWetter ++;
 				}else{
 					if (Random.Range (0,10)>5){aktuellesWetter++;}else{aktuellesWetter--;}

@@ -66,8 +66,8 @@ public class Windturbine : MonoBehaviour {
 	
 		// Recomputed every frame, which overwrites the initial 80.
 		speed = multip * startspeed;
-		// The modulo binds to this frame's step only, so angle itself keeps growing.
-		angle += Time.deltaTime * speed % 360;
+		// The angle stays below 360, so the step keeps its precision however long it turns.
+		angle = (angle + Time.deltaTime * speed) % 360;
 		transform.localEulerAngles = new Vector3(0, 0, angle);
 	}
 }

@@ -606,8 +606,8 @@ public class Zeitung : MonoBehaviour {
                 break;
 
             case 52:
-                // Either 12 missions in total or a money total of 60 completes this issue.
-                if (getTotalCount(MissionErf) >= 12 || getTotalCount(Geldverdient) >= 60) {
+                // Either 12 missions in total or a money total of 60000 completes this issue.
+                if (getTotalCount(MissionErf) >= 12 || getTotalCount(Geldverdient) >= 60000) {
                     return true;
                 }
                 break;

@@ -63,7 +63,8 @@ public static class ZerlegerClass {
 	}
 	
 	/// <summary>
-	/// Reads anzahl separated ints. Each value except the last needs a separator after it.
+	/// Reads anzahl separated ints. Each value needs a separator after it, as the achievement file
+	/// writes them; only a last value of "0" may go without.
 	/// </summary>
 	public static int[] stringInArrayZerlegen( char trennzeichen, string uebergabeString, int anzahl)
 	{

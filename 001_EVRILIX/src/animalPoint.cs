@@ -57,9 +57,13 @@ public class animalPoint : MonoBehaviour {
                 {
                     actualTarget = Random.Range(0, transform.childCount);
                 }
-                // A pooled herd object is picked at random and moved here. Whether it is already
-                // active somewhere else is not checked.
-                recycleHerd(faunaCtrl.herdenObjekte[Random.Range(0, faunaCtrl.herdenObjekte.Length)]);
+                // A pooled herd object is picked at random and moved here if it is free; one that
+                // is in use at another point stays there, and the next frame picks again.
+                int wahl = Random.Range(0, faunaCtrl.herdenObjekte.Length);
+                if (!faunaCtrl.herdenZustand[wahl])
+                {
+                    recycleHerd(faunaCtrl.herdenObjekte[wahl]);
+                }
             }
 
             if (!anyGoodPositionInPlayerDistance && inPlayerRadius)

@@ -39,6 +39,7 @@ namespace UnityEngine
 		public FontStyle fontStyle;
 		public TextAnchor alignment;
 		public GUIStyle() { }
+		public GUIStyle(GUIStyle other) { name = other.name; font = other.font; fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment; }
 		public static implicit operator GUIStyle(string name) { return new GUIStyle { name = name }; }
 		/// <summary>Height of the text wrapped at the width, from the font size.</summary>
 		public float CalcHeight(GUIContent content, float width)
