@@ -1,4 +1,5 @@
-// PlayerClass, the profile: saved and read back, the money rules, time and weather handed to the sky.
+// PlayerClass, the profile: saved and read back, the money rules, time and weather handed to the sky,
+// and the forecast it keeps, within its mood's band.
 using System;
 using System.IO;
 using UnityEngine;
@@ -86,5 +87,28 @@ public class PlayerClassTests : IDisposable
 		wetter[0] = (int)BuschEnums.Wetter.storm;
 		p.updateWetter(wetter, temperatur);
 		Assert.Equal(3, uniStorm.weatherForecaster);
+	}
+
+	[Fact]
+	public void TheForecastWalksBackIntoItsMoodsBandFromItsStartAndAfterAMoodChange()
+	{
+		PlayerClass p = Profil(0);
+		p.gameObject.name = "PlayerObject";
+		WetterControllerClass wetter = new GameObject("Wetter").AddComponent<WetterControllerClass>();
+		wetter.initWetter();
+		for (int i = 0; i < 200; i++)
+		{
+			// bad weather may start at cloudy (4) and only climbs from there; normal may start at
+			// lightRain (7) and only comes down
+			wetter.recalculateWeather((int)BuschEnums.Wetterstimmung.schlecht);
+			for (int s = 0; s < 20; s++) Assert.InRange(p.getWetter(s), 4, 9);
+			wetter.recalculateWeather((int)BuschEnums.Wetterstimmung.normal);
+			for (int s = 0; s < 20; s++) Assert.InRange(p.getWetter(s), 3, 7);
+		}
+		// from bad weather, good weather steps down into its band and stays there
+		wetter.recalculateWeather((int)BuschEnums.Wetterstimmung.schlecht);
+		wetter.setWetterstimmung(BuschEnums.Wetterstimmung.gut, false);
+		for (int i = 0; i < 40; i++) wetter.changeWetter();
+		for (int s = 0; s < 20; s++) Assert.InRange(p.getWetter(s), 0, 3);
 	}
 }
