@@ -74,13 +74,21 @@ public class MissionenTests
 		}
 	}
 
+	/// <summary>
+	/// The newspaper is on issue 52, which asks for 60,000 $ earned or 12 missions: the mission's
+	/// pay leaves it open.
+	/// </summary>
 	[Fact]
 	public void ZielflugLandsUnloadsWithFireAndFliesHome()
 	{
-		string output = Mission(PlayerRun.NewDir(), 0, Schritte(Fliegen(3, "Buschbahn_1/Flugzeugplatz"), "show", "button Fire1", "show", "wait 7", "show",
-			Fliegen(3, "startbahn_O"), "show", "wait 3", "show"));
+		string dir = PlayerRun.NewDir();
+		Profil(dir, 0, meldung: 52);
+		string output = Spielen(dir, ausgabe => Schritte(Fliegen(3, "Buschbahn_1/Flugzeugplatz"), "show", "button Fire1", "show", "wait 7", "show",
+			Fliegen(3, "startbahn_O"), "show", "wait 3", "show", "click OK", "wait 0.5", "show"));
 		Nacheinander(output, "Label \"Unload the cargo.\\nFire button: finish the job\"", "Label \"Done! Fly back to the home strip.\"",
-			"Label \"Waypoint 1\"", "Label \"Mission successful!\"", "Label \"Cargo delivered!\"", "Button \"OK\"");
+			"Label \"Waypoint 1\"", "Label \"Mission successful!\"", "Label \"Cargo delivered!\"", "Button \"OK\"",
+			"Texture \"BoxZeitung\"", "Label \"1.500 $ earned or 1 of 12 missions completed\"");
+		Assert.Equal("52_0_0_", Gespeichert(dir, 12));
 		Assert.DoesNotContain("Script error", output);
 	}
 
@@ -294,6 +302,26 @@ public class MissionenTests
 
 		string name = System.Text.RegularExpressions.Regex.Match(teile[teile.Length - 2], "Label \"Name: ([^\"]*)\"").Groups[1].Value;
 		Assert.Contains("Label \"" + name + "\" at 8,434", teile[teile.Length - 1]);
+	}
+
+	/// <summary>
+	/// Past 900 ft the world moves back (the terrain loads, 6 s), and the plane crashes. The offer
+	/// started with the pad (down to the start button, A) moves the world back again once the
+	/// plane is on the start runway, as the mouse start does: the terrain loads and the runway
+	/// lies at the origin.
+	/// </summary>
+	[Fact]
+	public void ThePadStartsTheOfferAndMovesTheWorldBackToTheStartRunway()
+	{
+		string dir = PlayerRun.NewDir();
+		Profil(dir, 0);
+		string output = Spielen(dir, ausgabe => Schritte("place Lionceau 0 500 -3000", "wait 8", "show", Absturz, "wait 2", ZurWahl, "show",
+			"axis PadY 1", "wait 0.1", "button PadA", "wait 1", "show", "place z-FliegerStart at Lionceau"));
+		string[] teile = output.Split("Label \"Choose a mission\"");
+		Nacheinander(teile[0], "Label \"Loading terrain...\"", "Label \"Crash!");
+		Assert.Contains("Label \"Loading terrain...\"", teile[1]);
+		// the plane, put on the start runway, stands by the origin
+		Assert.Matches(@"Placed z-FliegerStart at \(0\.0, 0\.0, [0-9]{1,3}\.[0-9]\)", teile[1]);
 	}
 
 	[Fact]
