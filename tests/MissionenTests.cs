@@ -171,17 +171,18 @@ public class MissionenTests
 	}
 
 	/// <summary>
-	/// Mission 39's angry crocodile stands alone at the spawn point, biting (its clip slowed): a
-	/// shot past it sends no herd fleeing, the aimed one hits.
+	/// Mission 39's angry crocodile stands alone at the spawn point, biting (its clip slowed): the
+	/// shots past it send no herd fleeing, the aimed one, the last, hits.
 	/// </summary>
 	[Fact]
 	public void TheSingleAnimalStandsAloneBitingAndTheAimedShotHitsIt()
 	{
 		string dir = PlayerRun.NewDir();
 		Profil(dir, 39);
+		string[] vorbei = { "button Fire1", "wait 1", "show" };
 		string output = Spielen(dir, ausgabe => Schritte(Fliegen(0, "Buschbahn_8/Flugzeugplatz"), Hin, "axis Vertical 1 10.5", "button Action", "wait 3",
-			"button Fire1", "wait 1", "show", "axis Vertical 1 0.37", "button Fire1", "wait 1", "show"), Biss);
-		Nacheinander(output, "Label \"Careful! Fire button: shoot\\nShots left: 3\"", "Label \"Good shot!\\nBack to the plane!\"");
+			vorbei, vorbei, vorbei, "axis Vertical 1 0.37", "button Fire1", "wait 1", "show"), Biss);
+		Nacheinander(output, "Label \"Careful! Fire button: shoot\\nShots left: 3\"", "Shots left: 1\"", "Label \"Good shot!\\nBack to the plane!\"");
 		Assert.DoesNotContain("fleeing", output);
 		Assert.EndsWith("\n0.5 0.5 0.5\n", output.ReplaceLineEndings("\n"));
 	}

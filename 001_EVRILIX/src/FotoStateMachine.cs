@@ -176,7 +176,8 @@ public class FotoStateMachine : MissionStateMachine {
 					}//endif
 		
 		//fotos und abschüsse sind abbruchgrund munition
-		if (currentState>3 && currentState<5 && !gescheitert && !erfolgreich && !wartetAufErfolg && shootingController.getRestmunition()==0) {
+		// A last shot that hit is left to the hit check below, so it still counts.
+		if (currentState>3 && currentState<5 && !gescheitert && !erfolgreich && !wartetAufErfolg && !shootingController.checkTreffer(pruefStringName) && shootingController.getRestmunition()==0) {
 				
 				//abbruchgrund-bilder oder munition
 			if(foto){abbruchGrund = BuschEnums.Abbruchgrund.bilder; }

@@ -148,17 +148,17 @@ public class ShootingController : MonoBehaviour {
 				umwegSchuss = false;
 
 				// FireGun runs before the sound, so the sound sees the decremented count and stays
-				// silent when no shot was fired. Photo shots use up the same ammunition.
+				// silent when no shot was fired (below 0). Photo shots use up the same ammunition.
 				FireGun();
 
 				SoundSource.volume = 1.0f * BP_Optionen.ELautf;
 				if(gunOrPhoto)							// Schussgeräusche abspielen + Reststatus bewachen
 				{
-					if(ammuCount>0 && ammuCount > 0 && !gesperrt) {SoundSource.PlayOneShot(AClips[1]);};
+					if(ammuCount>=0 && ammuCount >= 0 && !gesperrt) {SoundSource.PlayOneShot(AClips[1]);};
 				}
 				else
 				{
-					if(ammuCount>0) {SoundSource.PlayOneShot(AClips[0]);}; 
+					if(ammuCount>=0) {SoundSource.PlayOneShot(AClips[0]);}; 
 				}
 			}
 		}
@@ -223,8 +223,8 @@ public class ShootingController : MonoBehaviour {
 	}
 
 	public void FireGun() {
-		// A count that reaches 0 fires nothing; the next call goes below zero and reloads 4, unless
-		// the limited reserve is used up, and then nothing fires any more.
+		// The shot that takes the count to 0 is the last of the clip; the next call goes below zero
+		// and reloads 4, unless the limited reserve is used up, and then nothing fires any more.
 		ammuCount--;
 
 		if(ammuCount < 0) 
@@ -240,7 +240,7 @@ public class ShootingController : MonoBehaviour {
 			}
 		}
 
-		if(ammuCount <= 0) {return;}
+		if(ammuCount < 0) {return;}
 		if(gesperrt) {return;}
 
 		RaycastHit hit;
