@@ -25,11 +25,16 @@ public class FlugTests
 	[Fact]
 	public void FlugLoadsItsScenesAndTheLoadingScreenGoes()
 	{
-		string[] proben = Enumerable.Repeat(new[] { "wait 0.2", "show" }, 45).SelectMany(z => z).ToArray();
+		// a first look a few frames in, before the weather scene is added
+		string[] proben = new[] { "wait 0.06", "show" }.Concat(Enumerable.Repeat(new[] { "wait 0.2", "show" }, 45).SelectMany(z => z)).ToArray();
 		string[] teile = PlayerRun.Run(PlayerRun.NewDir(), PlayerRun.ZumFlug.Concat(proben).ToArray()).Split("Scene loaded: Flug");
 		foreach (string szene in new[] { "AuslaufTerrain", "uniStormLevel", "terrain2" })
 			Assert.Contains("Scene added: " + szene, teile[1]);
 		Assert.DoesNotContain("Script error", teile[1]);
+		// the loading waits for the weather scene: until it is added the stars stay at the start
+		string vorWetter = teile[1].Split("Scene added: uniStormLevel")[0];
+		Assert.Contains("Texture \"LadeSterne0\"", vorWetter);
+		Assert.DoesNotMatch("LadeSterne[1-9]", vorWetter);
 		// the stars show the progress: 70, 90 (MissionsGUI), 100 (FloatingOrigin), only rising
 		int[] sterne = Regex.Matches(teile[1], "LadeSterne([0-9])").Select(m => int.Parse(m.Groups[1].Value)).Distinct().ToArray();
 		Assert.Equal(sterne.OrderBy(n => n), sterne);
@@ -43,7 +48,7 @@ public class FlugTests
 	public void TheWeatherSystemComesFromTheConfigElseFromTheQualityAndTheSkyboxCameraFollowsPilotAndPlane()
 	{
 		// the quality field's left arrow three times: Fast
-		string[] schnell = { "wait 5", "click 220 263", "click 220 263", "click 220 263", "click OK", "wait 1", "click Start game", "wait 1", "click Profile 1", "wait 1" };
+		string[] schnell = { "wait 5", "click 220 263", "click 220 263", "click 220 263", "click OK", "wait 1", "click Start game", "wait 1", "click Profile 1", "wait 0.16", "show", "wait 0.84" };
 		string[] kamera = { "wait 8", "button Action", "wait 1", "place z-FliegerStart at SkyMainCamera", "place z-FliegerStart at Model_Pilot",
 			"button Action", "wait 1", "axis Throttle 1 4", "place z-FliegerStart at SkyMainCamera", "place z-FliegerStart at Lionceau" };
 		string gut = PlayerRun.Run(PlayerRun.NewDir(), PlayerRun.ZumFlug.Concat(new[] { "wait 1" }).ToArray());
@@ -53,6 +58,8 @@ public class FlugTests
 		Assert.DoesNotContain("Scene added: NuajLevel", gut);
 		Assert.Contains("Scene added: terrain2", fast);
 		Assert.DoesNotContain("Level", fast.Split("Scene loaded: Flug")[1]);
+		// with the skybox there is no weather scene to wait for: the stars move on before the terrain is in
+		Assert.Contains("Texture \"LadeSterne1\"", fast.Split("Scene loaded: Flug")[1].Split("Scene added: terrain2")[0]);
 		// the skybox's flight camera: 5 m behind and 3 m over the pilot, then 12 m behind and 3 m over the rolling plane
 		float[][] orte = FlugzeugTests.Orte(fast);
 		Assert.Equal(new[] { 0f, 3f, -5f }, orte[0].Zip(orte[1], (kamera, pilot) => System.MathF.Round(kamera - pilot, 1)));

@@ -145,6 +145,28 @@ public class FlugUmweltTests
 	}
 
 	[Fact]
+	public void HerdPointsNearThePlaneAtOnceTakeEachAFreeHerdOfThePoolAndAPointLeftBehindFreesOnlyItsOwn()
+	{
+		// five spawn points by the plane for the pool's four herds, then two of them back to their runways
+		string[] punkte = { "Landebahn_1", "Landebahn_2", "Buschbahn_1", "Buschbahn_2", "Buschbahn_3" };
+		string output = PlayerRun.Flug(PlayerRun.NewDir(), Herdenpool, punkte.Select(b => "place " + b + "_Herdenpunkt at Lionceau")
+			.Concat(new[] { "wait 2" }).Concat(punkte.Take(2).Select(b => "place " + b + "_Herdenpunkt at " + b)).Concat(new[] { "wait 1" }).ToArray());
+		// the three points still near hold a herd each, heading for them; the fourth herd is free and gone
+		string[] herden = output.ReplaceLineEndings("\n").TrimEnd().Split('\n').Last().Split("; ");
+		Assert.Equal(new[] { "free, inactive, held by 0" }.Concat(Enumerable.Repeat("in use, active, held by 1, heading there", 3)), herden.OrderBy(h => h));
+		Assert.DoesNotContain("Script error", output);
+	}
+
+	/// <summary>In the run: each pooled herd's state, whether it is active, how many points near the plane hold it and whether it heads for its point.</summary>
+	static string Herdenpool()
+	{
+		faunaController fauna = GameObject.Find("_Fauna").GetComponent<faunaController>();
+		animalPoint[] nah = Object.FindObjectsOfType<animalPoint>().Where(p => p.inPlayerRadius).ToArray();
+		return string.Join("; ", fauna.herdenObjekte.Select((h, i) => (fauna.herdenZustand[i] ? "in use" : "free") + (h.gameObject.activeSelf ? ", active" : ", inactive")
+			+ ", held by " + nah.Count(p => p.getHerde() == h) + (nah.Contains(h.targetPosition) && h.targetPosition.getHerde() == h ? ", heading there" : "")));
+	}
+
+	[Fact]
 	public void TheSkyTheCloudsAndTheTurbineFollowTheWeather()
 	{
 		EngineLoop.Reset();

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
 public class FlugzeugTests
@@ -167,6 +168,34 @@ public class FlugzeugTests
 		string[] profil = Profil(dir);
 		int[] zustand = new[] { 5, 6, 7, 8 }.Select(z => int.Parse(profil[z].Split('_')[0])).ToArray();
 		Assert.True(zustand.Sum() < 220 && zustand[0] <= 100 && zustand.Skip(1).All(z => z <= 40));
+	}
+
+	[Fact]
+	public void AFailureRunningWhenThePlaneIsSwitchedInTheHangarIsTakenBackOnItsOwnPlane()
+	{
+		// CB 34 owned; the first plane's electrics, rudder and body at 40 %. Flown until a failure
+		// comes, the plane is put down on the runway, the pilot gets out and takes CB 34 from the hangar.
+		string dir = MitProfil("3=1_1_0_0_", "6=40_100_100_100_", "7=40_100_100_100_", "8=40_100_100_100_");
+		string output = PlayerRun.Run(dir, ausgabe => PlayerRun.ZumFlug.Concat(new[] { "wait 10", "axis Throttle 1 4", "wait 8", "axis Pitch -1 1" })
+			.Concat(Schritte("wait 2\nshow", 300).TakeWhile(z => !Regex.IsMatch(ausgabe(), "failed!\"|The engine is losing power!")))
+			.Concat(new[] { "place Lionceau at startbahn_O", "button Action", "wait 0.5", Wo("Model_Pilot"), "place Model_Pilot at HangarEingang", "wait 0.5",
+				"click CB 34", "wait 0.6", "click Leave hangar", "wait 0.1", Wo("Cessna") })
+			.Concat(Schritte("wait 2\nshow", 15)).SelectMany(z => z.Split('\n')), Flugwerte);
+		// a failure came; the pilot got out and CB 34 is out
+		Assert.Matches("failed!\"|The engine is losing power!", output);
+		Assert.Equal(2, Orte(output).Length);
+		// the failure still ran at the switch, and its end does not come to CB 34
+		Assert.DoesNotMatch("The controls work again|The engine has full power again", output);
+		// each plane has its own RPM limit, mass and surfaces back
+		Assert.EndsWith("Lionceau 2400 700 1111; Cessna 2600 1100 1111; Unity 2700 1600 1111; Commander 2800 2600 1111\n", output.ReplaceLineEndings("\n"));
+	}
+
+	/// <summary>In the run: each plane's engine RPM limit, mass and whether its wings, fin and rudder are on.</summary>
+	static string Flugwerte()
+	{
+		PlaneChanger wechsler = GameObject.Find("startbahn_O").GetComponent<PlaneChanger>();
+		return string.Join("; ", wechsler.flugzeuge.Select((f, i) => f.name + " " + wechsler.engines[i].MaxRPM + " " + f.rigidbody.mass + " "
+			+ string.Concat(new[] { wechsler.lWing[i], wechsler.rWing[i], wechsler.heckflosse[i], wechsler.ruder[i] }.Select(w => w.gameObject.activeSelf ? "1" : "0"))));
 	}
 
 	[Fact]
