@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class Screenshot : MonoBehaviour
@@ -31,48 +29,43 @@ public class Screenshot : MonoBehaviour
 
     public virtual void Make_Screenshot()
     {
-        int num = 1;
-        bool flag = false;
-        string arg = default( string);
-        string dest = default( string);
-        while (!(flag)) {
+        int nr = 1;
+        bool found = false;
+        string dest = null;
+        while (!found) {
             // "d4" pads to four digits, so 7 gives "screen0007"; past 9999 the names grow to five
             // digits.
-            arg = num.ToString("d4");
-            dest = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Application.dataPath, "/../"), "save/"), "screen"), arg), ".png");
-            Debug.Log((object) RuntimeServices.op_Addition("datei: ", dest));
+            dest = Application.dataPath + "/../save/screen" + nr.ToString("d4") + ".png";
+            Debug.Log("datei: " + dest);
             // Any exception on opening, not only a missing file, ends the search and that name is
             // used; an existing file is closed at once.
             try {
-                if (!(flag)) {
-                    System.IO.StreamReader streamReader = new System.IO.StreamReader(dest);
-                    streamReader.Close();
-                    num++;
-                }
+                System.IO.StreamReader streamReader = new System.IO.StreamReader(dest);
+                streamReader.Close();
+                nr++;
             }
             catch (Exception) {
-                flag = true;
+                found = true;
             }
         }
 
-        Debug.Log((object) RuntimeServices.op_Addition("Make Screenshot() ", dest));
+        Debug.Log("Make Screenshot() " + dest);
         Application.CaptureScreenshot(dest);
     }
 
     public virtual void video_recording()
     {
-        if (!((Time.time <= this.video_timer)))
+        if (Time.time > this.video_timer)
         {
             // Raised before the write, so the first frame is video0002.png.
             this.video_frame++;
-            var text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("video/", "video"), this.video_frame.ToString("d4")), ".png");
+            var text = "video/video" + this.video_frame.ToString("d4") + ".png";
             Application.CaptureScreenshot(text);
             // 0.0667 s is about 1/15 s, so about fifteen frames per second.
             this.video_timer = Time.time + 0.0667f;
-            Debug.Log((object) RuntimeServices.op_Addition("video_rec ", text));
+            Debug.Log("video_rec " + text);
         }
     }
-    public virtual void Main(){}
 
     [NonSerialized]
     public static bool make_screenshot;
