@@ -7,11 +7,11 @@ public class tile_class{
         initialized = true;
     }
 
-    public tile_class(int x1, int y2)
+    public tile_class(int x1, int y1)
     {
         initialized = true;
         x = x1;
-        y = y2;
+        y = y1;
     }
     
 /// <summary>
