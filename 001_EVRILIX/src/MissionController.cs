@@ -1011,15 +1011,15 @@ public class MissionController : MonoBehaviour
         // A negative first parameter means "no repetition": the sign is stripped and wiederholung
         // is cleared. For example, -3 gives three drop zones with wiederholung false, and 3 gives
         // three with wiederholung true.
-        int missionsParameter1 = currentMission.getMissionsParameter(0);
+        int abwurfzonenAnzahl = currentMission.getMissionsParameter(0);
         bool wiederholung = true; 
-        if (missionsParameter1 < 0)
+        if (abwurfzonenAnzahl < 0)
         {
-            missionsParameter1 *= -1;
+            abwurfzonenAnzahl *= -1;
             wiederholung = false;
         }
 
-        abwurfStatemachine.setAbwurfzonenCounter(missionsParameter1);
+        abwurfStatemachine.setAbwurfzonenCounter(abwurfzonenAnzahl);
         abwurfStatemachine.setCountdown(currentMission.hatZeitlimit());
         if (hangarSchutz)
         {
@@ -1129,15 +1129,15 @@ public class MissionController : MonoBehaviour
 
         // Same sign convention as the drop mission, but read from parameter 1 instead of 0.
         // Parameter 0 is passed on separately to initStateMachine.
-        int missionsParameter1 = currentMission.getMissionsParameter(1);
+        int abwurfzonenAnzahl = currentMission.getMissionsParameter(1);
         bool wiederholung = true;
-        if (missionsParameter1 < 0)
+        if (abwurfzonenAnzahl < 0)
         {
-            missionsParameter1 *= -1;
+            abwurfzonenAnzahl *= -1;
             wiederholung = false;
         }
 
-        waldbrandStatemachine.setAbwurfzonenCounter(missionsParameter1);
+        waldbrandStatemachine.setAbwurfzonenCounter(abwurfzonenAnzahl);
         waldbrandStatemachine.setCountdown(currentMission.hatZeitlimit());
 
         if (hangarSchutz)
@@ -1943,16 +1943,16 @@ public class MissionController : MonoBehaviour
 
     void checkStartMeldung()
     {
-        bool imHangar = false;
+        bool nichtFlugbereit = false;
         if (pilot != null)
         {
             if (pilot.istImFlieger() && !pilot.istImHangar())
             {
-                imHangar = false;
+                nichtFlugbereit = false;
             }
             else
             {
-                imHangar = true;
+                nichtFlugbereit = true;
             }
         }
 
@@ -1960,7 +1960,7 @@ public class MissionController : MonoBehaviour
         // counts as being in the plane.
         if (Time.time - missionsStartZeit > 5.0f)
         {
-            if (!imHangar)
+            if (!nichtFlugbereit)
             {
                 if (flugzeugStartbahnDistance < 10.0f)
                 {
@@ -2163,16 +2163,16 @@ public class MissionController : MonoBehaviour
     {
         float flugzeugSollhoehe = 0.0f;
 
-         bool imHangar = false;
+         bool nichtFlugbereit = false;
          if (pilot != null)
          {
              if (pilot.istImFlieger() && !pilot.istImHangar())
              {
-                 imHangar = false;
+                 nichtFlugbereit = false;
              }
              else
              {
-                 imHangar = true;
+                 nichtFlugbereit = true;
              }
          }
 
@@ -2188,7 +2188,7 @@ public class MissionController : MonoBehaviour
                 break;
         }
 
-        if (!imHangar)
+        if (!nichtFlugbereit)
         {
             if (flugzeugLandebahnDistance < 330.0f)
             {
