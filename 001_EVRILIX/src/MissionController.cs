@@ -377,15 +377,15 @@ public class MissionController : MonoBehaviour
             int ranWeather = Random.Range(0, 100);
             if (ranWeather > 85)
             {
-                newWeather = 2;
+                newWeather = (int)BuschEnums.Wetterstimmung.schlecht;
             }
             else if (ranWeather > 50)
             {
-                newWeather = 1;
+                newWeather = (int)BuschEnums.Wetterstimmung.normal;
             }
             else
             {
-                newWeather = 0;
+                newWeather = (int)BuschEnums.Wetterstimmung.gut;
             }
             playerClass.recalculateWeather(newWeather);
 
