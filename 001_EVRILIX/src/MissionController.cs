@@ -209,10 +209,7 @@ public class MissionController : MonoBehaviour
     {
         if (!mussWaehlen)
         {
-            bool erfolg = false;
-            bool crash = false;
-
-            crash = crashmelder.wurdeCrashRegistriert();
+            bool crash = crashmelder.wurdeCrashRegistriert();
 
             if (missionsErfolg)
             {
@@ -221,7 +218,6 @@ public class MissionController : MonoBehaviour
                 // Reward and penalty both scale with the same plane-dependent bonus, so a larger
                 // plane both earns and loses more.
                 playerClass.addMoney(currentMission.getBelohnung() + calculateBonus(currentMission.getBelohnung()));
-                erfolg = true;
                 
             }
             else
@@ -229,10 +225,9 @@ public class MissionController : MonoBehaviour
                 playerClass.addAbgeschlosseneMission();
                 playerClass.countFehlschlag();
                 playerClass.substractMoney(currentMission.getStrafe() + calculateBonus(currentMission.getStrafe()));
-                erfolg = false;
             }
 
-            playerClass.getAchievementHandler().countMissionsEnde(currentFlugzeug.getID(), currentMission.getMissionsart(), erfolg, crash);
+            playerClass.getAchievementHandler().countMissionsEnde(currentFlugzeug.getID(), currentMission.getMissionsart(), missionsErfolg, crash);
 
             crashmelder.resetCrashmelder();
             crashmelder.resetVogelCrashmelder();
