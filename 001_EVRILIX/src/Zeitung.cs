@@ -160,9 +160,9 @@ public class Zeitung : MonoBehaviour {
     /// Stores one issue's caption, body, instruction and graphic index under number nr, which must
     /// be 0 to 59.
     /// </summary>
-    private void GenerateMeldung(int nr, string Ueber, string Te, string instr, int Grafik) {
+    private void GenerateMeldung(int nr, string Ueber, string text, string instr, int Grafik) {
         Ueberschrift[nr] = Ueber;
-        Text[nr] = Te;
+        Text[nr] = text;
         Instruktion[nr] = instr;
         Grafiknr[nr] = Grafik;
     }
@@ -462,16 +462,16 @@ public class Zeitung : MonoBehaviour {
                 break;
 
             case 31: // Vereinigung
-                int oehli;
-                oehli = 0;
+                int fliegerMitDreiMissionen;
+                fliegerMitDreiMissionen = 0;
                 // Counts aircraft with more than two missions; all four must qualify, so each
                 // needs at least three.
                 foreach (int a in MissionErf) {
                     if (a > 2) {
-                        oehli += 1;
+                        fliegerMitDreiMissionen += 1;
                     }
                 }
-                if (oehli >= 4) {
+                if (fliegerMitDreiMissionen >= 4) {
                     return true;
                 }
                 break;
@@ -531,16 +531,16 @@ public class Zeitung : MonoBehaviour {
                 break;
 
             case 41:
-                int heli;
-                heli = 0;
+                int fliegerMitVierMissionen;
+                fliegerMitVierMissionen = 0;
                 // Same as issue 31 but stricter: each of the four aircraft needs at least four
                 // missions.
                 foreach (int a in MissionErf) {
                     if (a > 3) {
-                        heli += 1;
+                        fliegerMitVierMissionen += 1;
                     }
                 }
-                if (heli >= 4) {
+                if (fliegerMitVierMissionen >= 4) {
                     return true;
                 }
                 break;
@@ -706,12 +706,12 @@ public class Zeitung : MonoBehaviour {
                 return Hilfsfunktionen.FormatGTZ(getTotalCount(Geldverdient), 0, false) + " " + BP_Sprache.Text(530) + " " + getTotalCount(MissionErf) + " " + BP_Sprache.Text(531);
 
             case 14:
-                int piepMouse;
-                piepMouse = 0;
+                int geflogen;
+                geflogen = 0;
                 foreach (int a in MissionErf) {
-                    piepMouse += a > 0 ? 1 : 0;
+                    geflogen += a > 0 ? 1 : 0;
                 }
-                return BP_Sprache.Text(532) + " " + piepMouse + " " + BP_Sprache.Text(533);
+                return BP_Sprache.Text(532) + " " + geflogen + " " + BP_Sprache.Text(533);
 
             case 15:
                 return getTotalCount(FluegeohneCrash) + " " + BP_Sprache.Text(534);
@@ -762,12 +762,12 @@ public class Zeitung : MonoBehaviour {
                 return BP_Sprache.Text(548);
 
             case 31:
-                int mouse;
-                mouse = 0;
+                int fliegerMitDreiMissionen;
+                fliegerMitDreiMissionen = 0;
                 foreach (int a in MissionErf) {
-                    mouse += a > 2 ? 1 : 0;
+                    fliegerMitDreiMissionen += a > 2 ? 1 : 0;
                 }
-                return BP_Sprache.Text(532) + " " + mouse + " " + BP_Sprache.Text(550);
+                return BP_Sprache.Text(532) + " " + fliegerMitDreiMissionen + " " + BP_Sprache.Text(550);
 
             case 32:
                 return MissionErf[3] + " " + BP_Sprache.Text(551);
@@ -797,12 +797,12 @@ public class Zeitung : MonoBehaviour {
                 return getTotalCount(MissionErf) + " " + BP_Sprache.Text(559);
 
             case 41:
-                int katze;
-                katze = 0;
+                int fliegerMitVierMissionen;
+                fliegerMitVierMissionen = 0;
                 foreach (int a in MissionErf) {
-                    katze += a > 3 ? 1 : 0;
+                    fliegerMitVierMissionen += a > 3 ? 1 : 0;
                 }
-                return BP_Sprache.Text(532) + " " + katze + " " + BP_Sprache.Text(560);
+                return BP_Sprache.Text(532) + " " + fliegerMitVierMissionen + " " + BP_Sprache.Text(560);
 
             case 42:
                 return getTotalCount(FluegeohneCrash) + " " + BP_Sprache.Text(561);
@@ -879,18 +879,18 @@ public class Zeitung : MonoBehaviour {
     /// nothing, so the new issue shows from the next pass on.
     /// </summary>
     public void PaintZeitung(Rect wo, BP_GUI_Token gui_Token) {
-        int intMeldung;
-        intMeldung = Meldung;
+        int naechsteMeldung;
+        naechsteMeldung = Meldung;
 
         // check auf Bedingungen, wenn alle Bedingungen erfüllt wurden, einfach zur nächsten Meldung wechseln
         if (pruefeErfuellung()) {
-            intMeldung = Meldung + 1;
+            naechsteMeldung = Meldung + 1;
             // After issue 59 the game picks a random issue; Random.Range with ints excludes the
             // upper bound, so the result is 40 to 59.
-            if (intMeldung >= 60) {
-                intMeldung = UnityEngine.Random.Range(40, 60);
+            if (naechsteMeldung >= 60) {
+                naechsteMeldung = UnityEngine.Random.Range(40, 60);
             }
-            setMeldung(intMeldung);
+            setMeldung(naechsteMeldung);
             // Counters are cleared after the issue switch, so progress made for the old task never
             // counts toward the new one.
             ResetWerte();
