@@ -106,27 +106,27 @@ public class BP_Button {
 				  
 		// Values match the alligment enum; any other value keeps the previous skin alignment.
 		switch (m_Alligment) {
-			case 0:
+			case (int)alligment.MiddleCenter:
 			{
 				GUI.skin.button.alignment = TextAnchor.MiddleCenter;
 			} break;
-			case 1:
+			case (int)alligment.UpperLeft:
 			{
 				GUI.skin.button.alignment = TextAnchor.UpperLeft;
 			} break;
-			case 2:
+			case (int)alligment.MiddleLeft:
 			{
 				GUI.skin.button.alignment = TextAnchor.MiddleLeft;
 			} break;
-			case 3:
+			case (int)alligment.MiddleRight:
 			{
 				GUI.skin.button.alignment = TextAnchor.MiddleRight;
 			} break;
-			case 4:
+			case (int)alligment.UpperRight:
 			{
 				GUI.skin.button.alignment = TextAnchor.UpperRight;
 			} break;
-			case 5:
+			case (int)alligment.UpperCenter:
 			{
 				GUI.skin.button.alignment = TextAnchor.UpperCenter;
 			} break;

@@ -58,7 +58,7 @@ public class FlugGUI : MonoBehaviour
 		LText.m_Text=BP_Sprache.Text(242);
 		LText.m_Fontgr=32;
 		LText.m_Groesse = new Rect(740,980,430,100);
-		LText.m_Alligment=0;
+		LText.m_Alligment=(int)BP_Label.alligment.MiddleCenter;
 		LText.m_Farbe=6;
 	}
 

@@ -922,26 +922,26 @@ public class Zeitung : MonoBehaviour {
         Lcaption.m_Text = Ueberschrift[Meldung];
         Lcaption.m_Fontgr = ueberSize;
         Lcaption.m_Groesse = ueberRect;
-        Lcaption.m_Alligment = 1;
+        Lcaption.m_Alligment = (int)BP_Label.alligment.UpperLeft;
         Lcaption.m_Farbe = 1;
 
         Ltext.m_Text = Text[Meldung];
         Ltext.m_Fontgr = textSize;
         Ltext.m_Groesse = textRect;
-        Ltext.m_Alligment = 1;
+        Ltext.m_Alligment = (int)BP_Label.alligment.UpperLeft;
         Ltext.m_Farbe = 1;
 
         Linstruction.m_Text = Instruktion[Meldung];
         Linstruction.m_Fontgr = instrSize;
         Linstruction.m_Groesse = instrRect;
-        Linstruction.m_Alligment = 1;
+        Linstruction.m_Alligment = (int)BP_Label.alligment.UpperLeft;
         Linstruction.m_Farbe = 9;
         Linstruction.m_FontStyle = FontStyle.Italic;
 
         Lstatus.m_Text = getStatus(Meldung);
         Lstatus.m_Fontgr = statusSize;
         Lstatus.m_Groesse = statusRect;
-        Lstatus.m_Alligment = 4;
+        Lstatus.m_Alligment = (int)BP_Label.alligment.UpperRight;
         Lstatus.m_Farbe = 10;
     }
 }
