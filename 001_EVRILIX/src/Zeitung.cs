@@ -67,8 +67,7 @@ public class Zeitung : MonoBehaviour {
         // only when none exists.
         isReady = false;
         if (GameObject.Find("PlayerObject") == null) {
-            GameObject go;
-            go = new GameObject();
+            GameObject go = new GameObject();
             go.name = "PlayerObject";
             // String-based AddComponent and GetComponent fail at runtime, not compile time, if the
             // class is renamed.
@@ -353,8 +352,7 @@ public class Zeitung : MonoBehaviour {
                 break;
 
             case 14:
-                int geflogen;
-                geflogen = 0;
+                int geflogen = 0;
                 // Counts aircraft with at least one completed mission; two different aircraft are
                 // needed.
                 foreach (int a in MissionErf) {
@@ -462,8 +460,7 @@ public class Zeitung : MonoBehaviour {
                 break;
 
             case 31: // Vereinigung
-                int fliegerMitDreiMissionen;
-                fliegerMitDreiMissionen = 0;
+                int fliegerMitDreiMissionen = 0;
                 // Counts aircraft with more than two missions; all four must qualify, so each
                 // needs at least three.
                 foreach (int a in MissionErf) {
@@ -531,8 +528,7 @@ public class Zeitung : MonoBehaviour {
                 break;
 
             case 41:
-                int fliegerMitVierMissionen;
-                fliegerMitVierMissionen = 0;
+                int fliegerMitVierMissionen = 0;
                 // Same as issue 31 but stricter: each of the four aircraft needs at least four
                 // missions.
                 foreach (int a in MissionErf) {
@@ -706,8 +702,7 @@ public class Zeitung : MonoBehaviour {
                 return Hilfsfunktionen.FormatGTZ(getTotalCount(Geldverdient), 0, false) + " " + BP_Sprache.Text(530) + " " + getTotalCount(MissionErf) + " " + BP_Sprache.Text(531);
 
             case 14:
-                int geflogen;
-                geflogen = 0;
+                int geflogen = 0;
                 foreach (int a in MissionErf) {
                     geflogen += a > 0 ? 1 : 0;
                 }
@@ -762,8 +757,7 @@ public class Zeitung : MonoBehaviour {
                 return BP_Sprache.Text(548);
 
             case 31:
-                int fliegerMitDreiMissionen;
-                fliegerMitDreiMissionen = 0;
+                int fliegerMitDreiMissionen = 0;
                 foreach (int a in MissionErf) {
                     fliegerMitDreiMissionen += a > 2 ? 1 : 0;
                 }
@@ -797,8 +791,7 @@ public class Zeitung : MonoBehaviour {
                 return getTotalCount(MissionErf) + " " + BP_Sprache.Text(559);
 
             case 41:
-                int fliegerMitVierMissionen;
-                fliegerMitVierMissionen = 0;
+                int fliegerMitVierMissionen = 0;
                 foreach (int a in MissionErf) {
                     fliegerMitVierMissionen += a > 3 ? 1 : 0;
                 }
@@ -865,8 +858,7 @@ public class Zeitung : MonoBehaviour {
     /// Plain sum over all entries; an empty array gives 0.
     /// </summary>
     int getTotalCount(int[] intArray) {
-        int Count;
-        Count = 0;
+        int Count = 0;
         for (int i = 0; i < intArray.Length; i++) {
             Count += intArray[i];
         }
@@ -879,8 +871,7 @@ public class Zeitung : MonoBehaviour {
     /// nothing, so the new issue shows from the next pass on.
     /// </summary>
     public void PaintZeitung(Rect wo, BP_GUI_Token gui_Token) {
-        int naechsteMeldung;
-        naechsteMeldung = Meldung;
+        int naechsteMeldung = Meldung;
 
         // check auf Bedingungen, wenn alle Bedingungen erfüllt wurden, einfach zur nächsten Meldung wechseln
         if (pruefeErfuellung()) {
