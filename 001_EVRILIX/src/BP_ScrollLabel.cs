@@ -70,8 +70,7 @@ public class BP_ScrollLabel
 			Config();
 			// The backdrop reaches 10 units above and below the scroll area.
 			GUI.DrawTexture( new Rect(m_Groesse.xMin,m_Groesse.yMin-10f,m_Groesse.width,m_Groesse.height+20f), gui_Token.Scrollbox );
-			Rect gr = m_Groesse;
-			scrollPosition = GUI.BeginScrollView(gr, scrollPosition, scrollViewRect);
+			scrollPosition = GUI.BeginScrollView(m_Groesse, scrollPosition, scrollViewRect);
 		
 			
 			if (m_Bild != null)
@@ -95,7 +94,7 @@ public class BP_ScrollLabel
 
 			// The arrows are shown only when image plus text are taller than the box, so short
 			// text never shows them.
-			if (m_Hoehe + (float)m_Bildhohe > m_Groesse.height)
+			if (m_Hoehe + m_Bildhohe > m_Groesse.height)
 			{
 				if (hoch.Paint())
 				{
@@ -160,8 +159,7 @@ public class BP_ScrollLabel
 			GUIStyle sty = new GUIStyle("Label");
 			sty.fontSize = m_Fontgr;
 			// Measured with the width the label gets below.
-			float H = sty.CalcHeight(new GUIContent(m_Text), m_Groesse.width-130);
-			m_Hoehe = (int)H;
+			m_Hoehe = (int)sty.CalcHeight(new GUIContent(m_Text), m_Groesse.width-130);
 			m_InnerGroesse = new Rect(30f,0f, m_Groesse.width-130, m_Hoehe + m_Bildhohe);
 			
 			dLabel.m_Groesse = new Rect(m_InnerGroesse.xMin,m_InnerGroesse.yMin + m_Bildhohe,m_InnerGroesse.width,m_Hoehe+m_Bildhohe);

@@ -84,9 +84,7 @@ public class BP_Sprache : MonoBehaviour
 	/// </summary>
 	public static string Text(int ID)
 	{
-		string s;
-			s =Sprache_Text[ID];
-		return s;
+		return Sprache_Text[ID];
 	}
 	
 	public void Sprache_Aendern(int ID)

@@ -271,7 +271,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 			
 			//Zur Landebahn zurück fliegen
 			
-			if ((GameObject)currentZielObject != zielPunkt) {
+			if (currentZielObject != zielPunkt) {
 				currentZielObject = zielPunkt;
 				checkZwischenpfeile();
 			}
@@ -360,7 +360,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 			break;
 			
 		case 6:
-			if ((GameObject)currentZielObject != zielPunkt) {
+			if (currentZielObject != zielPunkt) {
 				currentZielObject = zielPunkt;
 				checkZwischenpfeile();
 			}
