@@ -11,9 +11,9 @@ public class ActionController : MonoBehaviour {
 		}
 	}
 	
-	public void setAction (int num) {
+	public void setAction (int actionNumber) {
 		// Numbers outside 0 to 9 change nothing.
-		switch (num) {
+		switch (actionNumber) {
 		case 0:
 			animScript.action = AnimController.triggerAction.nothing;
 			break;

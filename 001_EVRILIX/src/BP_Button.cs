@@ -53,40 +53,40 @@ public class BP_Button {
 	}
 	
 	private void Configuration() {
-		Color m_Save_color = Color.black;
+		Color textFarbe = Color.black;
 		// Unselected buttons of type 2 and 3 use RGB 201/122/1 text; the others use
 		// 0.61/0.38/0.01.
 		if (!m_selektiert) {
-			m_Save_color.r = 0.61f;
-			m_Save_color.g = 0.38f;
-			m_Save_color.b = 0.01f;
-			m_Save_color.a = 1.0f;
+			textFarbe.r = 0.61f;
+			textFarbe.g = 0.38f;
+			textFarbe.b = 0.01f;
+			textFarbe.a = 1.0f;
 			if (m_Typ == 2) {
-				m_Save_color.r = Hilfsfunktionen.RGBzuFarbe(201);
-				m_Save_color.g = Hilfsfunktionen.RGBzuFarbe(122);
-				m_Save_color.b = Hilfsfunktionen.RGBzuFarbe(1);
-				m_Save_color.a = 1.0f;
+				textFarbe.r = Hilfsfunktionen.RGBzuFarbe(201);
+				textFarbe.g = Hilfsfunktionen.RGBzuFarbe(122);
+				textFarbe.b = Hilfsfunktionen.RGBzuFarbe(1);
+				textFarbe.a = 1.0f;
 			} else if (m_Typ == 3) {
-				m_Save_color.r = Hilfsfunktionen.RGBzuFarbe(201);
-				m_Save_color.g = Hilfsfunktionen.RGBzuFarbe(122);
-				m_Save_color.b = Hilfsfunktionen.RGBzuFarbe(1);
-				m_Save_color.a = 1.0f;
+				textFarbe.r = Hilfsfunktionen.RGBzuFarbe(201);
+				textFarbe.g = Hilfsfunktionen.RGBzuFarbe(122);
+				textFarbe.b = Hilfsfunktionen.RGBzuFarbe(1);
+				textFarbe.a = 1.0f;
 			}
 			
 			GUI.skin.button.normal.background		= gui_Token.ButtonBG[m_Typ];
-			GUI.skin.button.normal.textColor 		= m_Save_color;
+			GUI.skin.button.normal.textColor 		= textFarbe;
 			GUI.skin.button.hover.background		= gui_Token.ButtonBG_h[m_Typ];
 			GUI.skin.button.hover.textColor			= Color.white;
 			GUI.skin.button.active.background		= gui_Token.ButtonBG_h[m_Typ];
 		} else {
-			m_Save_color.r = 0.61f;
-			m_Save_color.g = 0.38f;
-			m_Save_color.b = 0.01f;
-			m_Save_color.a = 1.0f;
+			textFarbe.r = 0.61f;
+			textFarbe.g = 0.38f;
+			textFarbe.b = 0.01f;
+			textFarbe.a = 1.0f;
 			if (m_Typ == 2) {
-				m_Save_color = Color.white;
+				textFarbe = Color.white;
 			} else if (m_Typ == 3) {
-				m_Save_color = Color.white;
+				textFarbe = Color.white;
 			}
 			
 			GUI.skin.button.normal.background		= gui_Token.ButtonBG_sel_BG[m_Typ];
@@ -94,7 +94,7 @@ public class BP_Button {
 			GUI.skin.button.hover.background		= gui_Token.ButtonBG_sel_BG_h[m_Typ];
 			GUI.skin.button.hover.textColor			= Color.white;
 			GUI.skin.button.active.background		= gui_Token.ButtonBG_sel_BG[m_Typ];
-			GUI.skin.button.active.textColor		= m_Save_color;
+			GUI.skin.button.active.textColor		= textFarbe;
 		}
 		GUI.skin.button.font = gui_Token.fontTit;
 		// Types 0 and 2 use m_Fontgr; all other types are 4 points smaller.

@@ -11,24 +11,24 @@ public class BP_Sprache : MonoBehaviour
 
 	public void StartSprache()
 	{
-		string	s = string.Empty;
+		string	sprache = string.Empty;
 		// Same key "0" and default -1 as BP_Optionen.Config_Read.
-		int		i = PlayerPrefs.GetInt("0",-1);
-		switch(i)
+		int		gespeicherteSprache = PlayerPrefs.GetInt("0",-1);
+		switch(gespeicherteSprache)
 		{
 		// Any system language other than German falls back to English.
-		case -1:s="Englisch";
+		case -1:sprache="Englisch";
 			if(Application.systemLanguage==SystemLanguage.German)
 			{
-				s="Deutsch";
+				sprache="Deutsch";
 			}
-			if(s=="Deutsch")
+			if(sprache=="Deutsch")
 			{
 				Sprach_ID=0;
     		   }
 			else
 	 		    {
-				s="English";
+				sprache="English";
 				Sprach_ID=1;
 			}
 			
@@ -36,45 +36,45 @@ public class BP_Sprache : MonoBehaviour
 			// Config_Write runs.
 			pr_Optionen.Sprache=Sprach_ID;
 			break;
-		case 0:s="Deutsch";
+		case 0:sprache="Deutsch";
 			Sprach_ID=0;
 			break;
-		case 1:s="English";
+		case 1:sprache="English";
 			Sprach_ID=1;
 			break;
 		}
 
-		Sprache_Laden(s);
+		Sprache_Laden(sprache);
 	}
 
 	public void Sprache_Laden(string Sprache)
 	{
-		int		ct=0;
+		int		zeile=0;
 
-		TextAsset	tt;
+		TextAsset	datei;
 
 		if(Sprache=="Deutsch")
 		{
-			tt=Sp_Deutsch;
+			datei=Sp_Deutsch;
 		}
 		else
 		{
-			tt=Sp_Englisch;
+			datei=Sp_Englisch;
 		}
 
 		// Each line must be "key;text" and the file must contain a line exactly "END"; a missing
 		// END or a line without ';' throws. A trailing '\r' from CRLF files would make "END" fail
 		// to match.
-		string[] content = tt.text.Split (new char[] {'\n'});
+		string[] content = datei.text.Split (new char[] {'\n'});
 
-		for(ct=0;content[ct]!="END";ct++)
+		for(zeile=0;content[zeile]!="END";zeile++)
 		{
 			// A literal "/n" in the file marks a line break.
-			content[ct] = content[ct].Replace("/n", "\n");
-			string[] line = content[ct].Split (new char[] {';'});
+			content[zeile] = content[zeile].Replace("/n", "\n");
+			string[] line = content[zeile].Split (new char[] {';'});
 			// The line's position, not its key field, is its ID; up to 590 lines fit.
-			Sprache_Text[ct]=line[1];
-			Sprache_TextD[ct]=line[1];
+			Sprache_Text[zeile]=line[1];
+			Sprache_TextD[zeile]=line[1];
 		}
 	}
 
@@ -89,16 +89,16 @@ public class BP_Sprache : MonoBehaviour
 	
 	public void Sprache_Aendern(int ID)
 	{
-		string s =" ";
+		string sprache =" ";
 		Sprach_ID=ID;
 		switch(Sprach_ID)
 		{
-		case 0:s="Deutsch";
+		case 0:sprache="Deutsch";
 			break;
-		case 1:s="English";
+		case 1:sprache="English";
 			break;
 		}
 		pr_Optionen.Sprache=Sprach_ID;
-		Sprache_Laden(s);
+		Sprache_Laden(sprache);
 	}
 }

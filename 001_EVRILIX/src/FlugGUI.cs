@@ -281,53 +281,53 @@ public class FlugGUI : MonoBehaviour
 		}
 		GUI.DrawTexture(new Rect(10,10,414,148),gui_Token.FlugEl);
 
-		int tm = (int)speed;
-		anzeige[0].m_Wert = tm.ToString();
+		int anzeigeWert = (int)speed;
+		anzeige[0].m_Wert = anzeigeWert.ToString();
 		if(Optionen.MetrichesSystem==1)
 		{anzeige[0].m_Einheit = BP_Sprache.Text(248);}
 		else
 		{anzeige[0].m_Einheit = BP_Sprache.Text(249);}
 		anzeige[0].Paint();
-		tm = (int)altitude;
-		anzeige[1].m_Wert = tm.ToString();
+		anzeigeWert = (int)altitude;
+		anzeige[1].m_Wert = anzeigeWert.ToString();
 		if(Optionen.MetrichesSystem==1)
 		{anzeige[1].m_Einheit = BP_Sprache.Text(250);}
 		else
 		{anzeige[1].m_Einheit = BP_Sprache.Text(251);}
 		anzeige[1].Paint ();
-		tm = (int)rateofclimb;
-		anzeige[2].m_Wert = tm.ToString();
+		anzeigeWert = (int)rateofclimb;
+		anzeige[2].m_Wert = anzeigeWert.ToString();
 		if(Optionen.MetrichesSystem==1)
 		{anzeige[2].m_Einheit = BP_Sprache.Text(252);}
 		else
 		{anzeige[2].m_Einheit = BP_Sprache.Text(253) ;}
 		anzeige[2].Paint ();
-		tm = (int)rpm;
-		int tm1=(int)maxrpm;
-		anzeige[3].m_Wert = tm.ToString()+"/"+tm1.ToString();
+		anzeigeWert = (int)rpm;
+		int maxAnzeigeWert=(int)maxrpm;
+		anzeige[3].m_Wert = anzeigeWert.ToString()+"/"+maxAnzeigeWert.ToString();
 		anzeige[3].m_Einheit = BP_Sprache.Text(254);
 		anzeige[3].Paint();
 	}
 	private void PaintLadeAnzeige()
 	{
-		int Wert=0;
+		int ladeschirmNr=0;
 		// Maps the plane index to a loading screen; any other index uses screen 0.
 		switch(planeChanger.getCurrentPlane())
 		{
 		case 0:
-				Wert=1;
+				ladeschirmNr=1;
 				break;
 		case 1:
-				Wert=5;
+				ladeschirmNr=5;
 				break;
 		case 2:
-				Wert=0;
+				ladeschirmNr=0;
 				break;
 		case 3:
-				Wert=3;
+				ladeschirmNr=3;
 				break;
 		}
 
-		GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),menueScript.Ladeschirme[Wert]);
+		GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),menueScript.Ladeschirme[ladeschirmNr]);
 	}
 }

@@ -306,13 +306,13 @@ public class FlugzeugClass : MonoBehaviour
 	/// </summary>
 	public void changeColor()
 	{
-		int hilfsvar = farbe;
-		hilfsvar++;
-		if(hilfsvar > 2)
+		int neueFarbe = farbe;
+		neueFarbe++;
+		if(neueFarbe > 2)
 		{
-			hilfsvar = 0;
+			neueFarbe = 0;
 		}
-		setColor(hilfsvar);
+		setColor(neueFarbe);
 	}
 	
 	public void setColor(int newColor)

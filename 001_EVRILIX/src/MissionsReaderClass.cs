@@ -66,7 +66,7 @@ public class MissionsReaderClass : MonoBehaviour {
 		int[] timerArray = new int[missionsAnzahl];
 		int[] uhrzeitArray = new int[missionsAnzahl];
 		BuschEnums.Wetterstimmung[] wetterArray = new BuschEnums.Wetterstimmung[missionsAnzahl];
-		int maxMissionsID;
+		int missionsIDAusDatei;
 		
 		
 		GameObject missionsHolder = GameObject.Find("MissionsHolder");
@@ -116,7 +116,7 @@ public class MissionsReaderClass : MonoBehaviour {
 					// timer, uhrzeit, wetter, belohnung, strafe, four parameters, description,
 					// success text, failure text.
 					ZerlegerClass.stringinIntZerlegen(',',merkString);
-					maxMissionsID = ZerlegerClass.abschnittInt;
+					missionsIDAusDatei = ZerlegerClass.abschnittInt;
 					merkString = ZerlegerClass.restString;
 					
 					ZerlegerClass.stringZerlegen(',',merkString);

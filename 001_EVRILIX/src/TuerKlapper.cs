@@ -50,47 +50,47 @@ public class TuerKlapper : MonoBehaviour
 		//schließt  die Tür
 		private void schliessen ()
 		{
-				Vector3 lk = transform.localEulerAngles;
+				Vector3 winkel = transform.localEulerAngles;
 				if (rueckwaerts) {
-						if (lk.z < einklappGrad) {
-								lk.z += tuerspeed;
+						if (winkel.z < einklappGrad) {
+								winkel.z += tuerspeed;
 						} else {
-								lk.z = einklappGrad;
+								winkel.z = einklappGrad;
 								oeffnungsStatus=oeffnungsState.geschlossen;
 						}
 				} else {
 						// Below 350 keeps a wrapped angle near 360 from driving the door on
 						// forever.
-						if (lk.z > einklappGrad && lk.z<350) {
-								lk.z -= tuerspeed;
+						if (winkel.z > einklappGrad && winkel.z<350) {
+								winkel.z -= tuerspeed;
 						} else {
-								lk.z = einklappGrad;
+								winkel.z = einklappGrad;
 								oeffnungsStatus=oeffnungsState.geschlossen;
 						}
 				}
-				transform.localEulerAngles = lk;
+				transform.localEulerAngles = winkel;
 		}
 
 		//öffnet die Tür
 		private void oeffnen ()
 		{
-				Vector3 lk = transform.localEulerAngles;
+				Vector3 winkel = transform.localEulerAngles;
 				if (rueckwaerts) {
-						if (lk.z > ausklappGrad) {
-								lk.z -= tuerspeed;
+						if (winkel.z > ausklappGrad) {
+								winkel.z -= tuerspeed;
 						} else {
-								lk.z = ausklappGrad;
+								winkel.z = ausklappGrad;
 								oeffnungsStatus=oeffnungsState.geoeffnet;
 						}
 				} else {
-						if (lk.z < ausklappGrad) {
-								lk.z += tuerspeed;
+						if (winkel.z < ausklappGrad) {
+								winkel.z += tuerspeed;
 						} else {
-								lk.z = ausklappGrad;
+								winkel.z = ausklappGrad;
 								oeffnungsStatus=oeffnungsState.geoeffnet;
 						}
 				}
-				transform.localEulerAngles = lk;
+				transform.localEulerAngles = winkel;
 		}
 
 		public enum oeffnungsState{

@@ -562,10 +562,10 @@ public class WaldbrandStateMachine : MissionStateMachine {
 	/// </summary>
 	private void getPilot() {
 		
-		GameObject ob = GameObject.Find("Model_Pilot");
-		if (ob!=null) {
+		GameObject pilotObject = GameObject.Find("Model_Pilot");
+		if (pilotObject!=null) {
 			
-			pilot = (PilotScript)ob.GetComponent("PilotScript");
+			pilot = (PilotScript)pilotObject.GetComponent("PilotScript");
 			
 		}
 		

@@ -12,10 +12,10 @@ public class Windturbine : MonoBehaviour {
 	/// <summary>
 	/// Settings outside 0 to 9 leave multip unchanged.
 	/// </summary>
-	public static void Windspeed (int nur)
+	public static void Windspeed (int weather)
 	{
 
-		switch (nur)
+		switch (weather)
 		{
 		case 0:
 	
