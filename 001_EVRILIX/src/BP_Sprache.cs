@@ -49,8 +49,6 @@ public class BP_Sprache : MonoBehaviour
 
 	public void Sprache_Laden(string Sprache)
 	{
-		int		zeile=0;
-
 		TextAsset	datei;
 
 		if(Sprache=="Deutsch")
@@ -67,7 +65,7 @@ public class BP_Sprache : MonoBehaviour
 		// to match.
 		string[] content = datei.text.Split (new char[] {'\n'});
 
-		for(zeile=0;content[zeile]!="END";zeile++)
+		for(int zeile=0;content[zeile]!="END";zeile++)
 		{
 			// A literal "/n" in the file marks a line break.
 			content[zeile] = content[zeile].Replace("/n", "\n");
