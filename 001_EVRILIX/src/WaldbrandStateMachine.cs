@@ -271,7 +271,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 			
 			//Zur Landebahn zurück fliegen
 			
-			if ((GameObject)currentZielObject != zielPunkt) {
+			if (currentZielObject != zielPunkt) {
 				currentZielObject = zielPunkt;
 				checkZwischenpfeile();
 			}
@@ -360,7 +360,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 			break;
 			
 		case 6:
-			if ((GameObject)currentZielObject != zielPunkt) {
+			if (currentZielObject != zielPunkt) {
 				currentZielObject = zielPunkt;
 				checkZwischenpfeile();
 			}
@@ -562,10 +562,10 @@ public class WaldbrandStateMachine : MissionStateMachine {
 	/// </summary>
 	private void getPilot() {
 		
-		GameObject ob = GameObject.Find("Model_Pilot");
-		if (ob!=null) {
+		GameObject pilotObject = GameObject.Find("Model_Pilot");
+		if (pilotObject!=null) {
 			
-			pilot = (PilotScript)ob.GetComponent("PilotScript");
+			pilot = (PilotScript)pilotObject.GetComponent("PilotScript");
 			
 		}
 		

@@ -67,8 +67,7 @@ public class Zeitung : MonoBehaviour {
         // only when none exists.
         isReady = false;
         if (GameObject.Find("PlayerObject") == null) {
-            GameObject go;
-            go = new GameObject();
+            GameObject go = new GameObject();
             go.name = "PlayerObject";
             // String-based AddComponent and GetComponent fail at runtime, not compile time, if the
             // class is renamed.
@@ -160,9 +159,9 @@ public class Zeitung : MonoBehaviour {
     /// Stores one issue's caption, body, instruction and graphic index under number nr, which must
     /// be 0 to 59.
     /// </summary>
-    private void GenerateMeldung(int nr, string Ueber, string Te, string instr, int Grafik) {
+    private void GenerateMeldung(int nr, string Ueber, string text, string instr, int Grafik) {
         Ueberschrift[nr] = Ueber;
-        Text[nr] = Te;
+        Text[nr] = text;
         Instruktion[nr] = instr;
         Grafiknr[nr] = Grafik;
     }
@@ -353,8 +352,7 @@ public class Zeitung : MonoBehaviour {
                 break;
 
             case 14:
-                int geflogen;
-                geflogen = 0;
+                int geflogen = 0;
                 // Counts aircraft with at least one completed mission; two different aircraft are
                 // needed.
                 foreach (int a in MissionErf) {
@@ -462,16 +460,15 @@ public class Zeitung : MonoBehaviour {
                 break;
 
             case 31: // Vereinigung
-                int oehli;
-                oehli = 0;
+                int fliegerMitDreiMissionen = 0;
                 // Counts aircraft with more than two missions; all four must qualify, so each
                 // needs at least three.
                 foreach (int a in MissionErf) {
                     if (a > 2) {
-                        oehli += 1;
+                        fliegerMitDreiMissionen += 1;
                     }
                 }
-                if (oehli >= 4) {
+                if (fliegerMitDreiMissionen >= 4) {
                     return true;
                 }
                 break;
@@ -531,16 +528,15 @@ public class Zeitung : MonoBehaviour {
                 break;
 
             case 41:
-                int heli;
-                heli = 0;
+                int fliegerMitVierMissionen = 0;
                 // Same as issue 31 but stricter: each of the four aircraft needs at least four
                 // missions.
                 foreach (int a in MissionErf) {
                     if (a > 3) {
-                        heli += 1;
+                        fliegerMitVierMissionen += 1;
                     }
                 }
-                if (heli >= 4) {
+                if (fliegerMitVierMissionen >= 4) {
                     return true;
                 }
                 break;
@@ -706,12 +702,11 @@ public class Zeitung : MonoBehaviour {
                 return Hilfsfunktionen.FormatGTZ(getTotalCount(Geldverdient), 0, false) + " " + BP_Sprache.Text(530) + " " + getTotalCount(MissionErf) + " " + BP_Sprache.Text(531);
 
             case 14:
-                int piepMouse;
-                piepMouse = 0;
+                int geflogen = 0;
                 foreach (int a in MissionErf) {
-                    piepMouse += a > 0 ? 1 : 0;
+                    geflogen += a > 0 ? 1 : 0;
                 }
-                return BP_Sprache.Text(532) + " " + piepMouse + " " + BP_Sprache.Text(533);
+                return BP_Sprache.Text(532) + " " + geflogen + " " + BP_Sprache.Text(533);
 
             case 15:
                 return getTotalCount(FluegeohneCrash) + " " + BP_Sprache.Text(534);
@@ -762,12 +757,11 @@ public class Zeitung : MonoBehaviour {
                 return BP_Sprache.Text(548);
 
             case 31:
-                int mouse;
-                mouse = 0;
+                int fliegerMitDreiMissionen = 0;
                 foreach (int a in MissionErf) {
-                    mouse += a > 2 ? 1 : 0;
+                    fliegerMitDreiMissionen += a > 2 ? 1 : 0;
                 }
-                return BP_Sprache.Text(532) + " " + mouse + " " + BP_Sprache.Text(550);
+                return BP_Sprache.Text(532) + " " + fliegerMitDreiMissionen + " " + BP_Sprache.Text(550);
 
             case 32:
                 return MissionErf[3] + " " + BP_Sprache.Text(551);
@@ -797,12 +791,11 @@ public class Zeitung : MonoBehaviour {
                 return getTotalCount(MissionErf) + " " + BP_Sprache.Text(559);
 
             case 41:
-                int katze;
-                katze = 0;
+                int fliegerMitVierMissionen = 0;
                 foreach (int a in MissionErf) {
-                    katze += a > 3 ? 1 : 0;
+                    fliegerMitVierMissionen += a > 3 ? 1 : 0;
                 }
-                return BP_Sprache.Text(532) + " " + katze + " " + BP_Sprache.Text(560);
+                return BP_Sprache.Text(532) + " " + fliegerMitVierMissionen + " " + BP_Sprache.Text(560);
 
             case 42:
                 return getTotalCount(FluegeohneCrash) + " " + BP_Sprache.Text(561);
@@ -865,8 +858,7 @@ public class Zeitung : MonoBehaviour {
     /// Plain sum over all entries; an empty array gives 0.
     /// </summary>
     int getTotalCount(int[] intArray) {
-        int Count;
-        Count = 0;
+        int Count = 0;
         for (int i = 0; i < intArray.Length; i++) {
             Count += intArray[i];
         }
@@ -879,18 +871,17 @@ public class Zeitung : MonoBehaviour {
     /// nothing, so the new issue shows from the next pass on.
     /// </summary>
     public void PaintZeitung(Rect wo, BP_GUI_Token gui_Token) {
-        int intMeldung;
-        intMeldung = Meldung;
+        int naechsteMeldung = Meldung;
 
         // check auf Bedingungen, wenn alle Bedingungen erfüllt wurden, einfach zur nächsten Meldung wechseln
         if (pruefeErfuellung()) {
-            intMeldung = Meldung + 1;
+            naechsteMeldung = Meldung + 1;
             // After issue 59 the game picks a random issue; Random.Range with ints excludes the
             // upper bound, so the result is 40 to 59.
-            if (intMeldung >= 60) {
-                intMeldung = UnityEngine.Random.Range(40, 60);
+            if (naechsteMeldung >= 60) {
+                naechsteMeldung = UnityEngine.Random.Range(40, 60);
             }
-            setMeldung(intMeldung);
+            setMeldung(naechsteMeldung);
             // Counters are cleared after the issue switch, so progress made for the old task never
             // counts toward the new one.
             ResetWerte();
@@ -922,26 +913,26 @@ public class Zeitung : MonoBehaviour {
         Lcaption.m_Text = Ueberschrift[Meldung];
         Lcaption.m_Fontgr = ueberSize;
         Lcaption.m_Groesse = ueberRect;
-        Lcaption.m_Alligment = 1;
+        Lcaption.m_Alligment = (int)BP_Label.alligment.UpperLeft;
         Lcaption.m_Farbe = 1;
 
         Ltext.m_Text = Text[Meldung];
         Ltext.m_Fontgr = textSize;
         Ltext.m_Groesse = textRect;
-        Ltext.m_Alligment = 1;
+        Ltext.m_Alligment = (int)BP_Label.alligment.UpperLeft;
         Ltext.m_Farbe = 1;
 
         Linstruction.m_Text = Instruktion[Meldung];
         Linstruction.m_Fontgr = instrSize;
         Linstruction.m_Groesse = instrRect;
-        Linstruction.m_Alligment = 1;
+        Linstruction.m_Alligment = (int)BP_Label.alligment.UpperLeft;
         Linstruction.m_Farbe = 9;
         Linstruction.m_FontStyle = FontStyle.Italic;
 
         Lstatus.m_Text = getStatus(Meldung);
         Lstatus.m_Fontgr = statusSize;
         Lstatus.m_Groesse = statusRect;
-        Lstatus.m_Alligment = 4;
+        Lstatus.m_Alligment = (int)BP_Label.alligment.UpperRight;
         Lstatus.m_Farbe = 10;
     }
 }
