@@ -44,7 +44,6 @@ public class HilfeScript : UnityEngine.MonoBehaviour
 		{
 			this.bp_Sprache = (BP_Sprache)this.gui_Token.gameObject.GetComponent("BP_Sprache");
 		}
-		int num = 0;
 		for (int i = 0; i < this.La1.Length; i++)
 		{
 			this.La1[i] = new BP_Label();
@@ -57,9 +56,8 @@ public class HilfeScript : UnityEngine.MonoBehaviour
 			this.La2[i].m_Alligment = 2;
 			// Rows sit 29 units apart from y 294, so row 15 lands at 294 + 15 * 29 = 729, inside
 			// the panel that spans y 256 to 806.
-			this.La1[i].m_Groesse = new UnityEngine.Rect(585f, (float)(294 + num * 29), 400f, 32f);
-			this.La2[i].m_Groesse = new UnityEngine.Rect(830f, (float)(294 + num * 29), 400f, 32f);
-			num++;
+			this.La1[i].m_Groesse = new UnityEngine.Rect(585f, (float)(294 + i * 29), 400f, 32f);
+			this.La2[i].m_Groesse = new UnityEngine.Rect(830f, (float)(294 + i * 29), 400f, 32f);
 		}
 		this.SFeld = new BP_Selectfeld();
 		this.SFeld.m_TextAnzahl = 2;
