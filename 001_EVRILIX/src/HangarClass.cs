@@ -553,8 +553,8 @@ public class HangarClass : MonoBehaviour {
 		{
 		// The GUI is laid out in native resolution and scaled per axis to the screen size. All
 		// fixed pixel positions in initGUI refer to that native size.
-		float diffY = (float)Screen.height / BP_GUI_Token.native_height;
-		float diffX = (float)Screen.width / BP_GUI_Token.native_width;		
+		float diffY = Screen.height / BP_GUI_Token.native_height;
+		float diffX = Screen.width / BP_GUI_Token.native_width;		
 		GUI.matrix = Matrix4x4.TRS ( new Vector3 ( 0, 0, 0), 
 				Quaternion.identity, new Vector3 ( diffX, diffY, 1)); 
 		}

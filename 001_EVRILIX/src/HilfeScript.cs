@@ -56,8 +56,8 @@ public class HilfeScript : UnityEngine.MonoBehaviour
 			this.La2[i].m_Alligment = 2;
 			// Rows sit 29 units apart from y 294, so row 15 lands at 294 + 15 * 29 = 729, inside
 			// the panel that spans y 256 to 806.
-			this.La1[i].m_Groesse = new UnityEngine.Rect(585f, (float)(294 + i * 29), 400f, 32f);
-			this.La2[i].m_Groesse = new UnityEngine.Rect(830f, (float)(294 + i * 29), 400f, 32f);
+			this.La1[i].m_Groesse = new UnityEngine.Rect(585f, 294 + i * 29, 400f, 32f);
+			this.La2[i].m_Groesse = new UnityEngine.Rect(830f, 294 + i * 29, 400f, 32f);
 		}
 		this.SFeld = new BP_Selectfeld();
 		this.SFeld.m_TextAnzahl = 2;
@@ -159,8 +159,8 @@ public class HilfeScript : UnityEngine.MonoBehaviour
 		{
 			// Each axis is scaled separately; a screen twice the native size gives factor 2, so
 			// all rects below are written in native layout units.
-			float y = (float)UnityEngine.Screen.height / BP_GUI_Token.native_height;
-			float x = (float)UnityEngine.Screen.width / BP_GUI_Token.native_width;
+			float y = UnityEngine.Screen.height / BP_GUI_Token.native_height;
+			float x = UnityEngine.Screen.width / BP_GUI_Token.native_width;
 			UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(new UnityEngine.Vector3(0f, 0f, 0f), UnityEngine.Quaternion.identity, new UnityEngine.Vector3(x, y, 1f));
 		}
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(512f, 256f, 1024f, 550f), this.BG);
