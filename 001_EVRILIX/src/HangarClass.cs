@@ -559,7 +559,6 @@ public class HangarClass : MonoBehaviour {
 				Quaternion.identity, new Vector3 ( diffX, diffY, 1)); 
 		}
 		
-		int tmpSel = -1;
 		//BESITZ
 		//INFOFENSTER RECHTS
 		if(flugzeuge[activePlane].getImBesitz())
@@ -830,11 +829,10 @@ public class HangarClass : MonoBehaviour {
 				}
 			}
 		}
-		int tmpSelFlug = activePlane;
 		// paintPlus returns -1 when nothing was clicked. In that case, or when the same plane was
 		// clicked, the menu's own selection is used, so keyboard or pad changes made elsewhere are
 		// kept.
-		tmpSelFlug = flugzeugAuswahlMenue.paintPlus();
+		int tmpSelFlug = flugzeugAuswahlMenue.paintPlus();
 		if(tmpSelFlug == -1)
 		{
 			tmpSelFlug = flugzeugAuswahlMenue.getSelection();
@@ -899,11 +897,10 @@ public class HangarClass : MonoBehaviour {
 			// Zustände ausgeben
 			//Motor
 			textMotorZustand.m_Text = BP_Sprache.Text(41)+" "+playerClass.getMotorzustand(flugzeuge[activePlane].getID())+" %";
-			int grundkosten = kosten[activePlane];
 			// Repair prices are always based on the first plane's price (50000), so every plane
 			// pays the same rate per missing percent. Only the minimum price in
 			// getMinimalkostenRepeartur differs per plane.
-			grundkosten = kosten[0];
+			int grundkosten = kosten[0];
 			if(flugzeuge[activePlane].getZustandMotor()<90)
 			{
 				if(flugzeuge[activePlane].getZustandMotor()<25)
@@ -1128,7 +1125,7 @@ public class HangarClass : MonoBehaviour {
 				aktionsMenue.setUnsichtbarkeit(4,true);
 			}
 		}
-		tmpSel = aktionsMenue.paintPlus();
+		int tmpSel = aktionsMenue.paintPlus();
 		if(tmpSel >= 0)
 		{
 			MenuePunkt(tmpSel);

@@ -47,8 +47,7 @@ public static class Hilfsfunktionen
     /// </summary>
     public static bool MausRect(Rect r)
     {
-        Rect dieser;
-        dieser = new Rect();
+        Rect dieser = new Rect();
 
         float yfaktor = Screen.height / BP_GUI_Token.native_height;
         float xfaktor = Screen.width / BP_GUI_Token.native_width;
@@ -77,8 +76,7 @@ public static class Hilfsfunktionen
     /// </summary>
     public static bool MausRectohne(Rect r)
     {
-        Rect dieser;
-        dieser = new Rect();
+        Rect dieser = new Rect();
 
         float x = Input.mousePosition.x;
         float y = Mathf.Abs(Input.mousePosition.y - Screen.height);

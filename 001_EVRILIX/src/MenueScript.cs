@@ -499,8 +499,7 @@ public class MenueScript : MonoBehaviour {
 			}
 		}
 		
-		int tasklick = -1;
-		tasklick = SFeld.Paint();
+		int tasklick = SFeld.Paint();
 		
 		if(tasklick >= 0){
 			MenuePunkt(tasklick);
@@ -525,8 +524,7 @@ public class MenueScript : MonoBehaviour {
 		
 		GUI.DrawTexture(new Rect(520, 55, 880, 306), gui_Token.TextBP[BP_Sprache.Sprach_ID]);
 		
-		int tasklick = -1;
-		tasklick = men.paintPlus();
+		int tasklick = men.paintPlus();
 		if(tasklick < 0){
 			
 		}
@@ -554,8 +552,7 @@ public class MenueScript : MonoBehaviour {
 			GUI.DrawTexture(new Rect(520, 55, 880, 306), gui_Token.TextBP[BP_Sprache.Sprach_ID]);
 		}
 		
-		int tasklick = -1;
-		tasklick = men.paintPlus();
+		int tasklick = men.paintPlus();
 		if(tasklick < 0){
 			
 		}

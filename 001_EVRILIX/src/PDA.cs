@@ -613,10 +613,8 @@ public class PDA : MonoBehaviour {
 	
 	}
 	void PaintPfeile() {
-		Texture2D ttext;
-		Texture2D ttext2;
-		ttext = PfeilL;
-		ttext2 = PfeilR;
+		Texture2D ttext = PfeilL;
+		Texture2D ttext2 = PfeilR;
 		// The lit arrow marks a direction with a further page; at either end of the range the
 		// unlit arrow is shown.
 		if (seiten > akseite) {
@@ -683,8 +681,7 @@ public class PDA : MonoBehaviour {
 		mapCtrl.drawMap();
 	}
 	Texture2D getWetterTexture(int welche) {
-		BuschEnums.Wetter wetter = new BuschEnums.Wetter();
-		wetter = playerClass.getWetterEnum(welche);
+		BuschEnums.Wetter wetter = playerClass.getWetterEnum(welche);
 		// Falls back to the clear texture for any weather value without a case.
 		Texture2D tt = Wetter_Clear;
 		switch (wetter) {
@@ -722,8 +719,7 @@ public class PDA : MonoBehaviour {
 		return tt;
 	}
 	string getWetterText(int welche) {
-		BuschEnums.Wetter wetter = new BuschEnums.Wetter();
-		wetter = playerClass.getWetterEnum(welche);
+		BuschEnums.Wetter wetter = playerClass.getWetterEnum(welche);
 		string str = string.Empty;
 		switch (wetter) {
 			case BuschEnums.Wetter.clear:
