@@ -188,7 +188,6 @@ public class AchievementClass : MonoBehaviour {
             // Entschl.
             string[] temp = new string[30];
             int zeile = 0;
-            string[] modArray = new string[30];
 
             string filename = "BuschpilotA.tva";
             StreamReader sr = new StreamReader(filename);

@@ -99,7 +99,6 @@ public class BP_Optionen : MonoBehaviour
 
 	public void Config_Read(int Wert)
 	{
-		string s = string.Empty;
 		switch(Wert)
 		{
 		// -1 means no language picked yet; BP_Sprache then follows the system language.

@@ -1370,7 +1370,6 @@ public class HangarClass : MonoBehaviour {
 	/// computed in the last OnGUI pass.
 	/// </summary>
 	private void unterMenuePunkt(int welcher){
-		int tmpPlaneID = activePlane;
 		switch(untermenueWahl)
 		{
 		case 0: // Lackierung

@@ -115,7 +115,6 @@ public static class Hilfsfunktionen
 	/// </summary>
 	public static string FormatGTZ(string Text, int zusatzzeichen = 0, bool Kommazahl = false)
 	{
-		string nText;
 		string res;
 
 		if (!Kommazahl) {
