@@ -822,8 +822,6 @@ public class PDA : MonoBehaviour {
 		
 		// Integer division maps volume in steps of ten to a bar frame. For example, Laut 47 gives
 		// frame 4.
-		int i = (BP_Optionen.Laut/10);
-		
-		GUI.DrawTexture(new Rect(Starpos.x + 55,Starpos.y+220,400,48),LAnzeige[i]);
+		GUI.DrawTexture(new Rect(Starpos.x + 55,Starpos.y+220,400,48),LAnzeige[BP_Optionen.Laut/10]);
 	}
 }
