@@ -47,7 +47,7 @@ public class BP_Optionen : MonoBehaviour
 		ELaut = Wert;
 		// Turns the 0..100 setting into a factor, e.g. 80 gives 0.8.
 		ELautf = ELaut / 100.0f;
-		if(KameraSteuerung.aktiveCam==4||KameraSteuerung.aktiveCam==5)
+		if(KameraSteuerung.aktiveCam==(int)KameraSteuerung.AKTIVE_CAM.UniStorm_FlugCam||KameraSteuerung.aktiveCam==(int)KameraSteuerung.AKTIVE_CAM.UniStorm_PersonCam)
 		{
 			if(EffObAudio==null)
 			{

@@ -178,7 +178,7 @@ public class mapController : MonoBehaviour {
 		
 		// A full native-size group so the main icon uses absolute pdaRect coordinates rather than
 		// ones inside the PDA group.
-		GUI.BeginGroup(new Rect(0,0,1920,1080));
+		GUI.BeginGroup(new Rect(0,0,BP_GUI_Token.native_width,BP_GUI_Token.native_height));
 		
 		GUIUtility.RotateAroundPivot(mainTransform.eulerAngles.y,
 			new Vector2(
