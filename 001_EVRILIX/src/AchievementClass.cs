@@ -186,7 +186,7 @@ public class AchievementClass : MonoBehaviour {
             // There is room for 30 lines. A longer file throws on the index, which the catch below
             // absorbs. A file with fewer than 23 lines leaves null entries that are passed to
             // Entschl.
-            string[] temp = new string[30];
+            string[] zeilen = new string[30];
             int zeile = 0;
 
             string filename = "BuschpilotA.tva";
@@ -198,7 +198,7 @@ public class AchievementClass : MonoBehaviour {
                 // This replaces the two-character text "/n" with a real newline before decoding.
                 testZeile = testZeile.Replace("/n", "\n");
                 testZeile.Trim();
-                temp[zeile] = testZeile;
+                zeilen[zeile] = testZeile;
 
                 zeile++;
                 testZeile = sr.ReadLine();
@@ -207,76 +207,76 @@ public class AchievementClass : MonoBehaviour {
             sr.Close();
 
             //splitten
-            temp[0] = Hilfsfunktionen.Entschl(temp[0]);
+            zeilen[0] = Hilfsfunktionen.Entschl(zeilen[0]);
             // Each line is decoded first and then split on '_' into the element count it was saved
             // with: 3 for the counters, 2 for the blackbox arrays.
-            missionen = ZerlegerClass.stringInArrayZerlegen('_', temp[0], 3);
+            missionen = ZerlegerClass.stringInArrayZerlegen('_', zeilen[0], 3);
 
-            temp[1] = Hilfsfunktionen.Entschl(temp[1]);
-            lionceauMissionen = ZerlegerClass.stringInArrayZerlegen('_', temp[1], 3);
+            zeilen[1] = Hilfsfunktionen.Entschl(zeilen[1]);
+            lionceauMissionen = ZerlegerClass.stringInArrayZerlegen('_', zeilen[1], 3);
 
-            temp[2] = Hilfsfunktionen.Entschl(temp[2]);
-            cessnaMissionen = ZerlegerClass.stringInArrayZerlegen('_', temp[2], 3);
+            zeilen[2] = Hilfsfunktionen.Entschl(zeilen[2]);
+            cessnaMissionen = ZerlegerClass.stringInArrayZerlegen('_', zeilen[2], 3);
 
-            temp[3] = Hilfsfunktionen.Entschl(temp[3]);
-            unityMissionen = ZerlegerClass.stringInArrayZerlegen('_', temp[3], 3);
+            zeilen[3] = Hilfsfunktionen.Entschl(zeilen[3]);
+            unityMissionen = ZerlegerClass.stringInArrayZerlegen('_', zeilen[3], 3);
 
-            temp[4] = Hilfsfunktionen.Entschl(temp[4]);
-            commanderMissionen = ZerlegerClass.stringInArrayZerlegen('_', temp[4], 3);
+            zeilen[4] = Hilfsfunktionen.Entschl(zeilen[4]);
+            commanderMissionen = ZerlegerClass.stringInArrayZerlegen('_', zeilen[4], 3);
 
-            temp[5] = Hilfsfunktionen.Entschl(temp[5]);
-            schussMissionen = ZerlegerClass.stringInArrayZerlegen('_', temp[5], 3);
+            zeilen[5] = Hilfsfunktionen.Entschl(zeilen[5]);
+            schussMissionen = ZerlegerClass.stringInArrayZerlegen('_', zeilen[5], 3);
 
-            temp[6] = Hilfsfunktionen.Entschl(temp[6]);
-            fotoMissionen = ZerlegerClass.stringInArrayZerlegen('_', temp[6], 3);
+            zeilen[6] = Hilfsfunktionen.Entschl(zeilen[6]);
+            fotoMissionen = ZerlegerClass.stringInArrayZerlegen('_', zeilen[6], 3);
 
-            temp[7] = Hilfsfunktionen.Entschl(temp[7]);
-            feuerMissionen = ZerlegerClass.stringInArrayZerlegen('_', temp[7], 3);
+            zeilen[7] = Hilfsfunktionen.Entschl(zeilen[7]);
+            feuerMissionen = ZerlegerClass.stringInArrayZerlegen('_', zeilen[7], 3);
 
-            temp[8] = Hilfsfunktionen.Entschl(temp[8]);
-            landeMissionen = ZerlegerClass.stringInArrayZerlegen('_', temp[8], 3);
+            zeilen[8] = Hilfsfunktionen.Entschl(zeilen[8]);
+            landeMissionen = ZerlegerClass.stringInArrayZerlegen('_', zeilen[8], 3);
 
-            temp[9] = Hilfsfunktionen.Entschl(temp[9]);
-            winkMissionen = ZerlegerClass.stringInArrayZerlegen('_', temp[9], 3);
+            zeilen[9] = Hilfsfunktionen.Entschl(zeilen[9]);
+            winkMissionen = ZerlegerClass.stringInArrayZerlegen('_', zeilen[9], 3);
 
-            temp[10] = Hilfsfunktionen.Entschl(temp[10]);
-            brunnenMissionen = ZerlegerClass.stringInArrayZerlegen('_', temp[10], 3);
+            zeilen[10] = Hilfsfunktionen.Entschl(zeilen[10]);
+            brunnenMissionen = ZerlegerClass.stringInArrayZerlegen('_', zeilen[10], 3);
 
-            temp[11] = Hilfsfunktionen.Entschl(temp[11]);
-            abwurfMissionen = ZerlegerClass.stringInArrayZerlegen('_', temp[11], 3);
+            zeilen[11] = Hilfsfunktionen.Entschl(zeilen[11]);
+            abwurfMissionen = ZerlegerClass.stringInArrayZerlegen('_', zeilen[11], 3);
 
-            temp[12] = Hilfsfunktionen.Entschl(temp[12]);
-            heilungsMissionen = ZerlegerClass.stringInArrayZerlegen('_', temp[12], 3);
+            zeilen[12] = Hilfsfunktionen.Entschl(zeilen[12]);
+            heilungsMissionen = ZerlegerClass.stringInArrayZerlegen('_', zeilen[12], 3);
 
-            temp[13] = Hilfsfunktionen.Entschl(temp[13]);
-            flugschreiber = ZerlegerClass.stringInArrayZerlegen('_', temp[13], 3);
+            zeilen[13] = Hilfsfunktionen.Entschl(zeilen[13]);
+            flugschreiber = ZerlegerClass.stringInArrayZerlegen('_', zeilen[13], 3);
 
-            temp[14] = Hilfsfunktionen.Entschl(temp[14]);
-            lionceauFlugschreiber = ZerlegerClass.stringInArrayZerlegen('_', temp[14], 3);
+            zeilen[14] = Hilfsfunktionen.Entschl(zeilen[14]);
+            lionceauFlugschreiber = ZerlegerClass.stringInArrayZerlegen('_', zeilen[14], 3);
 
-            temp[15] = Hilfsfunktionen.Entschl(temp[15]);
-            cessnaFlugschreiber = ZerlegerClass.stringInArrayZerlegen('_', temp[15], 3);
+            zeilen[15] = Hilfsfunktionen.Entschl(zeilen[15]);
+            cessnaFlugschreiber = ZerlegerClass.stringInArrayZerlegen('_', zeilen[15], 3);
 
-            temp[16] = Hilfsfunktionen.Entschl(temp[16]);
-            unityFlugschreiber = ZerlegerClass.stringInArrayZerlegen('_', temp[16], 3);
+            zeilen[16] = Hilfsfunktionen.Entschl(zeilen[16]);
+            unityFlugschreiber = ZerlegerClass.stringInArrayZerlegen('_', zeilen[16], 3);
 
-            temp[17] = Hilfsfunktionen.Entschl(temp[17]);
-            commanderFlugschreiber = ZerlegerClass.stringInArrayZerlegen('_', temp[17], 3);
+            zeilen[17] = Hilfsfunktionen.Entschl(zeilen[17]);
+            commanderFlugschreiber = ZerlegerClass.stringInArrayZerlegen('_', zeilen[17], 3);
 
-            temp[18] = Hilfsfunktionen.Entschl(temp[18]);
-            blackbox = ZerlegerClass.stringInArrayZerlegen('_', temp[18], 2);
+            zeilen[18] = Hilfsfunktionen.Entschl(zeilen[18]);
+            blackbox = ZerlegerClass.stringInArrayZerlegen('_', zeilen[18], 2);
 
-            temp[19] = Hilfsfunktionen.Entschl(temp[19]);
-            lionceauBlackbox = ZerlegerClass.stringInArrayZerlegen('_', temp[19], 2);
+            zeilen[19] = Hilfsfunktionen.Entschl(zeilen[19]);
+            lionceauBlackbox = ZerlegerClass.stringInArrayZerlegen('_', zeilen[19], 2);
 
-            temp[20] = Hilfsfunktionen.Entschl(temp[20]);
-            cessnaBlackbox = ZerlegerClass.stringInArrayZerlegen('_', temp[20], 2);
+            zeilen[20] = Hilfsfunktionen.Entschl(zeilen[20]);
+            cessnaBlackbox = ZerlegerClass.stringInArrayZerlegen('_', zeilen[20], 2);
 
-            temp[21] = Hilfsfunktionen.Entschl(temp[21]);
-            unityBlackbox = ZerlegerClass.stringInArrayZerlegen('_', temp[21], 2);
+            zeilen[21] = Hilfsfunktionen.Entschl(zeilen[21]);
+            unityBlackbox = ZerlegerClass.stringInArrayZerlegen('_', zeilen[21], 2);
 
-            temp[22] = Hilfsfunktionen.Entschl(temp[22]);
-            commanderBlackbox = ZerlegerClass.stringInArrayZerlegen('_', temp[22], 2);
+            zeilen[22] = Hilfsfunktionen.Entschl(zeilen[22]);
+            commanderBlackbox = ZerlegerClass.stringInArrayZerlegen('_', zeilen[22], 2);
 
 
             // ready becomes true only when every line was read and parsed without an exception.

@@ -159,9 +159,9 @@ public class HilfeScript : UnityEngine.MonoBehaviour
 		{
 			// Each axis is scaled separately; a screen twice the native size gives factor 2, so
 			// all rects below are written in native layout units.
-			float y = UnityEngine.Screen.height / BP_GUI_Token.native_height;
-			float x = UnityEngine.Screen.width / BP_GUI_Token.native_width;
-			UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(new UnityEngine.Vector3(0f, 0f, 0f), UnityEngine.Quaternion.identity, new UnityEngine.Vector3(x, y, 1f));
+			float yfaktor = UnityEngine.Screen.height / BP_GUI_Token.native_height;
+			float xfaktor = UnityEngine.Screen.width / BP_GUI_Token.native_width;
+			UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(new UnityEngine.Vector3(0f, 0f, 0f), UnityEngine.Quaternion.identity, new UnityEngine.Vector3(xfaktor, yfaktor, 1f));
 		}
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(512f, 256f, 1024f, 550f), this.BG);
 		// Paint returns the chosen entry; 0 selects the keyboard texts, any other value the

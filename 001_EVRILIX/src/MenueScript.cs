@@ -287,10 +287,10 @@ public class MenueScript : MonoBehaviour {
 			// The division is done on the operands' own types, so if both are integers the scale
 			// is truncated; at a 1920-wide native layout a 1280-pixel screen would give 0, not
 			// 0.67.
-			float y2 = Screen.height / BP_GUI_Token.native_height;
-			float x2 = Screen.width / BP_GUI_Token.native_width;
+			float yfaktor = Screen.height / BP_GUI_Token.native_height;
+			float xfaktor = Screen.width / BP_GUI_Token.native_width;
 
-			GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (x2, y2, 1));
+			GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (xfaktor, yfaktor, 1));
 		}
 		
 		if(SteuerScript.Startfortschritt > 0 && SteuerScript.Startfortschritt <= 100){
@@ -384,10 +384,10 @@ public class MenueScript : MonoBehaviour {
 		}
 		
 		if(gui_Token != null){
-			float y2 = Screen.height / BP_GUI_Token.native_height;
-			float x2 = Screen.width / BP_GUI_Token.native_width;
+			float yfaktor = Screen.height / BP_GUI_Token.native_height;
+			float xfaktor = Screen.width / BP_GUI_Token.native_width;
 
-			GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (x2, y2, 1));
+			GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (xfaktor, yfaktor, 1));
 		}
 		
 		switch(Schirm){

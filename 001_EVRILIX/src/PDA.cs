@@ -583,50 +583,50 @@ public class PDA : MonoBehaviour {
 		PaintPfeile();
 	}
 	void PaintLeuchte() {
-     Texture2D ttext = Leuchte;
+     Texture2D leuchtBild = Leuchte;
 	if (Kat == 0) {
-		ttext = LeuchteS;
+		leuchtBild = LeuchteS;
 	}
 	// Indicator lights 75 pixels apart, one per category 0..4; the lit texture marks the active
 	// one.
-	GUI.DrawTexture(new Rect(Starpos.x+114,Starpos.y-18,60,32), ttext);
-	ttext =Leuchte;
+	GUI.DrawTexture(new Rect(Starpos.x+114,Starpos.y-18,60,32), leuchtBild);
+	leuchtBild =Leuchte;
 	if (Kat == 1) {
-		ttext = LeuchteS;
+		leuchtBild = LeuchteS;
 	}
-	GUI.DrawTexture(new Rect(Starpos.x+114+75,Starpos.y-18,60,32), ttext);
-	ttext = Leuchte;
+	GUI.DrawTexture(new Rect(Starpos.x+114+75,Starpos.y-18,60,32), leuchtBild);
+	leuchtBild = Leuchte;
 	if (Kat == 2) {
-		ttext = LeuchteS;
+		leuchtBild = LeuchteS;
 	}
-	GUI.DrawTexture(new Rect(Starpos.x+114+150,Starpos.y-18,60,32), ttext);
-	ttext = Leuchte;
+	GUI.DrawTexture(new Rect(Starpos.x+114+150,Starpos.y-18,60,32), leuchtBild);
+	leuchtBild = Leuchte;
 	if (Kat == 3) {
-		ttext = LeuchteS;
+		leuchtBild = LeuchteS;
 	}
-	GUI.DrawTexture(new Rect(Starpos.x+114+225,Starpos.y-18,60,32), ttext);
-	ttext=Leuchte;
+	GUI.DrawTexture(new Rect(Starpos.x+114+225,Starpos.y-18,60,32), leuchtBild);
+	leuchtBild=Leuchte;
 	if (Kat == 4) {
-		ttext = LeuchteS;
+		leuchtBild = LeuchteS;
 	}
-	GUI.DrawTexture(new Rect(Starpos.x+114+300,Starpos.y-18,60,32),ttext );
+	GUI.DrawTexture(new Rect(Starpos.x+114+300,Starpos.y-18,60,32),leuchtBild );
 	
 	}
 	void PaintPfeile() {
-		Texture2D ttext = PfeilL;
-		Texture2D ttext2 = PfeilR;
+		Texture2D pfeilLinks = PfeilL;
+		Texture2D pfeilRechts = PfeilR;
 		// The lit arrow marks a direction with a further page; at either end of the range the
 		// unlit arrow is shown.
 		if (seiten > akseite) {
-			ttext2 = PfeilRS;
+			pfeilRechts = PfeilRS;
 		}
 		if (akseite > 1) {
-			ttext = PfeilLS;
+			pfeilLinks = PfeilLS;
 		}
 		
-		GUI.DrawTexture(new Rect(Starpos.x+13,Starpos.y+130,15,56),ttext);
+		GUI.DrawTexture(new Rect(Starpos.x+13,Starpos.y+130,15,56),pfeilLinks);
 		
-		GUI.DrawTexture(new Rect(Starpos.x+512-26,Starpos.y+130,15,56),ttext2);
+		GUI.DrawTexture(new Rect(Starpos.x+512-26,Starpos.y+130,15,56),pfeilRechts);
 	}
 
 	void PaintCPU() {
@@ -683,40 +683,40 @@ public class PDA : MonoBehaviour {
 	Texture2D getWetterTexture(int welche) {
 		BuschEnums.Wetter wetter = playerClass.getWetterEnum(welche);
 		// Falls back to the clear texture for any weather value without a case.
-		Texture2D tt = Wetter_Clear;
+		Texture2D wetterBild = Wetter_Clear;
 		switch (wetter) {
 			case BuschEnums.Wetter.clear:
-				tt = Wetter_Clear;
+				wetterBild = Wetter_Clear;
 				break;
 			case BuschEnums.Wetter.summerClouds:
-    			tt = Wetter_Summer_Clouds;
+    			wetterBild = Wetter_Summer_Clouds;
 				break;
 			case BuschEnums.Wetter.partlyCloudy:
-    			tt = Wetter_Glamour;
+    			wetterBild = Wetter_Glamour;
 				break;
 			case BuschEnums.Wetter.highAltitudeClouds:
-    			tt = Wetter_High_Altitude_Clouds;
+    			wetterBild = Wetter_High_Altitude_Clouds;
 				break;
 			case BuschEnums.Wetter.cloudy:
-    			tt = Wetter_Cloudy;
+    			wetterBild = Wetter_Cloudy;
 				break;
 			case BuschEnums.Wetter.valleyMist:
-    			tt = Wetter_Valley_Mist;
+    			wetterBild = Wetter_Valley_Mist;
 				break;
 			case BuschEnums.Wetter.misty:
-    			tt = Wetter_Misty;
+    			wetterBild = Wetter_Misty;
 				break;
 			case BuschEnums.Wetter.lightRain:
-    			tt = Wetter_Light_Rain;
+    			wetterBild = Wetter_Light_Rain;
 				break;
 			case BuschEnums.Wetter.stormy:
-    			tt = Wetter_Stormy;
+    			wetterBild = Wetter_Stormy;
 				break;
 			case BuschEnums.Wetter.storm:
-    			tt = Wetter_Storm;
+    			wetterBild = Wetter_Storm;
 				break;
 		}
-		return tt;
+		return wetterBild;
 	}
 	string getWetterText(int welche) {
 		BuschEnums.Wetter wetter = playerClass.getWetterEnum(welche);

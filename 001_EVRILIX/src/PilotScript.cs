@@ -38,9 +38,9 @@ using System.Diagnostics;
 		{
             if (tc == null)
             {
-                GameObject g1 = GameObject.Find("Terrains");
-                if (g1 != null)
-                    tc = (TerrainCulling)g1.GetComponent("TerrainCulling");
+                GameObject terrains = GameObject.Find("Terrains");
+                if (terrains != null)
+                    tc = (TerrainCulling)terrains.GetComponent("TerrainCulling");
     
             }
             // Stops terrain culling while in the hangar; UpdateTerrain returns early while
@@ -63,9 +63,9 @@ using System.Diagnostics;
 		{
             if (tc == null)
             {
-                GameObject g1 = GameObject.Find("Terrains");
-                if (g1 != null)
-                    tc = (TerrainCulling)g1.GetComponent("TerrainCulling");
+                GameObject terrains = GameObject.Find("Terrains");
+                if (terrains != null)
+                    tc = (TerrainCulling)terrains.GetComponent("TerrainCulling");
     
             }
             // Position and rotation are set before activation, so the pilot never shows up for a
@@ -113,9 +113,9 @@ using System.Diagnostics;
 
             if (tc == null)
             {
-                GameObject g1 = GameObject.Find("Terrains");
-                if (g1 != null)
-                    tc = (TerrainCulling)g1.GetComponent("TerrainCulling");
+                GameObject terrains = GameObject.Find("Terrains");
+                if (terrains != null)
+                    tc = (TerrainCulling)terrains.GetComponent("TerrainCulling");
 
             }
 
@@ -202,9 +202,9 @@ using System.Diagnostics;
 		{
 			if (tc == null)
 			{
-				GameObject g1 = GameObject.Find("Terrains");
-				if (g1 != null)
-					tc = (TerrainCulling)g1.GetComponent("TerrainCulling");
+				GameObject terrains = GameObject.Find("Terrains");
+				if (terrains != null)
+					tc = (TerrainCulling)terrains.GetComponent("TerrainCulling");
 
 			}
 

@@ -40,11 +40,11 @@ public class Settings : MonoBehaviour {
 		// das restliche Programm
 		StreamReader sReader = null;
 		try {
-			string[] strGoldseq = new string[5];
+			string[] strTeile = new string[5];
 			int i = 0;
 			// Room for only five lines; a sixth line throws and falls into the catch below.
 			string[] Parameter = new string[5];
-			string[] GoldWert = new string[5];
+			string[] Werte = new string[5];
 			string strPfad = "Content/Config.txt";
 		
 			sReader = new StreamReader(strPfad);
@@ -54,13 +54,13 @@ public class Settings : MonoBehaviour {
 				// Trim returns a new string and its result is not kept here, so each line stays as
 				// it was read.
 				textzeile.Trim();
-				strGoldseq = textzeile.Split(";"[0]);
-				Parameter[i] = strGoldseq[0];
-				GoldWert[i] = strGoldseq[1];
+				strTeile = textzeile.Split(";"[0]);
+				Parameter[i] = strTeile[0];
+				Werte[i] = strTeile[1];
 				i++;
 				textzeile = sReader.ReadLine();
 			}
-			int wert = System.Convert.ToInt32(GoldWert[0]);
+			int wert = System.Convert.ToInt32(Werte[0]);
 			if (wert == 0){
 				Deb.DebugMode = false;
 				DebugMode = false;
@@ -69,7 +69,7 @@ public class Settings : MonoBehaviour {
 				Deb.DebugMode = true;
 				DebugMode = true;
 			}
-			wert = System.Convert.ToInt32(GoldWert[1]);
+			wert = System.Convert.ToInt32(Werte[1]);
 			// A negative value keeps the default 9, which SteuerScript turns into a choice made
 			// from the quality level.
 			if (wert >= 0){
@@ -78,7 +78,7 @@ public class Settings : MonoBehaviour {
 			
 			steuerScript.Terrainan = true;
 
-			wert = System.Convert.ToInt32(GoldWert[2]);
+			wert = System.Convert.ToInt32(Werte[2]);
 			if (wert == 0){
 				flugGUI.GUIan = true;
 				TerrainCulling.Screenshotmode = 0;
