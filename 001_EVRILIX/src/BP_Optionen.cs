@@ -47,7 +47,7 @@ public class BP_Optionen : MonoBehaviour
 		ELaut = Wert;
 		// Turns the 0..100 setting into a factor, e.g. 80 gives 0.8.
 		ELautf = ELaut / 100.0f;
-		if(KameraSteuerung.aktiveCam==4||KameraSteuerung.aktiveCam==5)
+		if(KameraSteuerung.aktiveCam==(int)KameraSteuerung.AKTIVE_CAM.UniStorm_FlugCam||KameraSteuerung.aktiveCam==(int)KameraSteuerung.AKTIVE_CAM.UniStorm_PersonCam)
 		{
 			if(EffObAudio==null)
 			{
@@ -99,7 +99,6 @@ public class BP_Optionen : MonoBehaviour
 
 	public void Config_Read(int Wert)
 	{
-		string s = string.Empty;
 		switch(Wert)
 		{
 		// -1 means no language picked yet; BP_Sprache then follows the system language.

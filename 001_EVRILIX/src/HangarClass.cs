@@ -553,13 +553,12 @@ public class HangarClass : MonoBehaviour {
 		{
 		// The GUI is laid out in native resolution and scaled per axis to the screen size. All
 		// fixed pixel positions in initGUI refer to that native size.
-		float diffY = (float)Screen.height / BP_GUI_Token.native_height;
-		float diffX = (float)Screen.width / BP_GUI_Token.native_width;		
+		float diffY = Screen.height / BP_GUI_Token.native_height;
+		float diffX = Screen.width / BP_GUI_Token.native_width;		
 		GUI.matrix = Matrix4x4.TRS ( new Vector3 ( 0, 0, 0), 
 				Quaternion.identity, new Vector3 ( diffX, diffY, 1)); 
 		}
 		
-		int tmpSel = -1;
 		//BESITZ
 		//INFOFENSTER RECHTS
 		if(flugzeuge[activePlane].getImBesitz())
@@ -830,11 +829,10 @@ public class HangarClass : MonoBehaviour {
 				}
 			}
 		}
-		int tmpSelFlug = activePlane;
 		// paintPlus returns -1 when nothing was clicked. In that case, or when the same plane was
 		// clicked, the menu's own selection is used, so keyboard or pad changes made elsewhere are
 		// kept.
-		tmpSelFlug = flugzeugAuswahlMenue.paintPlus();
+		int tmpSelFlug = flugzeugAuswahlMenue.paintPlus();
 		if(tmpSelFlug == -1)
 		{
 			tmpSelFlug = flugzeugAuswahlMenue.getSelection();
@@ -899,11 +897,10 @@ public class HangarClass : MonoBehaviour {
 			// Zustände ausgeben
 			//Motor
 			textMotorZustand.m_Text = BP_Sprache.Text(41)+" "+playerClass.getMotorzustand(flugzeuge[activePlane].getID())+" %";
-			int grundkosten = kosten[activePlane];
 			// Repair prices are always based on the first plane's price (50000), so every plane
 			// pays the same rate per missing percent. Only the minimum price in
 			// getMinimalkostenRepeartur differs per plane.
-			grundkosten = kosten[0];
+			int grundkosten = kosten[0];
 			if(flugzeuge[activePlane].getZustandMotor()<90)
 			{
 				if(flugzeuge[activePlane].getZustandMotor()<25)
@@ -1128,7 +1125,7 @@ public class HangarClass : MonoBehaviour {
 				aktionsMenue.setUnsichtbarkeit(4,true);
 			}
 		}
-		tmpSel = aktionsMenue.paintPlus();
+		int tmpSel = aktionsMenue.paintPlus();
 		if(tmpSel >= 0)
 		{
 			MenuePunkt(tmpSel);
@@ -1373,7 +1370,6 @@ public class HangarClass : MonoBehaviour {
 	/// computed in the last OnGUI pass.
 	/// </summary>
 	private void unterMenuePunkt(int welcher){
-		int tmpPlaneID = activePlane;
 		switch(untermenueWahl)
 		{
 		case 0: // Lackierung
