@@ -140,7 +140,7 @@ public class ShootingController : MonoBehaviour {
 			sightPosX = Mathf.Clamp(sightPosX, 0.0f, Screen.width - sightSize * 1.0f);
 			sightPosY = Mathf.Clamp(sightPosY, 0.0f, Screen.height - sightSize * 1.0f);
 												// +X     => nach rechts
-			ctrlScript.addRotY(20.0f + (sightPosX-((float)Screen.width*0.5f))*80.0f/(float)Screen.width);
+			ctrlScript.addRotY(20.0f + (sightPosX-(Screen.width*0.5f))*80.0f/Screen.width);
 
 
 			if(Input.GetButtonDown("Fire1") || umwegSchuss) 	// Schüsse und Schussgeräusch aktivieren
@@ -172,7 +172,7 @@ public class ShootingController : MonoBehaviour {
 		{
 			// The sight term moves the amount from +20 at the top edge to about -10 at the bottom,
 			// and the spine's current local z is added on top.
-			spine.Rotate(0.0f, 0.0f, spine.localEulerAngles.z - (sightPosY*30.0f/(float)Screen.height) + 20.0f);	// hinten ausgewichen wird, muss die Wirbelsäule der Hauptperson
+			spine.Rotate(0.0f, 0.0f, spine.localEulerAngles.z - (sightPosY*30.0f/Screen.height) + 20.0f);	// hinten ausgewichen wird, muss die Wirbelsäule der Hauptperson
         		}											// im Rotationswinkel angepasst werden, damit die Cursorsicht beibehalten 
 	}												// wird.
 

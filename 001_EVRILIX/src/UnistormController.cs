@@ -50,7 +50,7 @@ public class UnistormController : MonoBehaviour {
 		dText += "\nWetter: ";
 		
 
-		switch ((int)uniStormScript.weatherForecaster) {
+		switch (uniStormScript.weatherForecaster) {
 		case 1: dText += "Foggy"; break;
 		case 2: dText += "Light Rain"; break;
 		case 3: dText += "Thunder Storm"; break;

@@ -80,7 +80,7 @@ public class WetterControllerClass : MonoBehaviour {
 		int [] intTemperatur = new int [20];
 		for (int i = 0;i<20;i++) {
 			intWetter[i] = (int)wetterArt[i];
-			intTemperatur[i] = (int)temperatur[i];
+			intTemperatur[i] = temperatur[i];
 		}		
 		playerClass.updateWetter (intWetter, intTemperatur);
 	}
@@ -322,7 +322,7 @@ public class WetterControllerClass : MonoBehaviour {
 		int [] intTemperatur = new int [20];
 		for (int i = 0;i<20;i++) {
 			intWetter[i] = (int)wetterArt[i];
-			intTemperatur[i] = (int)temperatur[i];
+			intTemperatur[i] = temperatur[i];
 		}
 		// update
 		playerClass.updateWetter (intWetter, intTemperatur);
