@@ -146,10 +146,9 @@ public class BP_Popup : MonoBehaviour {
 		
 		
 		textLabel.Paint();
-		int auswahl1 = -1;
 		// A mouse choice made in OnGUI and a pad choice made in Update both write auswahl;
 		// whichever runs last wins.
-		auswahl1 = abbruchMenue.paintPlus();
+		int auswahl1 = abbruchMenue.paintPlus();
 			if(auswahl1 > -1)
 			{
 				auswahl = auswahl1;

@@ -46,8 +46,7 @@ public class FPS : MonoBehaviour {
 			// For example, 30 frames summing to 1800 average 60, which is displayed as "70.00 FPS"
 			// once wenigerfps is added.
 			float fps = accum/frames;
-			string format = System.String.Format("{0:F2} FPS",fps + wenigerfps);
-			dText = format;
+			dText = System.String.Format("{0:F2} FPS",fps + wenigerfps);
 
 			timeleft = updateInterval;
 			accum = 0.0F;

@@ -168,9 +168,8 @@ public class NuajController : MonoBehaviour
 
 	public void setStunden (int stunden, int minuten)
 	{
-		float zeit;
 		// For example, 14 hours and 30 minutes gives 14.5.
-		zeit = stunden + (minuten / 60f);
+		float zeit = stunden + (minuten / 60f);
 
 		Orch.TimeOfDay = zeit;
 

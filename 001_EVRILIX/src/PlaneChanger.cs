@@ -168,9 +168,6 @@ public class PlaneChanger : MonoBehaviour
                 flieger[planesAdjust].setZustandKarosse(playerClass.getKarossezustand(planesAdjust));
             }
             // Bremsen
-            float basisBremse=bremseLinks[planesAdjust].BrakeTorque;
-            float basisRPM=engines[planesAdjust].MaxRPM;
-            float basisRPMToAdd=engines[planesAdjust].RPMToAddPerKTOfSpeed;
             float factor=1f;
             flieger[planesAdjust].setupgradeStufeBremsen(playerClass.getBremsenstufe(planesAdjust));
             // Only stages 1 to 3 change the factor. Any other stage value keeps factor 1, which is
@@ -903,8 +900,7 @@ public class PlaneChanger : MonoBehaviour
                                         rausgeworfen=true;
                                         flieger[currentPlane].rausgeworfen=true;
                                         steuerScript.EinAussteigen();
-                                        string showMessage=BP_Sprache.Text(62)+"\n"+BP_Sprache.Text(63);
-                                        missionsGUI.showDauerMessage(showMessage);
+                                        missionsGUI.showDauerMessage(BP_Sprache.Text(62)+"\n"+BP_Sprache.Text(63));
                                     }
                                 }
                             }
@@ -913,8 +909,7 @@ public class PlaneChanger : MonoBehaviour
                                     rausgeworfen=true;
                                     flieger[currentPlane].rausgeworfen=true;
                                     steuerScript.EinAussteigen();
-                                    string showMessage=BP_Sprache.Text(62)+"\n"+BP_Sprache.Text(63);
-                                    missionsGUI.showDauerMessage(showMessage);
+                                    missionsGUI.showDauerMessage(BP_Sprache.Text(62)+"\n"+BP_Sprache.Text(63));
                                 }
                         }
                     }

@@ -62,12 +62,10 @@ public class ShootingController : MonoBehaviour {
 
 	public void setMunitionsLimit(int neuesLimit, bool neuerZustand)
 	{
-		int tx = 0;
-
 		munitionsLimit = neuesLimit;
 		// The limit is rounded up to a multiple of 4, then one clip of 4 is loaded. For example,
 		// 10/4 is integer 2, giving 12: ammuCount 4, reserve 8, getRestmunition 12.
-		if(munitionsLimit%4!=tx) 
+		if(munitionsLimit%4!=0) 
 		{
 			munitionsLimit = Mathf.RoundToInt(munitionsLimit/4)*4+4;
 		}

@@ -67,8 +67,7 @@ public class StartSetupScript : MonoBehaviour {
     }
 	
 	private void Update() {
-		int sel = -1;
-        sel = SFeld.UpdatePadMenu();
+        int sel = SFeld.UpdatePadMenu();
         if (sel >= 0) { MenuePunkt(sel); }
 	}
 	
@@ -96,8 +95,7 @@ public class StartSetupScript : MonoBehaviour {
 	private void PaintWahlSchrim() {
 		label[0].Paint();
 		
-		int sel = -1;
-        sel = SFeld.Paint();
+        int sel = SFeld.Paint();
         if (sel >= 0) { MenuePunkt(sel); }
 	}	
 	
@@ -109,9 +107,7 @@ public class StartSetupScript : MonoBehaviour {
 	/// 999 is the only selection value acted on here.
 	/// </summary>
 	private void MenuePunkt(int welcher) {
-		int m = welcher;
-
-		if(m == 999) {
+		if(welcher == 999) {
 			Optionen.vollbild = SFeld.sfeld[1].m_Wert;
 			Optionen.Sprache = SFeld.sfeld[3].m_Wert;
 			Optionen.qual = SFeld.sfeld[2].m_Wert;
@@ -141,8 +137,7 @@ public class StartSetupScript : MonoBehaviour {
 	/// </summary>
 	private void GetStarRes() {
 		try {
-			Resolution[]resolutions = new Resolution[200];
-			resolutions = Screen.resolutions;
+			Resolution[]resolutions = Screen.resolutions;
 			
 			int anzahlResos = 0;
 			for (int i = 0; i < resolutions.Length; i++) {

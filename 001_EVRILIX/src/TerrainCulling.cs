@@ -527,8 +527,6 @@ using UnityEngine;
 					if(i1==-1)
 						return;
 
-					int i2=0;
-
 					
 					// Treats tiles as a grid 4 wide: tile 6 gives column 2, row 1.
 					int z=i1%4;
@@ -576,8 +574,7 @@ using UnityEngine;
 					// turns on per pass, spreading the cost over frames.
 					for(int i=0;i<t_Terrain.Length;i++)
 					{
-						bool obGeht=ProcessTerrain(t_Terrain[i].dTerrain,i);
-						if(obGeht)
+						if(ProcessTerrain(t_Terrain[i].dTerrain,i))
 							return;
 					}
 					break;

@@ -35,17 +35,13 @@ public class TutorialReader : MonoBehaviour {
         tutorialAnzahl = 37;
         try
         {
-            string[] newData = new string[tutorialAnzahl];
-            int z1 = 0;
-            string[] zeilen = new string[tutorialAnzahl];
-            string gesamt = string.Empty;
             TextAsset TutorialText = null;
             // Only language IDs 0 and 1 load a file; any other leaves TutorialText null and the
             // access below throws into the catch.
             switch (BP_Sprache.Sprach_ID)
             {
                 case 0:
-                    TutorialText = (TextAsset)Resources.Load("Tutorial/Tutorials"); ;
+                    TutorialText = (TextAsset)Resources.Load("Tutorial/Tutorials");
                     break;
                 case 1:
                     TutorialText = (TextAsset)Resources.Load("Tutorial/Tutorials_en");
@@ -55,8 +51,7 @@ public class TutorialReader : MonoBehaviour {
 
             // Splitting on '\n' keeps a trailing '\r' from CRLF files. The literal "/n" in the
             // text becomes a real line break in one entry.
-            zeilen = TutorialText.text.Split('\n');
-            tutorialDaten = zeilen;
+            tutorialDaten = TutorialText.text.Split('\n');
 
             for (int i = 0; i < tutorialDaten.Length; i++)
             {

@@ -332,9 +332,8 @@ public class WetterControllerClass : MonoBehaviour {
 	// changeWetter (act set)
 	public void changeWetter (){
 		BuschEnums.Wetter vorherWetter = wetterArt [19];
-		BuschEnums.Wetter neuesWetter = BuschEnums.Wetter.clear;
 		// liste weiterdrehen
-		neuesWetter = getFolgeWetter (wetterArt [19]);
+		BuschEnums.Wetter neuesWetter = getFolgeWetter (wetterArt [19]);
 		int neueTemperatur = getFolgeTemperatur (neuesWetter,vorherWetter, temperatur [19]);
 		wetterAufruecken (neuesWetter, neueTemperatur);
 		// Ende
