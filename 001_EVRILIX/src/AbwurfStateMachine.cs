@@ -61,7 +61,7 @@ public class AbwurfStateMachine : MissionStateMachine {
 	public void resetZwischenziele() {
 		zwischenzielCounter=0;
 		currentZwischenziel=0;
-		missionsHinweis=BP_Sprache.Text(76)+" "+(currentZwischenziel+1);
+		missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1);
 	}
 	
 	public void processStatemachine () {
@@ -111,12 +111,12 @@ public class AbwurfStateMachine : MissionStateMachine {
 				enterState(1);
 				return;
 			}
-			missionsHinweis=BP_Sprache.Text(76)+" "+(currentZwischenziel+1);
+			missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1);
 			// Outbound waypoints stop at the index of the drop zone; with abwurfzoneAnZwischenziel
 			// at 2, waypoints 0 and 1 are flown, then state 1 begins.
 			if (currentZwischenziel<abwurfzoneAnZwischenziel) {
 				if (checkMaxDistance() == true) {
-					showMessage(BP_Sprache.Text(76)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(77),3.5f);	
+					showMessage(BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(BuschTexte.BRIEFING_MISSION_KAMERA),3.5f);	
 					
 					currentZwischenziel+=1;
 					
@@ -161,7 +161,7 @@ public class AbwurfStateMachine : MissionStateMachine {
 				enterState(3);
 				return;
 			}
-			missionsHinweis=BP_Sprache.Text(76)+" "+(currentZwischenziel+1);
+			missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1);
 			// After the drop, the waypoint index carries on from the drop zone up to
 			// zwischenzielCounter.
 			if (currentZwischenziel<zwischenzielCounter) {
@@ -169,7 +169,7 @@ public class AbwurfStateMachine : MissionStateMachine {
 					// The waypoint at the drop zone's index is passed without a message of its
 					// own.
 					if (currentZwischenziel != abwurfzoneAnZwischenziel && Time.time>schutzZeit) { // Die Abwurfzone darf angeflogen werden ohne Zielmeldung!										
-						showMessage(BP_Sprache.Text(76)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(77),3.5f);	
+						showMessage(BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(BuschTexte.BRIEFING_MISSION_KAMERA),3.5f);	
 					}
 					currentZwischenziel+=1;
 					
@@ -195,12 +195,12 @@ public class AbwurfStateMachine : MissionStateMachine {
 			checkLandemeldung(landebahn.nummer);
 			
 			if (checkMaxDistance() == true) {
-				missionsHinweis=BP_Sprache.Text(86);
+				missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_ZIEL_ANGEFLOGEN);
 				if (checkPlaneSpeed (0f,1f)) {
 					enterState (4);
 				}
 			} else {
-				missionsHinweis=BP_Sprache.Text(87);
+				missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG);
 				updateSize();		
 			}
 			break;
@@ -214,7 +214,7 @@ public class AbwurfStateMachine : MissionStateMachine {
 				return;
 			}
 			
-			missionsHinweis=BP_Sprache.Text(96);
+			missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_PILOT_AUFTRAG_AUSLADEN);
 			showDauerMessage(missionsHinweis);
 			// GetButton fires on every frame the button is held, but leaveState moves to state 5
 			// at once, so the return starts only once.
@@ -234,13 +234,13 @@ public class AbwurfStateMachine : MissionStateMachine {
 			
 			missionsController.checkRueckflugMeldung (landebahnNummer);			
 			
-			missionsHinweis=BP_Sprache.Text(76)+" "+(currentZwischenziel+1);
+			missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1);
 			
 			// No waypoint progress is made until rueckflugBereit is set.
 			if (rueckflugBereit==true) {		
 				if (currentZwischenziel<zwischenzielCounter) {
 					if (checkMaxDistance() == true) {
-						showMessage(BP_Sprache.Text(78)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(77),3.5f);	
+						showMessage(BP_Sprache.Text(BuschTexte.MISSION_ZIELPUNKT_HINFLIEGEN)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(BuschTexte.BRIEFING_MISSION_KAMERA),3.5f);	
 						currentZwischenziel+=1;
 						
 						if (currentZwischenziel<zwischenzielCounter) {
@@ -267,14 +267,14 @@ public class AbwurfStateMachine : MissionStateMachine {
 			checkLandemeldung(0);
 			
 			if (checkMaxDistance() == true) {
-				missionsHinweis=BP_Sprache.Text(86);
+				missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_ZIEL_ANGEFLOGEN);
 				// Landing at the start field counts only once the return flight is ready; just
 				// standing still there is not enough.
 				if (checkPlaneSpeed (0f,1f)  && rueckflugBereit) {
 					enterState (7);
 				}
 			} else {
-				missionsHinweis=BP_Sprache.Text(87);
+				missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG);
 				updateSize(); 	
 			}
 			break;
@@ -296,7 +296,7 @@ public class AbwurfStateMachine : MissionStateMachine {
 		case 3: 
 			break;
 		case 4:
-			showMessage(BP_Sprache.Text(88),3.5f);
+			showMessage(BP_Sprache.Text(BuschTexte.MISSION_AUSLADEN_OK),3.5f);
 			rueckflug ();
 			
 			enterState(5);
@@ -329,16 +329,16 @@ public class AbwurfStateMachine : MissionStateMachine {
 		case 2:
 			// The package is placed at the pilot point and falls from there with gravity switched
 			// on.
-			missionsHinweis=BP_Sprache.Text(76)+" "+(currentZwischenziel+1);
+			missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1);
 			LaufZielPfeilClass laufzielPfeil=(LaufZielPfeilClass)laufzielPunkt.GetComponent("LaufZielPfeilClass");
 			laufzielPfeil.activateOnly(BuschEnums.Interaktionsziel.abwurfbox);
 			abwurfbox.transform.position=currentPlane.PilotPunkt.transform.position;
         	abwurfbox.rigidbody.useGravity=true;
 			break;
 		case 3:
-			missionsHinweis=BP_Sprache.Text(87);
+			missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG);
 			if (Time.time>schutzZeit) { // Wenn wir gleich in der Abwurfzone landen kommt keine Meldung
-				showMessage(BP_Sprache.Text(87),3.5f);
+				showMessage(BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG),3.5f);
 			}			
 			currentZielObject=zielPunkt;
 			currentMaxDistance=maxZielAbstand;
@@ -350,16 +350,16 @@ public class AbwurfStateMachine : MissionStateMachine {
 			break;
 		case 4:
 			missionsController.starteAussteigMeldung(2);
-			missionsHinweis=BP_Sprache.Text(96);
-			showDauerMessage(BP_Sprache.Text(96));
+			missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_PILOT_AUFTRAG_AUSLADEN);
+			showDauerMessage(BP_Sprache.Text(BuschTexte.MISSION_PILOT_AUFTRAG_AUSLADEN));
 			break;	
 		case 5:
 			
 			break;
 		
 		case 6:
-			missionsHinweis=BP_Sprache.Text(87);
-			showMessage(BP_Sprache.Text(87),3.5f);
+			missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG);
+			showMessage(BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG),3.5f);
 			currentZielObject=zielPunkt;
 			currentMaxDistance=maxZielAbstand;
 			currentZielObject.renderer.enabled=true;		
@@ -375,28 +375,28 @@ public class AbwurfStateMachine : MissionStateMachine {
 			laufzielPfeil=(LaufZielPfeilClass)laufzielPunkt.GetComponent("LaufZielPfeilClass");
 			laufzielPfeil.deactivateAll();
 			
-			missionsHinweis=BP_Sprache.Text(89);
-			showMessage(BP_Sprache.Text(89),3.5f);
+			missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_KAMERAFLUG_RUECKGABE);
+			showMessage(BP_Sprache.Text(BuschTexte.MISSION_KAMERAFLUG_RUECKGABE),3.5f);
 			missionAbgeschlossen(3f);
 			break;
 		case 8:
 			switch (abbruchGrund) {
 				case BuschEnums.Abbruchgrund.zeit: 
-					missionsHinweis=BP_Sprache.Text(91);
+					missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_ZEIT_ABGELAUFEN);
 					break;
 				case BuschEnums.Abbruchgrund.absturz:
 					// Recovery costs are shown only when they are nonzero or fully paid; otherwise
 					// a text with no amount is shown.
 					if (crashmelder.hatSpielerVollbezahlt()) {
-						missionsHinweis=BP_Sprache.Text(92)+" "+Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(),0,false)+" $";
+						missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_BERGUNG_BEZAHLT)+" "+Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(),0,false)+" $";
 					} else if (crashmelder.getBergekosten()!=0) {
-						missionsHinweis=	BP_Sprache.Text(93)+" "+Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(),0,false)+" $ "+BP_Sprache.Text(94);
+						missionsHinweis=	BP_Sprache.Text(BuschTexte.MISSION_BERGUNG_KOSTET)+" "+Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(),0,false)+" $ "+BP_Sprache.Text(BuschTexte.MISSION_BERGUNG_RECHNUNG);
 					} else {
-						missionsHinweis=BP_Sprache.Text(95);
+						missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_KEINE_BERGUNG_KOSTEN);
 					}
 					break;
 				default:
-					missionsHinweis=BP_Sprache.Text(79);
+					missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_ERFOLGLOS);
 					break;
 			}
 			showMessage(missionsHinweis,3.5f);

@@ -724,7 +724,7 @@ public class MissionStateMachine : MonoBehaviour
 	protected void rueckflug()
 	{
 		currentZwischenziel = 0;
-		missionsHinweis = BP_Sprache.Text(76) + " " + (currentZwischenziel + 1);
+		missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN) + " " + (currentZwischenziel + 1);
 		if (ausgestiegenStatus)
 		{
 			PilotScript ps = (PilotScript)an.GetComponent("PilotScript");
@@ -804,7 +804,7 @@ public class MissionStateMachine : MonoBehaviour
 				zpc.enabled = true;
 
 				currentZwischenziel = 0;
-				missionsHinweis = BP_Sprache.Text(76) + " " + (currentZwischenziel + 1);
+				missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN) + " " + (currentZwischenziel + 1);
 				currentZielObject = zwischenziele[0];
 
 
