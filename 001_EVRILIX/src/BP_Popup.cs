@@ -109,10 +109,10 @@ public class BP_Popup : MonoBehaviour {
 		abbruchMenue.button[1].m_Text = BP_Sprache.Text(214);
 		if ( PadKlickTime < Time.realtimeSinceStartup)
 		{
-			int padauswahl1 = abbruchMenue.UpdatePadMenu();
-			if (padauswahl1 > -1)
+			int padAuswahl = abbruchMenue.UpdatePadMenu();
+			if (padAuswahl > -1)
 			{
-				auswahl = padauswahl1;
+				auswahl = padAuswahl;
 			}
 		}
 
@@ -148,10 +148,10 @@ public class BP_Popup : MonoBehaviour {
 		textLabel.Paint();
 		// A mouse choice made in OnGUI and a pad choice made in Update both write auswahl;
 		// whichever runs last wins.
-		int auswahl1 = abbruchMenue.paintPlus();
-			if(auswahl1 > -1)
+		int klickAuswahl = abbruchMenue.paintPlus();
+			if(klickAuswahl > -1)
 			{
-				auswahl = auswahl1;
+				auswahl = klickAuswahl;
 			}
 	}
 }

@@ -617,8 +617,8 @@ public class MissionStateMachine : MonoBehaviour
 		calculateDistance();
 		flightTimer.updateTimer();
 		checkZwischenpfeilSichtbarkeit();
-		BuschEnums.Ereignisse event1 = missionsBedingungen.checkEvent(flightTimer.getTime());
-		switch (event1)
+		BuschEnums.Ereignisse ereignis = missionsBedingungen.checkEvent(flightTimer.getTime());
+		switch (ereignis)
 		{
 			case BuschEnums.Ereignisse.ruhigerflug:
 				break;
@@ -673,21 +673,21 @@ public class MissionStateMachine : MonoBehaviour
 		{
 			flugzeugLaufzielPfeil = ((LaufZielPfeilClass)flugzeugZielPunkt.GetComponent("LaufZielPfeilClass"));
 		}
-		ZielPfeilClass zaz;
+		ZielPfeilClass zielPfeil;
 
 		for (int i = 0; i < 9; i++)
 		{
-			zaz = ((ZielPfeilClass)zwischenziele[i].GetComponent("ZielPfeilClass"));
+			zielPfeil = ((ZielPfeilClass)zwischenziele[i].GetComponent("ZielPfeilClass"));
 			if (zwischenziele[i] == currentZielObject)
 			{
-				zaz.zielPfeil.updateMarker(zielDistance / maxZielAbstand);
+				zielPfeil.zielPfeil.updateMarker(zielDistance / maxZielAbstand);
 			}
 		}
-		zaz = ((ZielPfeilClass)zielPunkt.GetComponent("ZielPfeilClass"));
+		zielPfeil = ((ZielPfeilClass)zielPunkt.GetComponent("ZielPfeilClass"));
 
 		if (currentZielObject == zielPunkt)
 		{
-			zaz.zielPfeil.updateMarker(zielDistance / maxZielAbstand);
+			zielPfeil.zielPfeil.updateMarker(zielDistance / maxZielAbstand);
 		}
 
 		if (abwurfzone == null)
@@ -699,12 +699,12 @@ public class MissionStateMachine : MonoBehaviour
 		}
 		else
 		{
-			zaz = ((ZielPfeilClass)abwurfzone.gameObject.GetComponent("ZielPfeilClass"));
+			zielPfeil = ((ZielPfeilClass)abwurfzone.gameObject.GetComponent("ZielPfeilClass"));
 		}
 
 		if ((abwurfzone != null) && (currentZielObject == abwurfzone.gameObject))
 		{
-			zaz.zielPfeil.updateMarker(1);
+			zielPfeil.zielPfeil.updateMarker(1);
 		}
 
 		if (currentZielObject == laufzielPunkt)
@@ -1082,7 +1082,7 @@ public class MissionStateMachine : MonoBehaviour
 	/// </summary>
 	protected void checkZwischenpfeilSichtbarkeit()
 	{
-		ZielPfeilClass zaz;
+		ZielPfeilClass zielPfeil;
 		bool hangarCheck = false, ansichtsCheck = false;
 		if (an != null)
 		{
@@ -1105,44 +1105,44 @@ public class MissionStateMachine : MonoBehaviour
 
 		for (int i = 0; i < zwischenzielCounter; i++)
 		{
-			zaz = ((ZielPfeilClass)zwischenziele[i].GetComponent("ZielPfeilClass"));
+			zielPfeil = ((ZielPfeilClass)zwischenziele[i].GetComponent("ZielPfeilClass"));
 			if (!ausgestiegenStatus && !hangarCheck)
 			{
-				zaz.hangarIgnore = false;
+				zielPfeil.hangarIgnore = false;
 			}
 			else
 			{
-				zaz.hangarIgnore = true;
+				zielPfeil.hangarIgnore = true;
 			}
 			if (!ansichtsCheck)
 			{
-				zaz.cockpitIgnore = false;
+				zielPfeil.cockpitIgnore = false;
 			}
 			else
 			{
-				zaz.cockpitIgnore = true;
+				zielPfeil.cockpitIgnore = true;
 			}
 		}
-		zaz = ((ZielPfeilClass)zielPunkt.GetComponent("ZielPfeilClass"));
+		zielPfeil = ((ZielPfeilClass)zielPunkt.GetComponent("ZielPfeilClass"));
 		if (!ausgestiegenStatus && !hangarCheck)
 		{
-			zaz.hangarIgnore = false;
+			zielPfeil.hangarIgnore = false;
 		}
 		else
 		{
-			zaz.hangarIgnore = true;
+			zielPfeil.hangarIgnore = true;
 		}
 		if (!ansichtsCheck)
 		{
-			zaz.cockpitIgnore = false;
+			zielPfeil.cockpitIgnore = false;
 		}
 		else
 		{
-			zaz.cockpitIgnore = true;
+			zielPfeil.cockpitIgnore = true;
 		}
 
 
-		// Until a drop zone exists, zaz still refers to the final target's arrow, and the flags
+		// Until a drop zone exists, zielPfeil still refers to the final target's arrow, and the flags
 		// below are reapplied to that arrow.
 		if (abwurfzone == null)
 		{
@@ -1153,23 +1153,23 @@ public class MissionStateMachine : MonoBehaviour
 		}
 		else
 		{
-			zaz = ((ZielPfeilClass)abwurfzone.gameObject.GetComponent("ZielPfeilClass"));
+			zielPfeil = ((ZielPfeilClass)abwurfzone.gameObject.GetComponent("ZielPfeilClass"));
 		}
 		if (!ausgestiegenStatus && !hangarCheck)
 		{
-			zaz.hangarIgnore = false;
+			zielPfeil.hangarIgnore = false;
 		}
 		else
 		{
-			zaz.hangarIgnore = true;
+			zielPfeil.hangarIgnore = true;
 		}
 		if (!ansichtsCheck)
 		{
-			zaz.cockpitIgnore = false;
+			zielPfeil.cockpitIgnore = false;
 		}
 		else
 		{
-			zaz.cockpitIgnore = true;
+			zielPfeil.cockpitIgnore = true;
 		}
 	}
 	/// <summary>
@@ -1178,46 +1178,46 @@ public class MissionStateMachine : MonoBehaviour
 	/// </summary>
 	protected void checkZwischenpfeile()
 	{
-		ZielPfeilClass zaz;
+		ZielPfeilClass zielPfeil;
 		for (int i = 0; i < zwischenzielCounter; i++)
 		{
-				zaz = ((ZielPfeilClass)zwischenziele[i].GetComponent("ZielPfeilClass"));
+				zielPfeil = ((ZielPfeilClass)zwischenziele[i].GetComponent("ZielPfeilClass"));
 				if (zwischenziele[i] == currentZielObject)
 				{
 					zwischenziele[i].renderer.enabled = true;
-					zaz.enabled = true;
-					zaz.zielPfeil.updateMarker(zielDistance / maxZielAbstand);
-					zaz.gameObject.renderer.enabled = true;
-					zaz.zielPfeil.gameObject.renderer.enabled = true;
-					zaz.zielPfeil.enabled = true;
+					zielPfeil.enabled = true;
+					zielPfeil.zielPfeil.updateMarker(zielDistance / maxZielAbstand);
+					zielPfeil.gameObject.renderer.enabled = true;
+					zielPfeil.zielPfeil.gameObject.renderer.enabled = true;
+					zielPfeil.zielPfeil.enabled = true;
 				}
 				else
 				{
 					zwischenziele[i].renderer.enabled = false;
-					zaz.enabled = false;
-					zaz.gameObject.renderer.enabled = false;
-					zaz.zielPfeil.gameObject.renderer.enabled = false;
-					zaz.zielPfeil.enabled = false;
+					zielPfeil.enabled = false;
+					zielPfeil.gameObject.renderer.enabled = false;
+					zielPfeil.zielPfeil.gameObject.renderer.enabled = false;
+					zielPfeil.zielPfeil.enabled = false;
 				}
 		}
-		zaz = ((ZielPfeilClass)zielPunkt.GetComponent("ZielPfeilClass"));
+		zielPfeil = ((ZielPfeilClass)zielPunkt.GetComponent("ZielPfeilClass"));
 
 		if (currentZielObject == zielPunkt)
 		{
 			zielPunkt.renderer.enabled = true;
-			zaz.enabled = true;
-			zaz.zielPfeil.updateMarker(zielDistance / maxZielAbstand);
-			zaz.gameObject.renderer.enabled = true;
-			zaz.zielPfeil.gameObject.renderer.enabled = true;
-			zaz.zielPfeil.enabled = true;
+			zielPfeil.enabled = true;
+			zielPfeil.zielPfeil.updateMarker(zielDistance / maxZielAbstand);
+			zielPfeil.gameObject.renderer.enabled = true;
+			zielPfeil.zielPfeil.gameObject.renderer.enabled = true;
+			zielPfeil.zielPfeil.enabled = true;
 		}
 		else
 		{
 			zielPunkt.renderer.enabled = false;
-			zaz.enabled = false;
-			zaz.gameObject.renderer.enabled = false;
-			zaz.zielPfeil.gameObject.renderer.enabled = false;
-			zaz.zielPfeil.enabled = false;
+			zielPfeil.enabled = false;
+			zielPfeil.gameObject.renderer.enabled = false;
+			zielPfeil.zielPfeil.gameObject.renderer.enabled = false;
+			zielPfeil.zielPfeil.enabled = false;
 		}
 		if (laufzielPfeil == null)
 		{

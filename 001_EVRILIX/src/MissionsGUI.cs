@@ -286,14 +286,14 @@ public class MissionsGUI : MonoBehaviour {
 		mwLabel[0].m_Text=BP_Sprache.Text(329)+": "+missionController.getMissionsReader().getMissionsData(missionsAuswahl[missionsMenue.m_Sel]).getMissionsName();
 		mwLabel[1].m_Text=BP_Sprache.Text(330)+": "+missionController.getMissionsReader().getMissionsData(missionsAuswahl[missionsMenue.m_Sel]).getMissionsartName();
 		mwLabel[2].m_Text=BP_Sprache.Text(331)+":\n"+missionController.getMissionsReader().getMissionsData(missionsAuswahl[missionsMenue.m_Sel]).getMissionsBeschreibung();
-		int a = missionController.getMissionsReader().getMissionsData(missionsAuswahl[missionsMenue.m_Sel]).getBelohnung();
+		int betrag = missionController.getMissionsReader().getMissionsData(missionsAuswahl[missionsMenue.m_Sel]).getBelohnung();
 		// The bonus is worked out from the base value itself and added on, so the reward shown
 		// here already includes it. The penalty below is done the same way.
-		a += missionController.calculateBonus(a); //bonus je nach aktuellem punktekontostand hinzurechenn
-		mwLabel[3].m_Text=BP_Sprache.Text(332)+": "+Hilfsfunktionen.FormatGTZ(a.ToString(),0,false)+" $";
-		a = missionController.getMissionsReader().getMissionsData(missionsAuswahl[missionsMenue.m_Sel]).getStrafe();
-		a += missionController.calculateBonus(a); //bonus je nach aktuellem punktekontostand hinzurechenn
-		mwLabel[4].m_Text=BP_Sprache.Text(333)+": "+Hilfsfunktionen.FormatGTZ(a.ToString(),0,false)+" $";
+		betrag += missionController.calculateBonus(betrag); //bonus je nach aktuellem punktekontostand hinzurechenn
+		mwLabel[3].m_Text=BP_Sprache.Text(332)+": "+Hilfsfunktionen.FormatGTZ(betrag.ToString(),0,false)+" $";
+		betrag = missionController.getMissionsReader().getMissionsData(missionsAuswahl[missionsMenue.m_Sel]).getStrafe();
+		betrag += missionController.calculateBonus(betrag); //bonus je nach aktuellem punktekontostand hinzurechenn
+		mwLabel[4].m_Text=BP_Sprache.Text(333)+": "+Hilfsfunktionen.FormatGTZ(betrag.ToString(),0,false)+" $";
 		mwLabel[5].m_Text=BP_Sprache.Text(334)+": "+missionController.getMissionsReader().getMissionsData(missionsAuswahl[missionsMenue.m_Sel]).getZeitlimitString();
 		mwLabel[6].m_Text=BP_Sprache.Text(335)+": "+missionController.getMissionsReader().getMissionsData(missionsAuswahl[missionsMenue.m_Sel]).getUhrzeit().ToString()+" "+BP_Sprache.Text(336);
 		// Offers store a Zielbahn that starts at 1, so 1 reads flugDistanz[0]; a value of 0 or
@@ -449,11 +449,10 @@ public class MissionsGUI : MonoBehaviour {
 		
 		if(gui_Token!=null) {
 			// Both sizes are ints. If native_height and native_width are ints as well, the
-			// division drops fractions, for example 1080/1080 = 1 but 900/1080 = 0. The names are
-			// swapped: wscaler scales y.
-			float wscaler = Screen.height/BP_GUI_Token.native_height;
-			float hscaler = Screen.width/BP_GUI_Token.native_width;
-			GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (hscaler, wscaler, 1)); 
+			// division drops fractions, for example 1080/1080 = 1 but 900/1080 = 0.
+			float hscaler = Screen.height/BP_GUI_Token.native_height;
+			float wscaler = Screen.width/BP_GUI_Token.native_width;
+			GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (wscaler, hscaler, 1)); 
 		}
 		
 		// This draws even when gui_Token is null, so gui_Token must be set before guiReady can be
@@ -485,9 +484,9 @@ public class MissionsGUI : MonoBehaviour {
 		}
 		
 		if(gui_Token!=null) {
-			float wscaler = Screen.height/BP_GUI_Token.native_height;
-			float hscaler = Screen.width/BP_GUI_Token.native_width;
-			GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (hscaler, wscaler, 1)); 
+			float hscaler = Screen.height/BP_GUI_Token.native_height;
+			float wscaler = Screen.width/BP_GUI_Token.native_width;
+			GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (wscaler, hscaler, 1)); 
 		}
 		
 		GUI.DrawTexture(new Rect(TutBox.x, TutBox.y , 460 , 210),gui_Token.TBox);
@@ -507,9 +506,9 @@ public class MissionsGUI : MonoBehaviour {
 		}
 		
 		if(gui_Token!=null) {
-			float wscaler = Screen.height/BP_GUI_Token.native_height;
-			float hscaler = Screen.width/BP_GUI_Token.native_width;
-			GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (hscaler, wscaler, 1)); 
+			float hscaler = Screen.height/BP_GUI_Token.native_height;
+			float wscaler = Screen.width/BP_GUI_Token.native_width;
+			GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (wscaler, hscaler, 1)); 
 		}
 		
 		GUI.DrawTexture(new Rect(820,250 , 300 , 80),gui_Token.TBox);
@@ -539,9 +538,9 @@ public class MissionsGUI : MonoBehaviour {
 		schadenMessage();
 		
 		if(gui_Token!=null) {
-			float wscaler = Screen.height/BP_GUI_Token.native_height;
-			float hscaler = Screen.width/BP_GUI_Token.native_width;
-			GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (hscaler, wscaler, 1)); 
+			float hscaler = Screen.height/BP_GUI_Token.native_height;
+			float wscaler = Screen.width/BP_GUI_Token.native_width;
+			GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (wscaler, hscaler, 1)); 
 		}
 			
 		Rect r = new Rect();

@@ -72,7 +72,7 @@ public class NuajController : MonoBehaviour
 
 	void UpdateWetter ()
 	{
-		float odo = 0.02f;
+		float ueberblendProSekunde = 0.02f;
 
 		// A blend runs only while source and target differ. At 0.02 per second a full blend from 0
 		// to 1 takes 50 seconds.
@@ -80,7 +80,7 @@ public class NuajController : MonoBehaviour
 			if (Orch.m_WeatherBalance == 1) {
 				Orch.m_WeatherTypeSource = Orch.m_WeatherTypeTarget;
 			} else {
-				Orch.m_WeatherBalance += Time.deltaTime * odo;
+				Orch.m_WeatherBalance += Time.deltaTime * ueberblendProSekunde;
 
 				// Clamping to exactly 1 lets the equality check above end the blend on the next
 				// frame.

@@ -485,11 +485,11 @@ using UnityEngine;
 
 			t_Terrain[i].obj = child.gameObject;
 			
-			TerrainNeighbors t3 = (TerrainNeighbors) child.gameObject.GetComponent("TerrainNeighbors");
-			t_Terrain[i].left = t3.left;
-			t_Terrain[i].right = t3.right;
-			t_Terrain[i].top = t3.top;
-			t_Terrain[i].bottom = t3.bottom;
+			TerrainNeighbors nachbarn = (TerrainNeighbors) child.gameObject.GetComponent("TerrainNeighbors");
+			t_Terrain[i].left = nachbarn.left;
+			t_Terrain[i].right = nachbarn.right;
+			t_Terrain[i].top = nachbarn.top;
+			t_Terrain[i].bottom = nachbarn.bottom;
 			
 			t_Terrain[i].dTerrain = (Terrain) child.GetComponent("Terrain");
 				tCollider[i]=t_Terrain[i].dTerrain.GetComponent<TerrainCollider>();
@@ -523,24 +523,24 @@ using UnityEngine;
 			switch(modus)
 			{
 				case 0:
-					int i1=Get_Cam_Terrain();
-					if(i1==-1)
+					int camNr=Get_Cam_Terrain();
+					if(camNr==-1)
 						return;
 
 					
 					// Treats tiles as a grid 4 wide: tile 6 gives column 2, row 1.
-					int z=i1%4;
-					int reihe=i1/4;
+					int spalte=camNr%4;
+					int reihe=camNr/4;
 					
-					Set_TerrainActive(z,reihe);
-					Set_TerrainActive(z,reihe-1);
-					Set_TerrainActive(z-1,reihe-1);
-					Set_TerrainActive(z+1,reihe-1);
-					Set_TerrainActive(z-1,reihe);
-					Set_TerrainActive(z+1,reihe);
-					Set_TerrainActive(z,reihe+1);
-					Set_TerrainActive(z-1,reihe+1);
-					Set_TerrainActive(z+1,reihe+1);
+					Set_TerrainActive(spalte,reihe);
+					Set_TerrainActive(spalte,reihe-1);
+					Set_TerrainActive(spalte-1,reihe-1);
+					Set_TerrainActive(spalte+1,reihe-1);
+					Set_TerrainActive(spalte-1,reihe);
+					Set_TerrainActive(spalte+1,reihe);
+					Set_TerrainActive(spalte,reihe+1);
+					Set_TerrainActive(spalte-1,reihe+1);
+					Set_TerrainActive(spalte+1,reihe+1);
 					break;
 				case 1:
 					for(int i=0;i<t_Terrain.Length;i++)
@@ -631,7 +631,7 @@ using UnityEngine;
 		{
 			int Nr=-1;
 			float entf=20000;
-			float x_5=3000;					//3000 ist exakter Mittelpunkt
+			float mitte=3000;					//3000 ist exakter Mittelpunkt
 			for(int i=0;i<t_Terrain.Length;i++)
 			{
 				if(t_Terrain[i]==null)
@@ -640,8 +640,8 @@ using UnityEngine;
 				if(t_Terrain[i].obj==null)
 					continue;
 
-				float px=t_Terrain[i].obj.transform.position.x+x_5;
-				float pz=t_Terrain[i].obj.transform.position.z+x_5;
+				float px=t_Terrain[i].obj.transform.position.x+mitte;
+				float pz=t_Terrain[i].obj.transform.position.z+mitte;
 				float cx=Camera.main.transform.position.x;
 				float cz=Camera.main.transform.position.z;
 
@@ -671,15 +671,15 @@ using UnityEngine;
 		if(ter==null)
 			return false;
 		
-		float x1=ter.transform.position.x;
-		float z1=ter.transform.position.z;
-		float x2=ter.terrainData.size.x;
-		float z2=ter.terrainData.size.z;
+		float x=ter.transform.position.x;
+		float z=ter.transform.position.z;
+		float sizeX=ter.terrainData.size.x;
+		float sizeZ=ter.terrainData.size.z;
 
-		bool A1=ShouldDisplay(x1,z1);
-		bool A2=ShouldDisplay(x1+x2,z1);
-		bool A3=ShouldDisplay(x1,z1+z2);
-		bool A4=ShouldDisplay(x1+x2,z1+z2);
+		bool A1=ShouldDisplay(x,z);
+		bool A2=ShouldDisplay(x+sizeX,z);
+		bool A3=ShouldDisplay(x,z+sizeZ);
+		bool A4=ShouldDisplay(x+sizeX,z+sizeZ);
 
 		if(A1 || A2 || A3 || A4)
 		{
@@ -744,10 +744,10 @@ using UnityEngine;
         /// The corner takes the camera's height, so the distance is horizontal only. E.g. camera at
         /// (0,500,0), corner (1200,0,900): distance 1500, still shown.
         /// </summary>
-        private bool ShouldDisplay(float x2, float z2)
+        private bool ShouldDisplay(float x, float z)
 		{
 			dCam=Camera.main.gameObject.transform;
-			Vector3 p=new Vector3(x2,dCam.position.y,z2);
+			Vector3 p=new Vector3(x,dCam.position.y,z);
 
 			if(CheckDistance && Vector3.Distance(dCam.position,p)> maxTerrainVisibleDistance)
 			{

@@ -26,9 +26,9 @@ public class TerrainSwitch : MonoBehaviour {
 		fertig=true;
 	}
 
-	private bool ShouldDisplay(float x2, float z2)
+	private bool ShouldDisplay(float x, float z)
 	{
-		Vector3 p=new Vector3(x2,attachedTransform.position.y,z2);
+		Vector3 p=new Vector3(x,attachedTransform.position.y,z);
 		// A negative local z means the corner lies behind the transform.
 		if(attachedTransform.InverseTransformPoint(p).z < 0)
 		{
@@ -47,16 +47,16 @@ public class TerrainSwitch : MonoBehaviour {
 		if(ter==null)
 			return;
 
-		float x1=ter.transform.position.x;
-		float z1=ter.transform.position.z;
-		float x2=ter.terrainData.size.x;
-		float z2=ter.terrainData.size.z;
+		float x=ter.transform.position.x;
+		float z=ter.transform.position.z;
+		float sizeX=ter.terrainData.size.x;
+		float sizeZ=ter.terrainData.size.z;
 		
 		
-		bool A1=ShouldDisplay(x1,z1);
-		bool A2=ShouldDisplay(x1+x2,z1);
-		bool A3=ShouldDisplay(x1,z1+z2);
-		bool A4=ShouldDisplay(x1+x2,z1+z2);
+		bool A1=ShouldDisplay(x,z);
+		bool A2=ShouldDisplay(x+sizeX,z);
+		bool A3=ShouldDisplay(x,z+sizeZ);
+		bool A4=ShouldDisplay(x+sizeX,z+sizeZ);
 		
 		
 
