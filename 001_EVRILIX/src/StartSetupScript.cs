@@ -88,11 +88,11 @@ public class StartSetupScript : MonoBehaviour {
 		if (Einstellschirm > 0) {
 			PaintEinstellSchirm();
 		} else {
-			PaintWahlSchrim();
+			PaintWahlSchirm();
 		}
 	}
 	
-	private void PaintWahlSchrim() {
+	private void PaintWahlSchirm() {
 		label[0].Paint();
 		
         int sel = SFeld.Paint();

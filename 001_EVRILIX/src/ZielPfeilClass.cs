@@ -33,10 +33,10 @@ public class ZielPfeilClass : MonoBehaviour
     public static bool Pfeilean = true;
 
     Texture2D
-        Bild1_1,
-        Bild2_1,
-        Bild3_1,
-        Bild4_1;
+        BildLinks,
+        BildRechts,
+        BildHoch,
+        BildRunter;
 
   
     private Rect PixelPos;
@@ -61,10 +61,10 @@ public class ZielPfeilClass : MonoBehaviour
         _YPix = Mathf.RoundToInt(Kammera.camera.pixelHeight);
         _APix = Kammera.camera.pixelWidth / Kammera.camera.pixelHeight;
 
-        Bild1_1 = (Texture2D)Resources.Load("gfx/controller/braun/links");
-        Bild2_1 = (Texture2D)Resources.Load("gfx/controller/braun/rechts");
-        Bild3_1 = (Texture2D)Resources.Load("gfx/controller/braun/hoch");
-        Bild4_1 = (Texture2D)Resources.Load("gfx/controller/braun/runter");
+        BildLinks = (Texture2D)Resources.Load("gfx/controller/braun/links");
+        BildRechts = (Texture2D)Resources.Load("gfx/controller/braun/rechts");
+        BildHoch = (Texture2D)Resources.Load("gfx/controller/braun/hoch");
+        BildRunter = (Texture2D)Resources.Load("gfx/controller/braun/runter");
     }
 
 
@@ -105,16 +105,16 @@ public class ZielPfeilClass : MonoBehaviour
             switch (PointerType)
             {
                 case 1:
-                    GUI.DrawTexture(PixelPos, Bild1_1);
+                    GUI.DrawTexture(PixelPos, BildLinks);
                     break;
                 case 2:
-                    GUI.DrawTexture(PixelPos, Bild2_1);
+                    GUI.DrawTexture(PixelPos, BildRechts);
                     break;
                 case 3:
-                    GUI.DrawTexture(PixelPos, Bild3_1);
+                    GUI.DrawTexture(PixelPos, BildHoch);
                     break;
                 case 4:
-                    GUI.DrawTexture(PixelPos, Bild4_1);
+                    GUI.DrawTexture(PixelPos, BildRunter);
                     break;
             }
         }
@@ -288,32 +288,32 @@ public class ZielPfeilClass : MonoBehaviour
                 break;
         }
 
-        // All four directions size the rect from Bild1_1, so the arrow textures are assumed to
+        // All four directions size the rect from BildLinks, so the arrow textures are assumed to
         // share its dimensions.
         switch (PointerType)
         {
             case 1:
-                PixelPos.xMax = X + Bild1_1.width;
+                PixelPos.xMax = X + BildLinks.width;
                 PixelPos.xMin = X;
-                PixelPos.yMin = Y - Bild1_1.height / 2;
-                PixelPos.yMax = Y + Bild1_1.height / 2;
+                PixelPos.yMin = Y - BildLinks.height / 2;
+                PixelPos.yMax = Y + BildLinks.height / 2;
                 break;
             case 2:
                 PixelPos.xMax = X;
-                PixelPos.xMin = X - Bild1_1.width;
-                PixelPos.yMin = Y - Bild1_1.height / 2;
-                PixelPos.yMax = Y + Bild1_1.height / 2;
+                PixelPos.xMin = X - BildLinks.width;
+                PixelPos.yMin = Y - BildLinks.height / 2;
+                PixelPos.yMax = Y + BildLinks.height / 2;
                 break;
             case 3:
-                PixelPos.xMax = X + Bild1_1.width / 2;
-                PixelPos.xMin = X - Bild1_1.width / 2;
+                PixelPos.xMax = X + BildLinks.width / 2;
+                PixelPos.xMin = X - BildLinks.width / 2;
                 PixelPos.yMin = Y;
-                PixelPos.yMax = Y + Bild1_1.height;
+                PixelPos.yMax = Y + BildLinks.height;
                 break;
             case 4:
-                PixelPos.xMax = X + Bild1_1.width / 2;
-                PixelPos.xMin = X - Bild1_1.width / 2;
-                PixelPos.yMin = Y - Bild1_1.height;
+                PixelPos.xMax = X + BildLinks.width / 2;
+                PixelPos.xMin = X - BildLinks.width / 2;
+                PixelPos.yMin = Y - BildLinks.height;
                 PixelPos.yMax = Y;
                 break;
         }
