@@ -72,7 +72,7 @@ public class NuajController : MonoBehaviour
 
 	void UpdateWetter ()
 	{
-		float odo = 0.02f;
+		float ueberblendProSekunde = 0.02f;
 
 		// A blend runs only while source and target differ. At 0.02 per second a full blend from 0
 		// to 1 takes 50 seconds.
@@ -80,7 +80,7 @@ public class NuajController : MonoBehaviour
 			if (Orch.m_WeatherBalance == 1) {
 				Orch.m_WeatherTypeSource = Orch.m_WeatherTypeTarget;
 			} else {
-				Orch.m_WeatherBalance += Time.deltaTime * odo;
+				Orch.m_WeatherBalance += Time.deltaTime * ueberblendProSekunde;
 
 				// Clamping to exactly 1 lets the equality check above end the blend on the next
 				// frame.
@@ -168,9 +168,8 @@ public class NuajController : MonoBehaviour
 
 	public void setStunden (int stunden, int minuten)
 	{
-		float zeit;
 		// For example, 14 hours and 30 minutes gives 14.5.
-		zeit = stunden + (minuten / 60f);
+		float zeit = stunden + (minuten / 60f);
 
 		Orch.TimeOfDay = zeit;
 

@@ -80,7 +80,7 @@ public class WetterControllerClass : MonoBehaviour {
 		int [] intTemperatur = new int [20];
 		for (int i = 0;i<20;i++) {
 			intWetter[i] = (int)wetterArt[i];
-			intTemperatur[i] = (int)temperatur[i];
+			intTemperatur[i] = temperatur[i];
 		}		
 		playerClass.updateWetter (intWetter, intTemperatur);
 	}
@@ -322,7 +322,7 @@ public class WetterControllerClass : MonoBehaviour {
 		int [] intTemperatur = new int [20];
 		for (int i = 0;i<20;i++) {
 			intWetter[i] = (int)wetterArt[i];
-			intTemperatur[i] = (int)temperatur[i];
+			intTemperatur[i] = temperatur[i];
 		}
 		// update
 		playerClass.updateWetter (intWetter, intTemperatur);
@@ -332,9 +332,8 @@ public class WetterControllerClass : MonoBehaviour {
 	// changeWetter (act set)
 	public void changeWetter (){
 		BuschEnums.Wetter vorherWetter = wetterArt [19];
-		BuschEnums.Wetter neuesWetter = BuschEnums.Wetter.clear;
 		// liste weiterdrehen
-		neuesWetter = getFolgeWetter (wetterArt [19]);
+		BuschEnums.Wetter neuesWetter = getFolgeWetter (wetterArt [19]);
 		int neueTemperatur = getFolgeTemperatur (neuesWetter,vorherWetter, temperatur [19]);
 		wetterAufruecken (neuesWetter, neueTemperatur);
 		// Ende
