@@ -166,13 +166,13 @@ public class SteuerScript : MonoBehaviour {
 
 		if (Nujageladen == false && Nujaan && (AOperation1 != null) && AOperation1.isDone) {
 			Nujageladen = true;
-			KameraSteuerung.aktiveCam = 0;
+			KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.Nuja_FlugCam;
 			SetzeLadeSchirm (10);
 		}
 
 		if (UniStormgeladen == false && UnistormAn && (AOperation3 != null) && AOperation3.isDone) {
 			UniStormgeladen=true;
-			KameraSteuerung.aktiveCam = 4;
+			KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.UniStorm_FlugCam;
 			GameObject.Find ("Directional light").SetActive(false);
 			SetzeLadeSchirm(10);
 		}
@@ -275,21 +275,21 @@ public class SteuerScript : MonoBehaviour {
 			}
 			
 			if (Nujageladen && Nujaan) {
-				KameraSteuerung.aktiveCam = 0;
+				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.Nuja_FlugCam;
 			} else if (UnistormAn && UniStormgeladen) {
-				KameraSteuerung.aktiveCam = 4;
+				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.UniStorm_FlugCam;
 			} else {
-				KameraSteuerung.aktiveCam = 2;
+				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.FlugCam;
 			}
 			
 		} else {
 			planeChanger.aktflugzeug.AircraftEnabled = false; planeChanger.aktflugzeug.EnableControl(false); 
 			if (Nujageladen && Nujaan)  {
-				KameraSteuerung.aktiveCam = 1;
+				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.Nuja_PersonCam;
 			} else if (UnistormAn && UniStormgeladen) {
-				KameraSteuerung.aktiveCam = 5;
+				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.UniStorm_PersonCam;
 			} else {
-				KameraSteuerung.aktiveCam = 3;
+				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.PersonCam;
 			}
 		}
 
