@@ -67,7 +67,7 @@ public class SteuerScript : MonoBehaviour {
 		}
 		
 		if (Wetter_System == 9) {
-			Wetter_System = WetternWetterSystem();
+			Wetter_System = WaehleWetterSystem();
 		}
 			
 		GameObject QuelleObjekt = GameObject.Find ("z-FliegerStart");
@@ -368,7 +368,7 @@ public class SteuerScript : MonoBehaviour {
 	/// <summary>
 	/// Fast and Fastest give the skybox, Simple to Beautiful give UniStorm, and the rest give Nuaj.
 	/// </summary>
-	int WetternWetterSystem () {
+	int WaehleWetterSystem () {
 		if (QualitySettings.currentLevel == QualityLevel.Fast || QualitySettings.currentLevel == QualityLevel.Fastest) { 
 			return 2;
 		} else if (QualitySettings.currentLevel == QualityLevel.Simple || QualitySettings.currentLevel == QualityLevel.Good || QualitySettings.currentLevel == QualityLevel.Beautiful) {
