@@ -126,12 +126,12 @@ public class LandeLaufStateMachine : MissionStateMachine {
 				animationZurueckgesetzt = true;
 				
 				ActionController actController;
-				AnimController angtrieb = (AnimController) an.GetComponent("AnimController");
+				AnimController animController = (AnimController) an.GetComponent("AnimController");
 				
 				// The gadget is cleared before the switch. Targets in the second group then set
 				// the backpack again.
-				angtrieb.gadget 	= AnimController.gadgetType.nothing;
-				angtrieb.setSperrStatus(true);
+				animController.gadget 	= AnimController.gadgetType.nothing;
+				animController.setSperrStatus(true);
 				
 				actController		= (ActionController) an.GetComponent("ActionController");
 				
@@ -154,7 +154,7 @@ public class LandeLaufStateMachine : MissionStateMachine {
 				case BuschEnums.Interaktionsziel.jeep :
 				case BuschEnums.Interaktionsziel.gefahrgut :
 				case BuschEnums.Interaktionsziel.helikopter :
-					angtrieb.gadget = AnimController.gadgetType.backPack1;
+					animController.gadget = AnimController.gadgetType.backPack1;
 					actController.setAction(1);
 					break;
 				case BuschEnums.Interaktionsziel.forscher :
@@ -421,14 +421,14 @@ public class LandeLaufStateMachine : MissionStateMachine {
 				// In state 4, the animator is unlocked only while the player stands inside the
 				// radius. Walking away locks it again, so the interaction animation can only play
 				// at the target.
-				AnimController angtrieb = (AnimController) an.GetComponent("AnimController");
+				AnimController animController = (AnimController) an.GetComponent("AnimController");
 				
 				if(checkMaxLaufDistance()) {
 					// The scan text is rebuilt every frame while in range. Leaving and then
 					// re-entering the radius shows it again after it has been hidden.
 					string scanNotification = string.Empty;
 					
-					angtrieb.setSperrStatus(false);
+					animController.setSperrStatus(false);
 					
 					switch (interaktionsZiel) {
 					case BuschEnums.Interaktionsziel.brunnen :
@@ -653,7 +653,7 @@ public class LandeLaufStateMachine : MissionStateMachine {
 				else {
 					// Stepping outside the radius locks the animator again and repeats a short "go
 					// back" hint every frame.
-					angtrieb.setSperrStatus(true);
+					animController.setSperrStatus(true);
 					
 					switch (interaktionsZiel) {
 					case BuschEnums.Interaktionsziel.brunnen :
@@ -884,11 +884,11 @@ public class LandeLaufStateMachine : MissionStateMachine {
 				missionsController.beendeAussteigMeldung ();
 				
 				// Animatorsperrung für Voruebergehend.
-				AnimController angtrieb = (AnimController) an.GetComponent("AnimController");
+				AnimController animController = (AnimController) an.GetComponent("AnimController");
 				
 				// The animator stays locked while walking. State 4 unlocks it only inside the
 				// target radius.
-				angtrieb.setSperrStatus(true);
+				animController.setSperrStatus(true);
 				
 				missionsHinweis		= BP_Sprache.Text(100);
 				
@@ -1089,9 +1089,9 @@ public class LandeLaufStateMachine : MissionStateMachine {
 	/// locking the animator and clearing the scan message.
 	/// </summary>
 	private void sperreAnim() {
-		AnimController angtrieb = (AnimController) an.GetComponent("AnimController");
+		AnimController animController = (AnimController) an.GetComponent("AnimController");
 				
-		angtrieb.setSperrStatus(true);
+		animController.setSperrStatus(true);
 		hideDauerMessage();
 	}
 }
