@@ -125,7 +125,6 @@ public class LandeLaufStateMachine : MissionStateMachine {
 				// der Mission im deaktivierten Zustand.
 				animationZurueckgesetzt = true;
 				
-				ActionController actController;
 				AnimController animController = (AnimController) an.GetComponent("AnimController");
 				
 				// The gadget is cleared before the switch. Targets in the second group then set
@@ -133,7 +132,7 @@ public class LandeLaufStateMachine : MissionStateMachine {
 				animController.gadget 	= AnimController.gadgetType.nothing;
 				animController.setSperrStatus(true);
 				
-				actController		= (ActionController) an.GetComponent("ActionController");
+				ActionController actController = (ActionController) an.GetComponent("ActionController");
 				
 				// The action number selects the interaction animation for each kind of target. A
 				// target that is not listed gets no action, but the animator stays locked.
