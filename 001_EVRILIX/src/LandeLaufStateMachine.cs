@@ -74,10 +74,10 @@ public class LandeLaufStateMachine : MissionStateMachine {
 		LaufZielPfeilClass lzpc = (LaufZielPfeilClass) laufzielPunkt.GetComponent("LaufZielPfeilClass");
 		
 		// Festlegen der richtigen maximalen Laufzieldistance.
-		if((	  interaktionsZiel == BuschEnums.Interaktionsziel.jeep
+		if(	  interaktionsZiel == BuschEnums.Interaktionsziel.jeep
 				||interaktionsZiel == BuschEnums.Interaktionsziel.helikopter
 				||interaktionsZiel == BuschEnums.Interaktionsziel.jet
-		   ))
+		   )
 			maxLaufZielAbstand = 6f;
 		
 		if (interaktionsZiel == BuschEnums.Interaktionsziel.mechaniker) {
