@@ -972,7 +972,7 @@ void leaveState(int stateToLeave){
 					waehleInteraktionsZiel(BuschEnums.Interaktionsziel.loewe);
 
 					laufzielPfeil.getActiveAnimal().transform.position = spawnPunkt.transform.position;
-					laufzielPfeil.rotateActiveAnimal((int)tierRotation);
+					laufzielPfeil.rotateActiveAnimal(tierRotation);
 
 					StandAnimalController standAnimalController = (StandAnimalController)laufzielPfeil.getActiveAnimal().GetComponent("StandAnimalController");
 					standAnimalController.live();
@@ -984,7 +984,7 @@ void leaveState(int stateToLeave){
 					waehleInteraktionsZiel(BuschEnums.Interaktionsziel.krokodil);
 					
 					laufzielPfeil.getActiveAnimal().transform.position = spawnPunkt.transform.position;
-					laufzielPfeil.rotateActiveAnimal((int)tierRotation);
+					laufzielPfeil.rotateActiveAnimal(tierRotation);
 					
 					StandAnimalController standAnimalController2 = (StandAnimalController)laufzielPfeil.getActiveAnimal().GetComponent("StandAnimalController");
 					standAnimalController2.live();
@@ -996,7 +996,7 @@ void leaveState(int stateToLeave){
 					waehleInteraktionsZiel(BuschEnums.Interaktionsziel.nilpferd);
 					
 					laufzielPfeil.getActiveAnimal().transform.position = spawnPunkt.transform.position;
-					laufzielPfeil.rotateActiveAnimal((int)tierRotation);
+					laufzielPfeil.rotateActiveAnimal(tierRotation);
 					
 					StandAnimalController standAnimalController3 = (StandAnimalController)laufzielPfeil.getActiveAnimal().GetComponent("StandAnimalController");
 					standAnimalController3.live();
@@ -1008,7 +1008,7 @@ void leaveState(int stateToLeave){
 					waehleInteraktionsZiel(BuschEnums.Interaktionsziel.wuetendesNashorn);
 					
 					laufzielPfeil.getActiveAnimal().transform.position = spawnPunkt.transform.position;
-					laufzielPfeil.rotateActiveAnimal((int)tierRotation);
+					laufzielPfeil.rotateActiveAnimal(tierRotation);
 					
 					StandAnimalController standAnimalController4 = (StandAnimalController)laufzielPfeil.getActiveAnimal().GetComponent("StandAnimalController");
 					standAnimalController4.live();
@@ -1020,7 +1020,7 @@ void leaveState(int stateToLeave){
 					waehleInteraktionsZiel(BuschEnums.Interaktionsziel.wuetenderLoewe);
 					
 					laufzielPfeil.getActiveAnimal().transform.position = spawnPunkt.transform.position;
-					laufzielPfeil.rotateActiveAnimal((int)tierRotation);
+					laufzielPfeil.rotateActiveAnimal(tierRotation);
 					
 					StandAnimalController standAnimalController5 = (StandAnimalController)laufzielPfeil.getActiveAnimal().GetComponent("StandAnimalController");
 					standAnimalController5.live();
@@ -1032,7 +1032,7 @@ void leaveState(int stateToLeave){
 					waehleInteraktionsZiel(BuschEnums.Interaktionsziel.wuetendesKrokodil);
 					
 					laufzielPfeil.getActiveAnimal().transform.position = spawnPunkt.transform.position;
-					laufzielPfeil.rotateActiveAnimal((int)tierRotation);
+					laufzielPfeil.rotateActiveAnimal(tierRotation);
 					
 					StandAnimalController standAnimalController6 = (StandAnimalController)laufzielPfeil.getActiveAnimal().GetComponent("StandAnimalController");
 					standAnimalController6.live();
@@ -1044,7 +1044,7 @@ void leaveState(int stateToLeave){
 					waehleInteraktionsZiel(BuschEnums.Interaktionsziel.fossilforscher);
 					
 					laufzielPfeil.getActiveAnimal().transform.position = spawnPunkt.transform.position;
-					laufzielPfeil.rotateActiveAnimal((int)tierRotation);
+					laufzielPfeil.rotateActiveAnimal(tierRotation);
 
 					break;
 				}//endswitch
