@@ -513,11 +513,11 @@ public class FotoStateMachine : MissionStateMachine {
 					kameraGezueckt = true;
 
 					LaufZielPfeilClass laufzielPfeil = (LaufZielPfeilClass)laufzielPunkt.GetComponent ("LaufZielPfeilClass");
-					Vector3 an3LaufzielPos = Vector3.zero;
+					Vector3 spawnPunktPos = Vector3.zero;
 
 						// spawnPunkt is set in state 1, which always comes before state 4, so it
 						// is non-null here.
-						an3LaufzielPos = spawnPunkt.transform.position;
+						spawnPunktPos = spawnPunkt.transform.position;
 
 
 
@@ -525,7 +525,7 @@ public class FotoStateMachine : MissionStateMachine {
 					laufzielPfeil.gameObject.renderer.enabled=false;
 
 					//herde anschauen beim zücken
-					an.transform.LookAt (an3LaufzielPos);
+					an.transform.LookAt (spawnPunktPos);
 					// LookAt can tilt the model toward a higher or lower spawn point. Only yaw is
 					// kept, so the pilot stays upright.
 					Vector3 modelRotation = an.transform.localEulerAngles;
@@ -855,9 +855,9 @@ void leaveState(int stateToLeave){
 
 		case 1: //startbahn nach dem erfolgreichen zwischenpunkt-checking
 
-			faunaController an3FaunaController;
+			faunaController faunaCtrl;
 
-			an3FaunaController = (faunaController) GameObject.Find ("_Fauna").GetComponent ("faunaController");
+			faunaCtrl = (faunaController) GameObject.Find ("_Fauna").GetComponent ("faunaController");
 
 			// The spawn point is found by name: landing strip name plus "_Spawnpoint". A scene
 			// without that object fails here.
@@ -879,91 +879,91 @@ void leaveState(int stateToLeave){
 				
 				case BuschEnums.herdenwahl.elefantViel:
 				
-					spawnPunkt.setAnimalMission(an3FaunaController.herdPrefabs[0], tierRotation);
+					spawnPunkt.setAnimalMission(faunaCtrl.herdPrefabs[0], tierRotation);
 					
 					break;
 				
 				case BuschEnums.herdenwahl.elefantWenig:
 				
-					spawnPunkt.setAnimalMission(an3FaunaController.herdPrefabs[1], tierRotation);
+					spawnPunkt.setAnimalMission(faunaCtrl.herdPrefabs[1], tierRotation);
 				
 					break;
 				
 				case BuschEnums.herdenwahl.gazelleViel:
 				
-					spawnPunkt.setAnimalMission(an3FaunaController.herdPrefabs[2], tierRotation);
+					spawnPunkt.setAnimalMission(faunaCtrl.herdPrefabs[2], tierRotation);
 				
 					break;
 				
 				case BuschEnums.herdenwahl.gazelleWenig:
 				
-					spawnPunkt.setAnimalMission(an3FaunaController.herdPrefabs[3], tierRotation);
+					spawnPunkt.setAnimalMission(faunaCtrl.herdPrefabs[3], tierRotation);
 				
 					break;
 				
 				case BuschEnums.herdenwahl.giraffeViel:
 				
-					spawnPunkt.setAnimalMission(an3FaunaController.herdPrefabs[4], tierRotation);
+					spawnPunkt.setAnimalMission(faunaCtrl.herdPrefabs[4], tierRotation);
 
 					break;
 
 				case BuschEnums.herdenwahl.giraffeWenig:
 
-					spawnPunkt.setAnimalMission(an3FaunaController.herdPrefabs[5], tierRotation);
+					spawnPunkt.setAnimalMission(faunaCtrl.herdPrefabs[5], tierRotation);
 				
 					break;
 				
 				case BuschEnums.herdenwahl.gazelleElefant:
 				
-					spawnPunkt.setAnimalMission(an3FaunaController.herdPrefabs[6], tierRotation);
+					spawnPunkt.setAnimalMission(faunaCtrl.herdPrefabs[6], tierRotation);
 
 					break;
 
 				case BuschEnums.herdenwahl.gazelleGiraffe:
 
-					spawnPunkt.setAnimalMission(an3FaunaController.herdPrefabs[7], tierRotation);
+					spawnPunkt.setAnimalMission(faunaCtrl.herdPrefabs[7], tierRotation);
 				
 					break;
 
 				case BuschEnums.herdenwahl.zebraGazelle:
 
-					spawnPunkt.setAnimalMission(an3FaunaController.herdPrefabs[8], tierRotation);
+					spawnPunkt.setAnimalMission(faunaCtrl.herdPrefabs[8], tierRotation);
 				
 					break;
 
 				case BuschEnums.herdenwahl.zebraGiraffe:
 
-					spawnPunkt.setAnimalMission(an3FaunaController.herdPrefabs[9], tierRotation);
+					spawnPunkt.setAnimalMission(faunaCtrl.herdPrefabs[9], tierRotation);
 				
 					break;
 				
 				case BuschEnums.herdenwahl.zebraGiraffeGazelle:
 				
-					spawnPunkt.setAnimalMission(an3FaunaController.herdPrefabs[10], tierRotation);
+					spawnPunkt.setAnimalMission(faunaCtrl.herdPrefabs[10], tierRotation);
 
 					break;
 
 				case BuschEnums.herdenwahl.nashornViel:
 
-					spawnPunkt.setAnimalMission(an3FaunaController.herdPrefabs[11], tierRotation);
+					spawnPunkt.setAnimalMission(faunaCtrl.herdPrefabs[11], tierRotation);
 				
 					break;
 
 				case BuschEnums.herdenwahl.nashornWenig:
 
-					spawnPunkt.setAnimalMission(an3FaunaController.herdPrefabs[12], tierRotation);
+					spawnPunkt.setAnimalMission(faunaCtrl.herdPrefabs[12], tierRotation);
 
 					break;
 				
 				case BuschEnums.herdenwahl.zebraViel:
 				
-					spawnPunkt.setAnimalMission(an3FaunaController.herdPrefabs[13], tierRotation);
+					spawnPunkt.setAnimalMission(faunaCtrl.herdPrefabs[13], tierRotation);
 				
 					break;
 
 				case BuschEnums.herdenwahl.zebraWenig:
 
-					spawnPunkt.setAnimalMission(an3FaunaController.herdPrefabs[14], tierRotation);
+					spawnPunkt.setAnimalMission(faunaCtrl.herdPrefabs[14], tierRotation);
 
 					break;
 
