@@ -513,11 +513,10 @@ public class FotoStateMachine : MissionStateMachine {
 					kameraGezueckt = true;
 
 					LaufZielPfeilClass laufzielPfeil = (LaufZielPfeilClass)laufzielPunkt.GetComponent ("LaufZielPfeilClass");
-					Vector3 spawnPunktPos = Vector3.zero;
 
 						// spawnPunkt is set in state 1, which always comes before state 4, so it
 						// is non-null here.
-						spawnPunktPos = spawnPunkt.transform.position;
+						Vector3 spawnPunktPos = spawnPunkt.transform.position;
 
 
 
@@ -855,9 +854,7 @@ void leaveState(int stateToLeave){
 
 		case 1: //startbahn nach dem erfolgreichen zwischenpunkt-checking
 
-			faunaController faunaCtrl;
-
-			faunaCtrl = (faunaController) GameObject.Find ("_Fauna").GetComponent ("faunaController");
+			faunaController faunaCtrl = (faunaController) GameObject.Find ("_Fauna").GetComponent ("faunaController");
 
 			// The spawn point is found by name: landing strip name plus "_Spawnpoint". A scene
 			// without that object fails here.
