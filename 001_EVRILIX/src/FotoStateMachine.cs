@@ -588,8 +588,8 @@ public class FotoStateMachine : MissionStateMachine {
 				missionsHinweis = BP_Sprache.Text(115);
 				showMessage(BP_Sprache.Text(115),3.5f);
 				
-				AnimController animController2 = (AnimController)an.GetComponent ("AnimController");
-				animController2.setSperrStatus(true);
+				AnimController animController = (AnimController)an.GetComponent ("AnimController");
+				animController.setSperrStatus(true);
 				shootingController.setSperrStatus(true);
 				
 				}//endelse
