@@ -154,7 +154,7 @@ public class FotoStateMachine : MissionStateMachine {
 		}//endif
 
 		//u.a. bei unfällen
-		if ((flightTimer.getTime()>3 && crashmelder.getCrashState())){
+		if (flightTimer.getTime()>3 && crashmelder.getCrashState()){
 			
 			abbruchGrund = BuschEnums.Abbruchgrund.absturz;
 			
