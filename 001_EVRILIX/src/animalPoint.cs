@@ -9,7 +9,7 @@ public class animalPoint : MonoBehaviour {
     public bool inMission;
     private herdController herdMissionsController;
     private bool wartetAufMission;
-    private int missionsRoation;
+    private int missionsRotation;
 
     public herdController getHerde()
     {
@@ -112,10 +112,10 @@ public class animalPoint : MonoBehaviour {
         herd = Instantiate(prefab, transform.GetChild(actualTarget).position, Quaternion.LookRotation(targetDirection)) as herdController;
 
         // A mission rotation of 0 means the path direction is used instead.
-        if (inMission&&missionsRoation!=0)
+        if (inMission&&missionsRotation!=0)
         {
             Vector3 rot = herd.transform.eulerAngles;
-            rot.y = missionsRoation;
+            rot.y = missionsRotation;
             herd.transform.eulerAngles = rot;
         }
         herd.inMission = inMission;
@@ -142,7 +142,7 @@ public class animalPoint : MonoBehaviour {
     /// </summary>
     public void setAnimalMission(herdController herdPrefab, int neueHerdenrotation)
     {
-        missionsRoation = neueHerdenrotation;
+        missionsRotation = neueHerdenrotation;
         if (inPlayerRadius && herd!=null)
         {
                 if (herd.inMission)
