@@ -120,7 +120,7 @@ public class BP_Selectfeld{
 				}
 				// The fader image is picked by step count, e.g. value 30 with interval 10 shows
 				// Fader[3]; the value must stay at or above 0.
-				GUI.DrawTexture( MitteButtonGr, gui_Token.Fader[(int)(m_Wert/ m_Intervall)] );
+				GUI.DrawTexture( MitteButtonGr, gui_Token.Fader[m_Wert/ m_Intervall] );
 				MitteButtonText.Paint();
 				break;
 				
