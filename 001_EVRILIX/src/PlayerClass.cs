@@ -665,51 +665,51 @@ public class PlayerClass : MonoBehaviour {
 
 	void laden () {
 		try {
-			string[] temp = new string[30];
+			string[] zeilen = new string[30];
 			int zeilenNr = 0;
 			using (StreamReader sr = new StreamReader (getDateiname ())) {
 				string testZeile = sr.ReadLine ();
 				while (testZeile != null) {
-					temp[zeilenNr] = testZeile.Trim ();
+					zeilen[zeilenNr] = testZeile.Trim ();
 					zeilenNr++;
 					testZeile = sr.ReadLine ();
 				}
 			}
 
-			int[] werte = lesen (temp[0], 3);
+			int[] werte = lesen (zeilen[0], 3);
 			geld = werte[0];
 			aktuelleMission = werte[1];
 			selectedPlane = werte[2];
-			uebernehmen (missionsPool, lesen (temp[1], 3));
-			werte = lesen (temp[2], 4);
+			uebernehmen (missionsPool, lesen (zeilen[1], 3));
+			werte = lesen (zeilen[2], 4);
 			abgeschlosseneMissionen = werte[0];
 			gewonneneMissionen = werte[1];
 			fehlgeschlageneMissionen = werte[2];
 			crashs = werte[3];
-			werte = lesen (temp[3], 4);
+			werte = lesen (zeilen[3], 4);
 			for (int i = 0; i < 4; i++) {
 				imBesitz[i] = werte[i] == 1;
 			}
-			uebernehmen (farbe, lesen (temp[4], 4));
-			uebernehmen (motorzustand, lesen (temp[5], 4));
-			uebernehmen (elektrozustand, lesen (temp[6], 4));
-			uebernehmen (ruderzustand, lesen (temp[7], 4));
-			uebernehmen (karossezustand, lesen (temp[8], 4));
-			uebernehmen (motorstufe, lesen (temp[9], 4));
-			uebernehmen (karossestufe, lesen (temp[10], 4));
-			uebernehmen (bremsenstufe, lesen (temp[11], 4));
-			werte = lesen (temp[12], 3);
+			uebernehmen (farbe, lesen (zeilen[4], 4));
+			uebernehmen (motorzustand, lesen (zeilen[5], 4));
+			uebernehmen (elektrozustand, lesen (zeilen[6], 4));
+			uebernehmen (ruderzustand, lesen (zeilen[7], 4));
+			uebernehmen (karossezustand, lesen (zeilen[8], 4));
+			uebernehmen (motorstufe, lesen (zeilen[9], 4));
+			uebernehmen (karossestufe, lesen (zeilen[10], 4));
+			uebernehmen (bremsenstufe, lesen (zeilen[11], 4));
+			werte = lesen (zeilen[12], 3);
 			meldung = werte[0];
 			hangarRep = werte[1];
 			hangarUpdate = werte[2];
-			uebernehmen (missionErf, lesen (temp[13], 4));
-			uebernehmen (geldVerdient, lesen (temp[14], 4));
-			uebernehmen (fluegeohneCrash, lesen (temp[15], 4));
-			werte = lesen (temp[16], 2);
+			uebernehmen (missionErf, lesen (zeilen[13], 4));
+			uebernehmen (geldVerdient, lesen (zeilen[14], 4));
+			uebernehmen (fluegeohneCrash, lesen (zeilen[15], 4));
+			werte = lesen (zeilen[16], 2);
 			stunden = werte[0];
 			minuten = werte[1];
-			uebernehmen (wetter, lesen (temp[17], wetterSlots));
-			uebernehmen (temperatur, lesen (temp[18], wetterSlots));
+			uebernehmen (wetter, lesen (zeilen[17], wetterSlots));
+			uebernehmen (temperatur, lesen (zeilen[18], wetterSlots));
 		} catch {
 			// as with the achievement file: what was read stays, the rest keeps the defaults
 			Deb.Schreiben ("FEHLER IN PROFIL-DATEI " + getDateiname ());
