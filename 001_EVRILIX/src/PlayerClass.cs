@@ -1,4 +1,3 @@
-// PlayerClass, the player's profile, written from its callers.
 using UnityEngine;
 using System.IO;
 
