@@ -70,8 +70,6 @@ public class AnimController : MonoBehaviour {
 
 	void Update () 
 	{
-		bool q = true;
-
 		if(GameStateClass.getGameState() == GameStateClass.Gamestate.paused) return;
 
 		// Animationszustände an die Skripte senden, die die Spielsteuerung hauptsächlich übernommen haben
@@ -109,13 +107,13 @@ public class AnimController : MonoBehaviour {
 					// A special lock can only switch the gun on, a normal lock can only switch it
 					// off, and with no lock the press toggles it.
 					if(sonderGesperrt) {if(!gunUse) {gunUse = true;};}
-					else if(!gesperrt) {gunUse ^= q;}
+					else if(!gesperrt) {gunUse ^= true;}
 					else if(gunUse) {gunUse = false;}
                 }
 				if(gadget == gadgetType.photo)
 				{
 					if(sonderGesperrt) {if(!photoUse) {photoUse = true;};}
-					else if(!gesperrt) {photoUse ^= q;}
+					else if(!gesperrt) {photoUse ^= true;}
 					else if(photoUse) {photoUse = false;}
                 }
 				// The backpack trigger ignores both locks.
