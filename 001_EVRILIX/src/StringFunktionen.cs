@@ -8,7 +8,6 @@ public static class StringFunktionen
 	/// </summary>
 	public static string ersetzen (char altesZeichen, char neuesZeichen, string uebergabeString )
 	{
-		string restString = uebergabeString;
 		uebergabeString = uebergabeString.Replace(string.Empty + altesZeichen, string.Empty + neuesZeichen );
 		return uebergabeString ;
 	}
@@ -18,7 +17,6 @@ public static class StringFunktionen
 	/// </summary>
 	public static string umlautErsetzen(string uebergabeString)
 	{
-		string restString = uebergabeString;
 		uebergabeString = uebergabeString.Replace("ZaeZ", "ä");
 		uebergabeString = uebergabeString.Replace("ZoeZ", "ö");
 		uebergabeString = uebergabeString.Replace("ZueZ", "ü");
