@@ -37,11 +37,11 @@ public class RollCredits : UnityEngine.MonoBehaviour
             gui_Token = (BP_GUI_Token)UnityEngine.GameObject.Find("GUIToken").GetComponent("BP_GUI_Token");
         }
 
-        UnityEngine.GameObject HautpMenue_Objekt = UnityEngine.GameObject.Find("Main_Menue");
+        UnityEngine.GameObject HauptMenue_Objekt = UnityEngine.GameObject.Find("Main_Menue");
 
-        if (HautpMenue_Objekt != null)
+        if (HauptMenue_Objekt != null)
         {
-            menueScript = (MenueScript)HautpMenue_Objekt.GetComponent("MenueScript");
+            menueScript = (MenueScript)HauptMenue_Objekt.GetComponent("MenueScript");
         }
 
         // These overwrite any values set in the inspector.
