@@ -97,9 +97,9 @@ public class cloudController : MonoBehaviour {
         {
             // The skybox index is first turned into a UniStorm forecast code, so one Set_Clouds
             // table can serve both sources.
-            if (skyboxCtrl != null && Set_Weather(skyboxCtrl.weatherType) != cloudWeather)
+            if (skyboxCtrl != null && ForecastFromSkybox(skyboxCtrl.weatherType) != cloudWeather)
             {
-                cloudWeather = Set_Weather(skyboxCtrl.weatherType);
+                cloudWeather = ForecastFromSkybox(skyboxCtrl.weatherType);
                 Set_Clouds(cloudWeather);
             }
             
@@ -341,7 +341,7 @@ public class cloudController : MonoBehaviour {
         {
             if (Input.GetKey(KeyCode.W) && Input.GetKeyDown(i.ToString()))
             {
-                Set_Weather(i);
+                ForecastFromSkybox(i);
             }
         }
 	}
@@ -350,7 +350,7 @@ public class cloudController : MonoBehaviour {
     /// Maps skybox indices 0..9 to forecast codes. Any other value returns 0, which Set_Clouds has
     /// no case for.
     /// </summary>
-    private int Set_Weather(int nr)
+    private int ForecastFromSkybox(int nr)
     {
         switch (nr)
         {
