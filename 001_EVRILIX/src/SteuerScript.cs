@@ -67,7 +67,7 @@ public class SteuerScript : MonoBehaviour {
 		}
 		
 		if (Wetter_System == 9) {
-			Wetter_System = WetternWetterSystem();
+			Wetter_System = WaehleWetterSystem();
 		}
 			
 		GameObject QuelleObjekt = GameObject.Find ("z-FliegerStart");
@@ -166,13 +166,13 @@ public class SteuerScript : MonoBehaviour {
 
 		if (Nujageladen == false && Nujaan && (AOperation1 != null) && AOperation1.isDone) {
 			Nujageladen = true;
-			KameraSteuerung.aktiveCam = 0;
+			KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.Nuja_FlugCam;
 			SetzeLadeSchirm (10);
 		}
 
 		if (UniStormgeladen == false && UnistormAn && (AOperation3 != null) && AOperation3.isDone) {
 			UniStormgeladen=true;
-			KameraSteuerung.aktiveCam = 4;
+			KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.UniStorm_FlugCam;
 			GameObject.Find ("Directional light").SetActive(false);
 			SetzeLadeSchirm(10);
 		}
@@ -275,21 +275,21 @@ public class SteuerScript : MonoBehaviour {
 			}
 			
 			if (Nujageladen && Nujaan) {
-				KameraSteuerung.aktiveCam = 0;
+				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.Nuja_FlugCam;
 			} else if (UnistormAn && UniStormgeladen) {
-				KameraSteuerung.aktiveCam = 4;
+				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.UniStorm_FlugCam;
 			} else {
-				KameraSteuerung.aktiveCam = 2;
+				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.FlugCam;
 			}
 			
 		} else {
 			planeChanger.aktflugzeug.AircraftEnabled = false; planeChanger.aktflugzeug.EnableControl(false); 
 			if (Nujageladen && Nujaan)  {
-				KameraSteuerung.aktiveCam = 1;
+				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.Nuja_PersonCam;
 			} else if (UnistormAn && UniStormgeladen) {
-				KameraSteuerung.aktiveCam = 5;
+				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.UniStorm_PersonCam;
 			} else {
-				KameraSteuerung.aktiveCam = 3;
+				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.PersonCam;
 			}
 		}
 
@@ -368,7 +368,7 @@ public class SteuerScript : MonoBehaviour {
 	/// <summary>
 	/// Fast and Fastest give the skybox, Simple to Beautiful give UniStorm, and the rest give Nuaj.
 	/// </summary>
-	int WetternWetterSystem () {
+	int WaehleWetterSystem () {
 		if (QualitySettings.currentLevel == QualityLevel.Fast || QualitySettings.currentLevel == QualityLevel.Fastest) { 
 			return 2;
 		} else if (QualitySettings.currentLevel == QualityLevel.Simple || QualitySettings.currentLevel == QualityLevel.Good || QualitySettings.currentLevel == QualityLevel.Beautiful) {
