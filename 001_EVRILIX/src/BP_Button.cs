@@ -27,7 +27,7 @@ public class BP_Button {
 	public BP_Button () {
 		m_Repeat = false;
 		m_KlickIntervall = 0.1f;
-		m_Alligment = 0;
+		m_Alligment = (int)alligment.MiddleCenter;
 		m_gestrecht = false;
 		m_Typ = 0;
 		m_selektiert = false;

@@ -214,7 +214,7 @@ public class HangarClass : MonoBehaviour {
 		infoFensterL.m_Groesse.y = 60;
 		infoFensterL.m_Groesse.width = 384;
 		infoFensterL.m_Groesse.height = 382;
-		infoFensterL.m_Alligment = 1;
+		infoFensterL.m_Alligment = (int)BP_Label.alligment.UpperLeft;
 		infoFensterL.m_Text = "";
 		
 		//Infofenster rechts
@@ -223,7 +223,7 @@ public class HangarClass : MonoBehaviour {
 		infoFensterR.m_Groesse.y = 60;
 		infoFensterR.m_Groesse.width = 384;
 		infoFensterR.m_Groesse.height = 382;
-		infoFensterR.m_Alligment = 1;
+		infoFensterR.m_Alligment = (int)BP_Label.alligment.UpperLeft;
 		infoFensterR.m_Text = "";
 		
 		//TextMotor
@@ -233,7 +233,7 @@ public class HangarClass : MonoBehaviour {
 		textMotorZustand.m_Groesse.width = 250;
 		textMotorZustand.m_Groesse.height = 240;
 		textMotorZustand.m_Fontgr = 30;
-		textMotorZustand.m_Alligment = 1;
+		textMotorZustand.m_Alligment = (int)BP_Label.alligment.UpperLeft;
 		textMotorZustand.m_Text = "";
 		
 		//TextKarosserie
@@ -243,7 +243,7 @@ public class HangarClass : MonoBehaviour {
 		textKarosseZustand.m_Groesse.width = 250;
 		textKarosseZustand.m_Groesse.height = 240;
 		textKarosseZustand.m_Fontgr = 30;
-		textKarosseZustand.m_Alligment = 1;
+		textKarosseZustand.m_Alligment = (int)BP_Label.alligment.UpperLeft;
 		textKarosseZustand.m_Text = "";
 		
 		//TextElektro
@@ -253,7 +253,7 @@ public class HangarClass : MonoBehaviour {
 		textElektroZustand.m_Groesse.width = 250;
 		textElektroZustand.m_Groesse.height = 240;
 		textElektroZustand.m_Fontgr = 30;
-		textElektroZustand.m_Alligment = 1;
+		textElektroZustand.m_Alligment = (int)BP_Label.alligment.UpperLeft;
 		textElektroZustand.m_Text = "";
 		
 		//TextRuder
@@ -263,7 +263,7 @@ public class HangarClass : MonoBehaviour {
 		textRuderZustand.m_Groesse.width = 250;
 		textRuderZustand.m_Groesse.height = 240;
 		textRuderZustand.m_Fontgr = 30;
-		textRuderZustand.m_Alligment = 1;
+		textRuderZustand.m_Alligment = (int)BP_Label.alligment.UpperLeft;
 		textRuderZustand.m_Text = "";
 		
 		//textFlugunfaehig
@@ -273,7 +273,7 @@ public class HangarClass : MonoBehaviour {
 		textFlugunfaehig.m_Groesse.width = 250;
 		textFlugunfaehig.m_Groesse.height = 240;
 		textFlugunfaehig.m_Fontgr = 30;
-		textFlugunfaehig.m_Alligment = 1;
+		textFlugunfaehig.m_Alligment = (int)BP_Label.alligment.UpperLeft;
 		textFlugunfaehig.m_Text = "";
 		
 		
@@ -284,7 +284,7 @@ public class HangarClass : MonoBehaviour {
 		textMotorStufe.m_Groesse.width = 250;
 		textMotorStufe.m_Groesse.height = 240;
 		textMotorStufe.m_Fontgr = 30;
-		textMotorStufe.m_Alligment = 1;
+		textMotorStufe.m_Alligment = (int)BP_Label.alligment.UpperLeft;
 		textMotorStufe.m_Text = "";
 		
 		//TextKarosserie
@@ -294,7 +294,7 @@ public class HangarClass : MonoBehaviour {
 		textKarosseStufe.m_Groesse.width = 250;
 		textKarosseStufe.m_Groesse.height = 240;
 		textKarosseStufe.m_Fontgr = 30;
-		textKarosseStufe.m_Alligment = 1;
+		textKarosseStufe.m_Alligment = (int)BP_Label.alligment.UpperLeft;
 		textKarosseStufe.m_Text = "";
 		
 		//TextBremsen
@@ -304,7 +304,7 @@ public class HangarClass : MonoBehaviour {
 		textBremsenStufe.m_Groesse.width = 250;
 		textBremsenStufe.m_Groesse.height = 240;
 		textBremsenStufe.m_Fontgr = 30;
-		textBremsenStufe.m_Alligment = 1;
+		textBremsenStufe.m_Alligment = (int)BP_Label.alligment.UpperLeft;
 		textBremsenStufe.m_Text = "";
 		
 		//Geld
@@ -314,7 +314,7 @@ public class HangarClass : MonoBehaviour {
 		textGeld.m_Groesse.width = 200;
 		textGeld.m_Groesse.height = 50;
 		textGeld.m_Fontgr = 30;
-		textGeld.m_Alligment = 3;
+		textGeld.m_Alligment = (int)BP_Label.alligment.MiddleRight;
 		textGeld.m_Text = "";
 		
 		//Ueberschrift Zustand
@@ -324,7 +324,7 @@ public class HangarClass : MonoBehaviour {
 		textUeberschriftZustand.m_Groesse.width = 280;
 		textUeberschriftZustand.m_Groesse.height = 60;
 		textUeberschriftZustand.m_Fontgr = 30;
-		textUeberschriftZustand.m_Alligment = 0;
+		textUeberschriftZustand.m_Alligment = (int)BP_Label.alligment.MiddleCenter;
 		textUeberschriftZustand.m_Text = "";
 		
 		//Ueberschrift Stufe
@@ -334,7 +334,7 @@ public class HangarClass : MonoBehaviour {
 		textUeberschriftStufe.m_Groesse.width = 280;
 		textUeberschriftStufe.m_Groesse.height = 60;
 		textUeberschriftStufe.m_Fontgr = 30;
-		textUeberschriftStufe.m_Alligment = 0;
+		textUeberschriftStufe.m_Alligment = (int)BP_Label.alligment.MiddleCenter;
 		textUeberschriftStufe.m_Text = "";
 		
 		// Das Kontofenster	
@@ -343,7 +343,7 @@ public class HangarClass : MonoBehaviour {
 		kontoFenster.m_Groesse.y = 950;
 		kontoFenster.m_Groesse.width = 472;
 		kontoFenster.m_Groesse.height = 79;
-		kontoFenster.m_Alligment = 1;
+		kontoFenster.m_Alligment = (int)BP_Label.alligment.UpperLeft;
 		kontoFenster.m_Text = "";
 		
 		// Das Kontotitel
@@ -354,7 +354,7 @@ public class HangarClass : MonoBehaviour {
 		kontoStand.m_Groesse.xMin += 20;
 		kontoStand.m_Groesse.yMin += 15;
 		kontoStand.m_Groesse.yMax += 15;
-		kontoStand.m_Alligment = 1;
+		kontoStand.m_Alligment = (int)BP_Label.alligment.UpperLeft;
 		kontoStand.m_Fontgr = 36;
 		kontoStand.m_Text = BP_Sprache.Text(31);
 		guiReady = true;
@@ -568,7 +568,7 @@ public class HangarClass : MonoBehaviour {
 			textUeberschriftStufe.m_Groesse.y = 80;
 			textUeberschriftStufe.m_Groesse.width = 280;
 			textUeberschriftStufe.m_Groesse.height = 60;
-			textUeberschriftStufe.m_Alligment = 0;
+			textUeberschriftStufe.m_Alligment = (int)BP_Label.alligment.MiddleCenter;
 			textUeberschriftStufe.m_Text = BP_Sprache.Text(32);
 			
 			aktionsMenue.m_Startpos.x = flugzeugAuswahlMenue.m_Startpos.x+60;
@@ -585,7 +585,7 @@ public class HangarClass : MonoBehaviour {
 			textUeberschriftStufe.m_Groesse.y = 80;
 			textUeberschriftStufe.m_Groesse.width = 290;
 			textUeberschriftStufe.m_Groesse.height = 360;
-			textUeberschriftStufe.m_Alligment = 1;
+			textUeberschriftStufe.m_Alligment = (int)BP_Label.alligment.UpperLeft;
 			
 			bool vorhandenesErstesFlugzeugGekauft = false;
 			if(activePlane == 0)
@@ -660,7 +660,7 @@ public class HangarClass : MonoBehaviour {
 			textUeberschriftZustand.m_Groesse.y = 80;
 			textUeberschriftZustand.m_Groesse.width = 280;
 			textUeberschriftZustand.m_Groesse.height = 60;
-			textUeberschriftZustand.m_Alligment = 0;
+			textUeberschriftZustand.m_Alligment = (int)BP_Label.alligment.MiddleCenter;
 			textUeberschriftZustand.m_Text = BP_Sprache.Text(37);
 		}
 		//NICHT BESITZ

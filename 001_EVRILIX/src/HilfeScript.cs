@@ -52,8 +52,8 @@ public class HilfeScript : UnityEngine.MonoBehaviour
 			this.La2[i].m_Fontgr = 20;
 			this.La1[i].m_Farbe = 0;
 			this.La2[i].m_Farbe = 10;
-			this.La1[i].m_Alligment = 2;
-			this.La2[i].m_Alligment = 2;
+			this.La1[i].m_Alligment = (int)BP_Label.alligment.MiddleLeft;
+			this.La2[i].m_Alligment = (int)BP_Label.alligment.MiddleLeft;
 			// Rows sit 29 units apart from y 294, so row 15 lands at 294 + 15 * 29 = 729, inside
 			// the panel that spans y 256 to 806.
 			this.La1[i].m_Groesse = new UnityEngine.Rect(585f, 294 + i * 29, 400f, 32f);

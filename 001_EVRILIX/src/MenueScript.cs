@@ -90,7 +90,7 @@ public class MenueScript : MonoBehaviour {
 		Ver.m_Text = "ver 1.2";
 		Ver.m_Fontgr = 20;
 		Ver.m_Farbe = 2;
-		Ver.m_Alligment = 3;
+		Ver.m_Alligment = (int)BP_Label.alligment.MiddleRight;
 		Ver.m_Groesse = new Rect(775, 810, 430, 100);
 		
 		bg = (Texture2D)Resources.Load (@"_deutsch/startsplash");
@@ -100,7 +100,7 @@ public class MenueScript : MonoBehaviour {
 		LText.m_Text = BP_Sprache.Text(306);
 		LText.m_Fontgr = 36;
 		LText.m_Groesse = new Rect(740, 980, 430, 100);
-		LText.m_Alligment = 0;
+		LText.m_Alligment = (int)BP_Label.alligment.MiddleCenter;
 		LText.m_Farbe = 6;
 		
 		men = new BP_Button_Menue(6);

@@ -158,14 +158,14 @@ public class MissionsGUI : MonoBehaviour {
 			missionsInfoLabel.m_Groesse=new Rect(missBox.x+15 , missBox.y+50 , 620 , 150);	/// position top/left der Managerpanels
 			missionsInfoLabel.m_Fontgr=30;		/// Schriftgröße
 			missionsInfoLabel.m_Farbe=6;		/// Textfarbe
-			missionsInfoLabel.m_Alligment=0;	/// Alignment -> linksbündig
+			missionsInfoLabel.m_Alligment=(int)BP_Label.alligment.MiddleCenter;	/// Alignment -> linksbündig
 			missionsInfoLabel.m_Text=string.Empty;
 
 			missionsWahlLabel=new BP_Label();
 			missionsWahlLabel.m_Groesse=new Rect(525, 376, 250, 52);	/// position top/left der Managerpanels
 			missionsWahlLabel.m_Fontgr=36;		/// Schriftgröße
 			missionsWahlLabel.m_Farbe=12;		/// Textfarbe
-			missionsWahlLabel.m_Alligment=2;	/// Alignment
+			missionsWahlLabel.m_Alligment=(int)BP_Label.alligment.MiddleLeft;	/// Alignment
 			missionsWahlLabel.m_Text=BP_Sprache.Text(326);
 			
 			for(int i=0;i<mwLabel.Length;i++) {
@@ -176,7 +176,7 @@ public class MissionsGUI : MonoBehaviour {
 				mwLabel[i].m_Groesse.yMin = missionsWahlLabel.m_Groesse.yMin+(i+1)*70;
 				mwLabel[i].m_Groesse.yMax = mwLabel[i].m_Groesse.yMin+50;
 				mwLabel[i].m_Groesse.xMax = missionsWahlLabel.m_Groesse.xMin+860;
-				mwLabel[i].m_Alligment=2;	/// Alignment
+				mwLabel[i].m_Alligment=(int)BP_Label.alligment.MiddleLeft;	/// Alignment
 			}
 			
 			// Labels 0–7 start as a single column 70 px apart and are then moved. 1 shares 0's
@@ -184,24 +184,24 @@ public class MissionsGUI : MonoBehaviour {
 			// penalty. 5 shares 3's row. 6 and 7 form a second column at x 780.
 			mwLabel[2].m_Farbe=12;
 			mwLabel[1].m_Groesse=mwLabel[0].m_Groesse;
-			mwLabel[1].m_Alligment=3;
+			mwLabel[1].m_Alligment=(int)BP_Label.alligment.MiddleRight;
 			mwLabel[2].m_Groesse.yMin=mwLabel[1].m_Groesse.yMax+20;
-			mwLabel[2].m_Alligment=1;
+			mwLabel[2].m_Alligment=(int)BP_Label.alligment.UpperLeft;
 			mwLabel[2].m_Groesse.yMax=mwLabel[2].m_Groesse.yMin+280;
 			mwLabel[3].m_Groesse.yMin=mwLabel[2].m_Groesse.yMax+8;
 			mwLabel[3].m_Groesse.yMax=mwLabel[3].m_Groesse.yMin+50;
 			mwLabel[4].m_Groesse.yMin=mwLabel[3].m_Groesse.yMax;
 			mwLabel[4].m_Groesse.yMax=mwLabel[4].m_Groesse.yMin+50;
 			mwLabel[5].m_Groesse=mwLabel[3].m_Groesse;
-			mwLabel[5].m_Alligment=3;
+			mwLabel[5].m_Alligment=(int)BP_Label.alligment.MiddleRight;
 			mwLabel[6].m_Groesse=mwLabel[5].m_Groesse;
 			mwLabel[6].m_Groesse.xMin=780;
 			mwLabel[6].m_Groesse.xMax=mwLabel[6].m_Groesse.xMin+300;
-			mwLabel[6].m_Alligment=2;
+			mwLabel[6].m_Alligment=(int)BP_Label.alligment.MiddleLeft;
 			mwLabel[7].m_Groesse=mwLabel[4].m_Groesse;
 			mwLabel[7].m_Groesse.xMin=mwLabel[6].m_Groesse.xMin;
 			mwLabel[7].m_Groesse.xMax=mwLabel[6].m_Groesse.xMax;
-			mwLabel[7].m_Alligment=2;
+			mwLabel[7].m_Alligment=(int)BP_Label.alligment.MiddleLeft;
 			
 			//extra button fuer die startbestätigung
 			missionstart = new BP_Button();
@@ -237,7 +237,7 @@ public class MissionsGUI : MonoBehaviour {
 			TutInfoLabel.m_Groesse=new Rect(TutBox.x + 30 , TutBox.y + 23 , 380 , 180);	/// position top/left der Managerpanels
 			TutInfoLabel.m_Fontgr=20;		/// Schriftgröße
 			TutInfoLabel.m_Farbe=0;		/// Textfarbe
-			TutInfoLabel.m_Alligment=1;	/// Alignment -> mittig
+			TutInfoLabel.m_Alligment=(int)BP_Label.alligment.UpperLeft;	/// Alignment -> mittig
 			TutInfoLabel.m_Text=string.Empty;
 			
 			//schaden
@@ -245,7 +245,7 @@ public class MissionsGUI : MonoBehaviour {
 			schadenInfoLabel.m_Groesse=new Rect(TutBox.x + 30 , TutBox.y + 23 , 380 , 180);	/// position top/left der Managerpanels
 			schadenInfoLabel.m_Fontgr=20;		/// Schriftgröße
 			schadenInfoLabel.m_Farbe=0;		/// Textfarbe
-			schadenInfoLabel.m_Alligment=0;	/// Alignment -> linksbündig
+			schadenInfoLabel.m_Alligment=(int)BP_Label.alligment.MiddleCenter;	/// Alignment -> linksbündig
 			schadenInfoLabel.m_Text=string.Empty;
 			
 			

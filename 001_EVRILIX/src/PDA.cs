@@ -179,25 +179,25 @@ public class PDA : MonoBehaviour {
 				case 2: break;
 			case 1:
 				label[10].m_Groesse = new Rect(Starpos.x + 40,Starpos.y+250,100,50);
-				label[10].m_Alligment = 1;
+				label[10].m_Alligment = (int)BP_Label.alligment.UpperLeft;
 				label[10].m_Fontgr = 20;
 				label[10].m_Farbe = 0;
 				label[10].m_Text = BP_Sprache.Text(216);
 				
 				label[11].m_Groesse = new Rect(Starpos.x + 90,Starpos.y+240,100,50);
-				label[11].m_Alligment = 1;
+				label[11].m_Alligment = (int)BP_Label.alligment.UpperLeft;
 				label[11].m_Fontgr = 36;
 				label[11].m_Farbe = 0;
 				label[11].m_Text = playerClass.getUhrzeitString();
 				
 				label[12].m_Groesse = new Rect(Starpos.x + 310,Starpos.y+240,300,50);
-				label[12].m_Alligment = 1;
+				label[12].m_Alligment = (int)BP_Label.alligment.UpperLeft;
 				label[12].m_Fontgr = 18;
 				label[12].m_Farbe = 0;
 				label[12].m_Text = BP_Sprache.Text(217);
 				
 				label[0].m_Groesse = new Rect(Starpos.x+26,Starpos.y+22,100,30);
-				label[0].m_Alligment = 5;
+				label[0].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[0].m_Fontgr = 20;
 				label[0].m_Farbe = 0;
 								
@@ -218,7 +218,7 @@ public class PDA : MonoBehaviour {
 				    	break;
 				}
 				label[5].m_Groesse = new Rect(Starpos.x+26,Starpos.y+180,100,50);
-				label[5].m_Alligment = 5;
+				label[5].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[5].m_Fontgr = 28;
 				label[5].m_Farbe = 1;
 				// Forecast slots run five per page: page n, column c reads index c + (n-1)*5. For
@@ -244,12 +244,12 @@ public class PDA : MonoBehaviour {
 				    	label[1].m_Text = "320 " + BP_Sprache.Text(219);
 				    	break;
 				}
-				label[1].m_Alligment = 5;
+				label[1].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[1].m_Fontgr = 20;
 				label[1].m_Farbe = 0;
 				
 				label[6].m_Groesse = new Rect(Starpos.x+114,Starpos.y+180,100,50);
-				label[6].m_Alligment = 5;
+				label[6].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[6].m_Farbe = 1;
 				label[6].m_Fontgr = 28;
 				label[6].m_Text= playerClass.getTemperatur(1+(akseite-1)*5) + "°C";
@@ -270,12 +270,12 @@ public class PDA : MonoBehaviour {
 				    	label[2].m_Text = "340 " + BP_Sprache.Text(219);
 				    	break;
 				}
-				label[2].m_Alligment = 5;
+				label[2].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[2].m_Fontgr = 20;
 				label[2].m_Farbe = 0;
 				
 				label[7].m_Groesse = new Rect(Starpos.x+114+90,Starpos.y+180,100,50);
-				label[7].m_Alligment = 5;
+				label[7].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[7].m_Fontgr = 28;
 				label[7].m_Farbe = 1;
 				label[7].m_Text= playerClass.getTemperatur(2+(akseite-1)*5) + "°C";
@@ -297,12 +297,12 @@ public class PDA : MonoBehaviour {
 				    	label[3].m_Text = "360 " + BP_Sprache.Text(219);
 				    	break;
 				}
-				label[3].m_Alligment = 5;
+				label[3].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[3].m_Fontgr = 20;
 				label[3].m_Farbe = 0;
 				
 				label[8].m_Groesse = new Rect(Starpos.x+114+180,Starpos.y+180,100,50);
-				label[8].m_Alligment = 5;
+				label[8].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[8].m_Fontgr = 28;
 				label[8].m_Farbe = 1;
 				label[8].m_Text= playerClass.getTemperatur(3+(akseite-1)*5) + "°C";
@@ -324,12 +324,12 @@ public class PDA : MonoBehaviour {
 				    	break;
 				}
 				
-				label[4].m_Alligment = 5;
+				label[4].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[4].m_Fontgr = 20;
 				label[4].m_Farbe = 0;
 				 
 				label[9].m_Groesse = new Rect(Starpos.x+114+270,Starpos.y+180,100,50);
-				label[9].m_Alligment = 5;
+				label[9].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[9].m_Fontgr = 28;
 				label[9].m_Farbe = 1;
 				label[9].m_Text= playerClass.getTemperatur(4+(akseite-1)*5) + "°C";
@@ -341,25 +341,25 @@ public class PDA : MonoBehaviour {
 				// missionsController is queried only once it is ready.
 				if (SteuerScript.Startfortschritt<100) return;
 				label[0].m_Groesse = new Rect(Starpos.x,Starpos.y+26,512,50);
-				label[0].m_Alligment = 5;
+				label[0].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[0].m_Fontgr = 30;
 				label[0].m_Farbe = 1;
 				label[0].m_Text = missionsController.getMissionsName();
 				if (akseite == 1) {
 					label[1].m_Groesse = new Rect(Starpos.x+60,Starpos.y+80,400,300);
-					label[1].m_Alligment = 1;
+					label[1].m_Alligment = (int)BP_Label.alligment.UpperLeft;
 					label[1].m_Fontgr = 18;
 					label[1].m_Farbe = 3;
 					label[1].m_Text = missionsController.getHinweisText();
 				
 					label[4].m_Groesse = new Rect(Starpos.x+60,Starpos.y+150,400,300);
-					label[4].m_Alligment = 1;
+					label[4].m_Alligment = (int)BP_Label.alligment.UpperLeft;
 					label[4].m_Fontgr = 18;
 					label[4].m_Farbe = 3;
 					label[4].m_Text = missionsController.getDistanceText();
 				
 					label[5].m_Groesse = new Rect(Starpos.x+60,Starpos.y+220,400,300);
-					label[5].m_Alligment = 1;
+					label[5].m_Alligment = (int)BP_Label.alligment.UpperLeft;
 					label[5].m_Fontgr = 18;
 					label[5].m_Farbe = 3;
 					label[5].m_Text = missionsController.getZeitText();
@@ -367,7 +367,7 @@ public class PDA : MonoBehaviour {
 	
 									
 					label[2].m_Groesse = new Rect(Starpos.x+60,Starpos.y+245,400,300);
-					label[2].m_Alligment = 1;
+					label[2].m_Alligment = (int)BP_Label.alligment.UpperLeft;
 					label[2].m_Fontgr = 22;
 					label[2].m_Farbe = 3;
 					// Labels 2 and 3 share a row; 2 uses alignment 1 and 3 uses alignment 4 with a
@@ -375,14 +375,14 @@ public class PDA : MonoBehaviour {
 					label[2].m_Text = BP_Sprache.Text(220) + "  " + Hilfsfunktionen.FormatGTZ(missionsController.getLohn(),0,false) + " $";
 				
 					label[3].m_Groesse = new Rect(Starpos.x+60,Starpos.y+245,390,300);
-					label[3].m_Alligment = 4;
+					label[3].m_Alligment = (int)BP_Label.alligment.UpperRight;
 					label[3].m_Fontgr = 22;
 					label[3].m_Farbe = 3;
 					label[3].m_Text = BP_Sprache.Text(221) + "  " + Hilfsfunktionen.FormatGTZ(missionsController.getStrafe(),0,false) + " $";
 				} else 
 				{
 					label[1].m_Groesse = new Rect(Starpos.x+60,Starpos.y+80,400,300);
-					label[1].m_Alligment = 1;
+					label[1].m_Alligment = (int)BP_Label.alligment.UpperLeft;
 					label[1].m_Fontgr = 18;
 					label[1].m_Farbe = 3;
 					label[1].m_Text = missionsController.getMissionsBeschreibung();
@@ -391,37 +391,37 @@ public class PDA : MonoBehaviour {
 				break;
 			case 3:
 				label[0].m_Groesse = new Rect(Starpos.x+40,Starpos.y+24,100,50);
-				label[0].m_Alligment = 5;
+				label[0].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[0].m_Fontgr = 20;
 				label[0].m_Farbe = 4;
 				label[0].m_Text = BP_Sprache.Text(234);
 				label[1].m_Groesse = new Rect(Starpos.x+170,Starpos.y+24,100,50);
-				label[1].m_Alligment = 1;
+				label[1].m_Alligment = (int)BP_Label.alligment.UpperLeft;
 				label[1].m_Fontgr = 20;
 				label[1].m_Farbe = 4;
 				label[1].m_Text = BP_Sprache.Text(235);
 				label[4].m_Groesse = new Rect(Starpos.x+255,Starpos.y+24,100,50);
-				label[4].m_Alligment = 5;
+				label[4].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[4].m_Fontgr = 20;
 				label[4].m_Farbe = 4;
 				label[4].m_Text = BP_Sprache.Text(236);
 				label[5].m_Groesse = new Rect(Starpos.x+370,Starpos.y+24,100,120);
-				label[5].m_Alligment = 5;
+				label[5].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[5].m_Fontgr = 20;
 				label[5].m_Farbe = 4;
 				label[5].m_Text = BP_Sprache.Text(237);
 				label[2].m_Groesse = new Rect(Starpos.x+50,Starpos.y+245,400,300);
-				label[2].m_Alligment = 4;
+				label[2].m_Alligment = (int)BP_Label.alligment.UpperRight;
 				label[2].m_Fontgr = 24;
 				label[2].m_Farbe =0;
 				label[2].m_Text = Hilfsfunktionen.FormatGTZ(playerClass.getGeld(),0,false) + " $";
 				label[3].m_Groesse = new Rect(Starpos.x+180,Starpos.y+245,400,200);
-				label[3].m_Alligment = 1;
+				label[3].m_Alligment = (int)BP_Label.alligment.UpperLeft;
 				label[3].m_Fontgr = 24;
 				label[3].m_Farbe =1;
 				label[3].m_Text = BP_Sprache.Text(31);
 				label[6].m_Groesse = new Rect(Starpos.x+45,Starpos.y+170,100,50);
-				label[6].m_Alligment = 5;
+				label[6].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[6].m_Fontgr = 15;
 				label[6].m_Farbe = 4;
 				label[6].m_Text = BP_Sprache.Text(233);
@@ -430,43 +430,43 @@ public class PDA : MonoBehaviour {
 				label[7].m_Groesse = label[6].m_Groesse;
 				label[7].m_Groesse.yMin+=15;
 				label[7].m_Groesse.yMax+=15;
-				label[7].m_Alligment = 5;
+				label[7].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[7].m_Fontgr = 22;
 				label[7].m_Farbe = 4;
 				label[7].m_Text = (playerClass.getMotorzustand(playerClass.getSelectedPlane())) + " %";
 				label[8].m_Groesse = new Rect(Starpos.x+150,Starpos.y+170,100,50);
-				label[8].m_Alligment = 5;
+				label[8].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[8].m_Fontgr = 15;
 				label[8].m_Farbe = 4;
 				label[8].m_Text = BP_Sprache.Text(233);
 				label[9].m_Groesse = label[8].m_Groesse;
 				label[9].m_Groesse.yMin+=15;
 				label[9].m_Groesse.yMax+=15;
-				label[9].m_Alligment = 5;
+				label[9].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[9].m_Fontgr = 22;
 				label[9].m_Farbe = 4;
 				label[9].m_Text = playerClass.getElektrozustand(playerClass.getSelectedPlane()) + " %";
 				label[10].m_Groesse = new Rect(Starpos.x+255,Starpos.y+170,100,50);
-				label[10].m_Alligment = 5;
+				label[10].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[10].m_Fontgr = 15;
 				label[10].m_Farbe = 4;
 				label[10].m_Text = BP_Sprache.Text(233);
 				label[11].m_Groesse = label[10].m_Groesse;
 				label[11].m_Groesse.yMin+=15;
 				label[11].m_Groesse.yMax+=15;
-				label[11].m_Alligment = 5;
+				label[11].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[11].m_Fontgr = 22;
 				label[11].m_Farbe = 4;
 				label[11].m_Text = playerClass.getRuderzustand(playerClass.getSelectedPlane()) + " %";
 				label[12].m_Groesse = new Rect(Starpos.x+365,Starpos.y+170,100,50);
-				label[12].m_Alligment = 5;
+				label[12].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[12].m_Fontgr = 15;
 				label[12].m_Farbe = 4;
 				label[12].m_Text = BP_Sprache.Text(233);
 				label[13].m_Groesse = label[12].m_Groesse;
 				label[13].m_Groesse.yMin+=15;
 				label[13].m_Groesse.yMax+=15;
-				label[13].m_Alligment = 5;
+				label[13].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[13].m_Fontgr = 22;
 				label[13].m_Farbe = 4;
 				label[13].m_Text = playerClass.getKarossezustand(playerClass.getSelectedPlane()) + " %";
@@ -474,42 +474,42 @@ public class PDA : MonoBehaviour {
 				break;
 			case 4:
 				label[0].m_Groesse = new Rect(Starpos.x+115,Starpos.y+45,100,50);
-				label[0].m_Alligment = 1;
+				label[0].m_Alligment = (int)BP_Label.alligment.UpperLeft;
 				label[0].m_Fontgr = 14;
 				label[0].m_Farbe = 5;
 				label[0].m_Text = "FM";
 				label[1].m_Groesse = new Rect(Starpos.x+30,Starpos.y+55,450,50);
-				label[1].m_Alligment = 5;
+				label[1].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[1].m_Fontgr = 32;
 				label[1].m_Farbe = 5;
 				label[1].m_Text = "Radio Klassik";
 				label[2].m_Groesse = new Rect(Starpos.x+20,Starpos.y+140,472,40);
-				label[2].m_Alligment = 5;
+				label[2].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[2].m_Fontgr = 22;
 				label[2].m_Farbe = 5;
 				label[2].m_Text = "Radio Klassikfasfsdaf sdafsadf dfds";
 				label[3].m_Groesse = new Rect(Starpos.x+35,Starpos.y+25,50,20);
-				label[3].m_Alligment = 5;
+				label[3].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[3].m_Fontgr = 12;
 				label[3].m_Farbe = 5;
 				label[3].m_Text = "1";
 				label[4].m_Groesse = new Rect(Starpos.x+35,Starpos.y+45,50,20);
-				label[4].m_Alligment = 5;
+				label[4].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[4].m_Fontgr = 12;
 				label[4].m_Farbe = 5;
 				label[4].m_Text = "2";
 				label[5].m_Groesse = new Rect(Starpos.x+35,Starpos.y+65,50,20);
-				label[5].m_Alligment = 5;
+				label[5].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[5].m_Fontgr = 12;
 				label[5].m_Farbe = 5;
 				label[5].m_Text = "3";
 				label[6].m_Groesse = new Rect(Starpos.x+35,Starpos.y+85,50,20);
-				label[6].m_Alligment = 5;
+				label[6].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[6].m_Fontgr = 12;
 				label[6].m_Farbe = 5;
 				label[6].m_Text = "4";
 				label[7].m_Groesse = new Rect(Starpos.x+35,Starpos.y+105,50,20);
-				label[7].m_Alligment = 5;
+				label[7].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 				label[7].m_Fontgr = 12;
 				label[7].m_Farbe = 5;
 				label[7].m_Text = "5";

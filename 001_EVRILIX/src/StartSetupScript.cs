@@ -51,7 +51,7 @@ public class StartSetupScript : MonoBehaviour {
     	bmpSplash = (Texture2D)Resources.Load("_deutsch/startsplash");
 		label[0] = new BP_Label();
 	    label[0].m_Groesse = new Rect(0,30,720,70);
-	    label[0].m_Alligment = 5;
+	    label[0].m_Alligment = (int)BP_Label.alligment.UpperCenter;
 	    label[0].m_Farbe = 1;
 		label[0].m_Text = BP_Sprache.Text(7);
     	
