@@ -116,7 +116,7 @@ public class AbwurfStateMachine : MissionStateMachine {
 			// at 2, waypoints 0 and 1 are flown, then state 1 begins.
 			if (currentZwischenziel<abwurfzoneAnZwischenziel) {
 				if (checkMaxDistance() == true) {
-					showMessage(BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(BuschTexte.BRIEFING_MISSION_KAMERA),3.5f);	
+					showMessage(BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(BuschTexte.MISSION_ERREICHT),3.5f);	
 					
 					currentZwischenziel+=1;
 					
@@ -169,7 +169,7 @@ public class AbwurfStateMachine : MissionStateMachine {
 					// The waypoint at the drop zone's index is passed without a message of its
 					// own.
 					if (currentZwischenziel != abwurfzoneAnZwischenziel && Time.time>schutzZeit) { // Die Abwurfzone darf angeflogen werden ohne Zielmeldung!										
-						showMessage(BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(BuschTexte.BRIEFING_MISSION_KAMERA),3.5f);	
+						showMessage(BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(BuschTexte.MISSION_ERREICHT),3.5f);	
 					}
 					currentZwischenziel+=1;
 					
@@ -240,7 +240,7 @@ public class AbwurfStateMachine : MissionStateMachine {
 			if (rueckflugBereit==true) {		
 				if (currentZwischenziel<zwischenzielCounter) {
 					if (checkMaxDistance() == true) {
-						showMessage(BP_Sprache.Text(BuschTexte.MISSION_ZIELPUNKT_HINFLIEGEN)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(BuschTexte.BRIEFING_MISSION_KAMERA),3.5f);	
+						showMessage(BP_Sprache.Text(BuschTexte.MISSION_RUECKFLUG_ZWISCHENZIEL)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(BuschTexte.MISSION_ERREICHT),3.5f);	
 						currentZwischenziel+=1;
 						
 						if (currentZwischenziel<zwischenzielCounter) {
@@ -375,8 +375,8 @@ public class AbwurfStateMachine : MissionStateMachine {
 			laufzielPfeil=(LaufZielPfeilClass)laufzielPunkt.GetComponent("LaufZielPfeilClass");
 			laufzielPfeil.deactivateAll();
 			
-			missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_KAMERAFLUG_RUECKGABE);
-			showMessage(BP_Sprache.Text(BuschTexte.MISSION_KAMERAFLUG_RUECKGABE),3.5f);
+			missionsHinweis=BP_Sprache.Text(BuschTexte.MISSION_ERFOLGREICH);
+			showMessage(BP_Sprache.Text(BuschTexte.MISSION_ERFOLGREICH),3.5f);
 			missionAbgeschlossen(3f);
 			break;
 		case 8:

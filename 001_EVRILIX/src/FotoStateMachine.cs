@@ -99,7 +99,7 @@ public class FotoStateMachine : MissionStateMachine {
 
 		zwischenzielCounter = 0;
 		currentZwischenziel = 0;
-		missionsHinweis = BP_Sprache.Text(76)+" " +(currentZwischenziel+1);
+		missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" " +(currentZwischenziel+1);
 
 	}
 	
@@ -194,7 +194,7 @@ public class FotoStateMachine : MissionStateMachine {
 			//nur 1 landebahn filter
 			if(ohneZwischenpunkte){enterState(1); }else{ //else ist in diesem fall eine menge code und deswegen lohnt sich die geschweifte klammer
 
-			missionsHinweis = BP_Sprache.Text(76)+" " +(currentZwischenziel+1);
+			missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" " +(currentZwischenziel+1);
 
 				// Waypoints are reached in index order. Reaching the last one (counter equal to
 				// zwischenzielCounter) goes to state 1. With zwischenzielCounter at 0 it goes
@@ -204,7 +204,7 @@ public class FotoStateMachine : MissionStateMachine {
 				//wenn der spieler mit seiner flugmaschine in die nähe des ziel-punktes kommt
 				if (checkMaxDistance()) {//groesse wird nur wieder auf klein gesetzt, wenn das ziel nicht erreicht wurde
 					
-					showMessage(BP_Sprache.Text(76)+" "+(currentZwischenziel+1)+" " +BP_Sprache.Text(77),3.5f);
+					showMessage(BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1)+" " +BP_Sprache.Text(BuschTexte.MISSION_ERREICHT),3.5f);
 					currentZwischenziel++;
 
 					if(currentZwischenziel<zwischenzielCounter){
@@ -253,7 +253,7 @@ public class FotoStateMachine : MissionStateMachine {
 			//wenn der spieler mit seiner flugmaschine in die nähe des ziel-punktes kommt
 			if (checkMaxDistance()) {//groesse wird nur wieder auf klein gesetzt, wenn das ziel nicht erreicht wurde
 			
-			missionsHinweis = BP_Sprache.Text(86);
+			missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZIEL_ANGEFLOGEN);
 			
 			if(checkPlaneSpeed(0,1)){
 			//wenn der spieler im stehen ist wird der nächste state angesteuert
@@ -266,7 +266,7 @@ public class FotoStateMachine : MissionStateMachine {
 				
 				} else {
 				
-				missionsHinweis = BP_Sprache.Text(87);
+				missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG);
 				updateSize(); //die grösse des zielpfeils updaten
 				
 				}//endelse
@@ -620,7 +620,7 @@ public class FotoStateMachine : MissionStateMachine {
 			if(ohneZwischenpunkte){enterState(7); }else{ //else ist in diesem fall eine menge code und deswegen lohnt sich die geschweifte klammer
 			
 			missionsController.checkRueckflugMeldung(landebahnNummer);
-			missionsHinweis = BP_Sprache.Text(78)+" " +(currentZwischenziel+1);
+			missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_RUECKFLUG_ZWISCHENZIEL)+" " +(currentZwischenziel+1);
 			
 			// Return waypoints are worked through only after rueckflugBereit has been set by the
 			// return flight message.
@@ -688,7 +688,7 @@ public class FotoStateMachine : MissionStateMachine {
 			//wenn der spieler mit seiner flugmaschine in die nähe des ziel-punktes kommt
 			if (checkMaxDistance ()) {//groesse wird nur wieder auf klein gesetzt, wenn das ziel nicht erreicht wurde
 			
-				missionsHinweis = BP_Sprache.Text (86);
+				missionsHinweis = BP_Sprache.Text (BuschTexte.MISSION_ZIEL_ANGEFLOGEN);
 			
 				// Landing at the home strip counts only when rueckflugBereit is set and the plane
 				// has almost stopped, with speed in the range 0 to 1.
@@ -702,7 +702,7 @@ public class FotoStateMachine : MissionStateMachine {
 				
 			} else {
 				
-				missionsHinweis = BP_Sprache.Text (87);
+				missionsHinweis = BP_Sprache.Text (BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG);
 				updateSize (); //die grösse des zielpfeils updaten
 				
 			}//endelse
@@ -819,7 +819,7 @@ void leaveState(int stateToLeave){
 		
 	//erfolg, noch ausgestiegen
 	case 5: 
-		showMessage(BP_Sprache.Text(88),3.5f);
+		showMessage(BP_Sprache.Text(BuschTexte.MISSION_AUSLADEN_OK),3.5f);
 			
 			
 		rueckflug();
@@ -1171,9 +1171,9 @@ void leaveState(int stateToLeave){
 		case 7: //zurück an der landebahn
 
 
-			missionsHinweis = BP_Sprache.Text(87);
+			missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG);
 
-			showMessage(BP_Sprache.Text(87),3.5f);
+			showMessage(BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG),3.5f);
 			
 			//zwischenziel-system
 			currentZielObject = zielPunkt;
@@ -1219,7 +1219,7 @@ void leaveState(int stateToLeave){
 
 				case BuschEnums.Abbruchgrund.zeit:
 				
-					missionsHinweis = BP_Sprache.Text(91);
+					missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZEIT_ABGELAUFEN);
 					
 					break;
 
@@ -1235,16 +1235,16 @@ void leaveState(int stateToLeave){
 				// A crash shows one of three texts: salvage cost fully paid, cost owed, or no cost
 				// when the cost is 0.
 				if(crashmelder.hatSpielerVollbezahlt()){
-					missionsHinweis = BP_Sprache.Text(92)+" "+Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(),0,false)+" $";
+					missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_BERGUNG_BEZAHLT)+" "+Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(),0,false)+" $";
 						}else{
 						
 							if (crashmelder.getBergekosten()!=0){
 
-						missionsHinweis = BP_Sprache.Text(93)+" "+Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(),0,false)+" $ "+BP_Sprache.Text(94);
+						missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_BERGUNG_KOSTET)+" "+Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(),0,false)+" $ "+BP_Sprache.Text(BuschTexte.MISSION_BERGUNG_RECHNUNG);
 								
 							}else{
 					
-					missionsHinweis = BP_Sprache.Text(95);
+					missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_KEINE_BERGUNG_KOSTEN);
 					
 							}
 					
@@ -1255,7 +1255,7 @@ void leaveState(int stateToLeave){
 
 				default:
 
-					missionsHinweis = BP_Sprache.Text(79);
+					missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ERFOLGLOS);
 
 					break;
 

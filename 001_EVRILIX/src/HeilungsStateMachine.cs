@@ -64,7 +64,7 @@ public class HeilungsStateMachine : MissionStateMachine {
 	public void resetZwischenziele(){
 		zwischenzielCounter = 0;
 		currentZwischenziel = 0;
-		missionsHinweis = BP_Sprache.Text(76)+" "+(currentZwischenziel+1);
+		missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1);
 	}
 	/**
 	 * waehlt das Interaktionsziel aus und laesst den Verletzten verletzt erscheinen
@@ -146,12 +146,12 @@ public class HeilungsStateMachine : MissionStateMachine {
 			if(ohneZwischenpunkte){
 				enterState(1);break;
 			}
-			missionsHinweis = BP_Sprache.Text(76)+" "+(currentZwischenziel+1);
+			missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1);
 			// With zwischenzielCounter at zero the waypoint leg is skipped straight to landing.
 			if(currentZwischenziel < zwischenzielCounter){
 				//check if you are there!
 				if(checkMaxDistance()){
-					showMessage(BP_Sprache.Text(76)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(77),3.5f);
+					showMessage(BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(BuschTexte.MISSION_ERREICHT),3.5f);
 					currentZwischenziel++;
 					// currentZwischenziel was just incremented, so this guards the array reads
 					// against running past the last waypoint.
@@ -175,14 +175,14 @@ public class HeilungsStateMachine : MissionStateMachine {
         case 1:
             checkLandemeldung(landebahn.nummer);
 			if(checkMaxDistance()){
-				missionsHinweis = BP_Sprache.Text(86);
+				missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZIEL_ANGEFLOGEN);
 	            // The plane has to be both inside the target radius and nearly stopped before
 	            // getting out is offered.
 	            if(checkPlaneSpeed(0,1)){
 	                enterState(2);
 	            }
 			}else{
-				missionsHinweis = BP_Sprache.Text(87);
+				missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG);
 				updateSize();
 			}
         break;
@@ -303,14 +303,14 @@ public class HeilungsStateMachine : MissionStateMachine {
 				enterState(7);break;
 			}
 			missionsController.checkRueckflugMeldung(landebahnNummer);
-			missionsHinweis = BP_Sprache.Text(78)+" "+(currentZwischenziel+1);
+			missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_RUECKFLUG_ZWISCHENZIEL)+" "+(currentZwischenziel+1);
 			// Waypoints on the way back are only checked after the mission controller has marked
 			// the return flight as ready.
 			if(rueckflugBereit){
 				if(currentZwischenziel < zwischenzielCounter){
 					//check if you are there!
 					if(checkMaxDistance()){
-						showMessage(BP_Sprache.Text(78)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(77),3.5f);
+						showMessage(BP_Sprache.Text(BuschTexte.MISSION_RUECKFLUG_ZWISCHENZIEL)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(BuschTexte.MISSION_ERREICHT),3.5f);
 						currentZwischenziel++;
 						if(currentZwischenziel < zwischenzielCounter){
 							currentZielObject = zwischenziele[currentZwischenziel];
@@ -340,14 +340,14 @@ public class HeilungsStateMachine : MissionStateMachine {
 			// Reports the plane one last time with landing strip 0.
 			checkLandemeldung(0); // zum letztenmal das Flugzeug melden
 			if(checkMaxDistance()){
-				missionsHinweis = BP_Sprache.Text(86);
+				missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZIEL_ANGEFLOGEN);
 				// Finishing also needs rueckflugBereit, so landing before the return is ready does
 				// not complete the mission.
 				if(checkPlaneSpeed(0,1) && rueckflugBereit){
 	                enterState(8);
 				}
 			}else{
-				missionsHinweis = BP_Sprache.Text(87);
+				missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG);
 				updateSize();
 			}
 		break;
@@ -359,7 +359,7 @@ public class HeilungsStateMachine : MissionStateMachine {
 	private void leaveState(int stateToLeave){
 		switch(stateToLeave){
 		case 5:
-			showMessage(BP_Sprache.Text(88),3.5f);
+			showMessage(BP_Sprache.Text(BuschTexte.MISSION_AUSLADEN_OK),3.5f);
 			rueckflug();
 			enterState(6);
 		break;
@@ -458,8 +458,8 @@ public class HeilungsStateMachine : MissionStateMachine {
 			case 6:
 			break;
 			case 7:
-				missionsHinweis = BP_Sprache.Text(87);
-				showMessage(BP_Sprache.Text(87),3.5f);
+				missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG);
+				showMessage(BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG),3.5f);
                 //neues Ziel
                 currentZielObject = zielPunkt;
                 currentMaxDistance = maxZielAbstand;
@@ -477,24 +477,24 @@ public class HeilungsStateMachine : MissionStateMachine {
 			case 9:
 				switch(abbruchGrund){
 					case BuschEnums.Abbruchgrund.zeit:
-						missionsHinweis = BP_Sprache.Text(91);
+						missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZEIT_ABGELAUFEN);
 						break;
 					case BuschEnums.Abbruchgrund.absturz:
 						// Recovery costs: fully paid shows the amount, unpaid non-zero costs show
 						// the amount with an extra note, zero costs show a separate text.
 						if(crashmelder.hatSpielerVollbezahlt()){
-							missionsHinweis = BP_Sprache.Text(92)+" "+Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(),0);
+							missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_BERGUNG_BEZAHLT)+" "+Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(),0);
 							missionsHinweis = missionsHinweis+" $";
 						}else if(crashmelder.getBergekosten() != 0){
-							missionsHinweis = BP_Sprache.Text(93);
+							missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_BERGUNG_KOSTET);
 							missionsHinweis = missionsHinweis+" "+Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(),0)+" $ ";
-							missionsHinweis = missionsHinweis+" "+BP_Sprache.Text(94);
+							missionsHinweis = missionsHinweis+" "+BP_Sprache.Text(BuschTexte.MISSION_BERGUNG_RECHNUNG);
 						}else{
-							missionsHinweis = BP_Sprache.Text(95);
+							missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_KEINE_BERGUNG_KOSTEN);
 						}
 						break;
 					default:
-						missionsHinweis = BP_Sprache.Text(79);
+						missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ERFOLGLOS);
 						break;
 				}
 				showMessage(missionsHinweis,3.5f);

@@ -106,7 +106,7 @@ public class LandeLaufStateMachine : MissionStateMachine {
 		// yet. The hint shows the waypoint number counted from 1.
 		zwischenzielCounter		= 0;
 		currentZwischenziel		= 0;
-		missionsHinweis			= BP_Sprache.Text(76) + " " + (currentZwischenziel + 1);
+		missionsHinweis			= BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN) + " " + (currentZwischenziel + 1);
 	}
 	
 	
@@ -235,12 +235,12 @@ public class LandeLaufStateMachine : MissionStateMachine {
 				
 				// The hint counts waypoints from 1. For example, currentZwischenziel 0 shows as
 				// waypoint 1.
-				missionsHinweis	= BP_Sprache.Text(76) + " " + (currentZwischenziel + 1);
+				missionsHinweis	= BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN) + " " + (currentZwischenziel + 1);
 				
 				// Abfrage nach Zwischenzielen
 				if(currentZwischenziel < zwischenzielCounter) {
 					if(checkMaxDistance()) {
-						showMessage(BP_Sprache.Text(76) + " " + (currentZwischenziel + 1) + " " + BP_Sprache.Text(77), 3.5f);
+						showMessage(BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN) + " " + (currentZwischenziel + 1) + " " + BP_Sprache.Text(BuschTexte.MISSION_ERREICHT), 3.5f);
 						currentZwischenziel++;
 						
 						// The next waypoint and its radius are loaded only while the index is
@@ -270,7 +270,7 @@ public class LandeLaufStateMachine : MissionStateMachine {
 				checkLandemeldung (landebahn.nummer);		
 				
 				if(checkMaxDistance()) {
-					missionsHinweis		= BP_Sprache.Text(86);
+					missionsHinweis		= BP_Sprache.Text(BuschTexte.MISSION_ZIEL_ANGEFLOGEN);
 					
 					// The plane must have almost stopped (speed between 0 and 1) inside the target
 					// radius before the pilot may get out.
@@ -279,7 +279,7 @@ public class LandeLaufStateMachine : MissionStateMachine {
 					}
 				}
 				else {
-					missionsHinweis		= BP_Sprache.Text(87);
+					missionsHinweis		= BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG);
 					updateSize();
 				}
 				break;
@@ -760,7 +760,7 @@ public class LandeLaufStateMachine : MissionStateMachine {
 				// number. Waypoints count only after rueckflugBereit is set.
 				missionsController.checkRueckflugMeldung(landebahnNummer);
 				// As in state 0, the waypoint number is shown counted from 1.
-				missionsHinweis		= BP_Sprache.Text(78) + " " + (currentZwischenziel + 1);
+				missionsHinweis		= BP_Sprache.Text(BuschTexte.MISSION_RUECKFLUG_ZWISCHENZIEL) + " " + (currentZwischenziel + 1);
 				
 				
 				// Rückflugsmeldung erhalten ?!
@@ -769,7 +769,7 @@ public class LandeLaufStateMachine : MissionStateMachine {
 					// only passed if it was reset, for example by rueckflug.
 					if(currentZwischenziel < zwischenzielCounter) {
 						if(checkMaxDistance()) {
-							showMessage(BP_Sprache.Text(78) + " " + (currentZwischenziel + 1) + " " + BP_Sprache.Text(77), 3.5f);
+							showMessage(BP_Sprache.Text(BuschTexte.MISSION_RUECKFLUG_ZWISCHENZIEL) + " " + (currentZwischenziel + 1) + " " + BP_Sprache.Text(BuschTexte.MISSION_ERREICHT), 3.5f);
 							currentZwischenziel++;
 							
 							if(currentZwischenziel < zwischenzielCounter) {
@@ -806,7 +806,7 @@ public class LandeLaufStateMachine : MissionStateMachine {
 				checkLandemeldung (0);	
 				
 				if(checkMaxDistance()) {
-					missionsHinweis	= BP_Sprache.Text(86);
+					missionsHinweis	= BP_Sprache.Text(BuschTexte.MISSION_ZIEL_ANGEFLOGEN);
 					
 					// Both a standstill and the return-flight permission are needed. Standing
 					// inside the radius without permission does not end the mission.
@@ -815,7 +815,7 @@ public class LandeLaufStateMachine : MissionStateMachine {
 					}
 				}
 				else {
-					missionsHinweis	= BP_Sprache.Text(87);
+					missionsHinweis	= BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG);
 					updateSize();
 				}
 				break;
@@ -831,7 +831,7 @@ public class LandeLaufStateMachine : MissionStateMachine {
 			case 5 :
 				// The return flight is set up before state 6 is entered, so state 6 already works
 				// with the updated waypoint data.
-				showMessage(BP_Sprache.Text(88), 3.5f);
+				showMessage(BP_Sprache.Text(BuschTexte.MISSION_AUSLADEN_OK), 3.5f);
 				rueckflug();
 				enterState(6);
 				break;
@@ -1021,9 +1021,9 @@ public class LandeLaufStateMachine : MissionStateMachine {
 			// Setze den Zielpunkt wieder auf den Missionspunkt um zu landen
 			case 7:
 				
-				missionsHinweis		= BP_Sprache.Text(87);
+				missionsHinweis		= BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG);
 				
-				showMessage(BP_Sprache.Text(87), 3.5f);
+				showMessage(BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG), 3.5f);
 				
 				// Zielpfeil - Zielpunkt
 				currentZielObject	= zielPunkt;
@@ -1052,26 +1052,26 @@ public class LandeLaufStateMachine : MissionStateMachine {
 				// on whether the recovery cost was fully paid.
 				switch(abbruchGrund) {
 				case BuschEnums.Abbruchgrund.zeit :
-					missionsHinweis		= BP_Sprache.Text(91);
+					missionsHinweis		= BP_Sprache.Text(BuschTexte.MISSION_ZEIT_ABGELAUFEN);
 					break;
 				case BuschEnums.Abbruchgrund.absturz :
 					if(crashmelder.hatSpielerVollbezahlt()) {
 						// The cost is formatted with 0 decimals and followed by a dollar sign.
-						missionsHinweis	= BP_Sprache.Text(92) + " " + Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(), 0, false) + " $";
+						missionsHinweis	= BP_Sprache.Text(BuschTexte.MISSION_BERGUNG_BEZAHLT) + " " + Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(), 0, false) + " $";
 								
 					}
 					else {
 						// A recovery cost of 0 gets its own text with no amount shown.
 						if(crashmelder.getBergekosten() != 0) {
-							missionsHinweis	= BP_Sprache.Text(93) + " " + Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(), 0, false) +" $ " + BP_Sprache.Text(94);
+							missionsHinweis	= BP_Sprache.Text(BuschTexte.MISSION_BERGUNG_KOSTET) + " " + Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(), 0, false) +" $ " + BP_Sprache.Text(BuschTexte.MISSION_BERGUNG_RECHNUNG);
 						}
 						else {
-							missionsHinweis	= BP_Sprache.Text(95);
+							missionsHinweis	= BP_Sprache.Text(BuschTexte.MISSION_KEINE_BERGUNG_KOSTEN);
 						}
 					}
 					break;
 				default:
-					missionsHinweis		= BP_Sprache.Text(79);
+					missionsHinweis		= BP_Sprache.Text(BuschTexte.MISSION_ERFOLGLOS);
 					break;
 				}
 				

@@ -86,7 +86,7 @@ public class LandeStateMachine : MissionStateMachine {
  	         // zwischenzielCounter, none are left and the flight goes straight to the strip.
  	         if (currentZwischenziel < zwischenzielCounter) {
 	            if (checkMaxDistance()) {
-			      showMessage(BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(BuschTexte.BRIEFING_MISSION_KAMERA), 3.5f);
+			      showMessage(BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(BuschTexte.MISSION_ERREICHT), 3.5f);
 			       // Advance before indexing: the arrays are read only while the new index is
 			       // still below zwischenzielCounter, so the last waypoint never indexes past the
 			       // end.
@@ -151,7 +151,7 @@ public class LandeStateMachine : MissionStateMachine {
 	  			 missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN)+" "+(currentZwischenziel+1);
 		 	         if (currentZwischenziel < zwischenzielCounter) {
 			            if (checkMaxDistance()) {
-					      	showMessage(BP_Sprache.Text(BuschTexte.MISSION_ZIELPUNKT_HINFLIEGEN)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(BuschTexte.BRIEFING_MISSION_KAMERA), 3.5f);
+					      	showMessage(BP_Sprache.Text(BuschTexte.MISSION_RUECKFLUG_ZWISCHENZIEL)+" "+(currentZwischenziel+1)+" "+BP_Sprache.Text(BuschTexte.MISSION_ERREICHT), 3.5f);
 						       currentZwischenziel++;
 					      if (currentZwischenziel < zwischenzielCounter) {
 						     currentZielObject = zwischenziele[currentZwischenziel]; 
@@ -240,8 +240,8 @@ public class LandeStateMachine : MissionStateMachine {
 	     break;
 	     
 	    case STATE_B_COMPLETE:
-	     missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_KAMERAFLUG_RUECKGABE);
- 		 showMessage(BP_Sprache.Text(BuschTexte.MISSION_KAMERAFLUG_RUECKGABE), 3.5f); 	
+	     missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ERFOLGREICH);
+ 		 showMessage(BP_Sprache.Text(BuschTexte.MISSION_ERFOLGREICH), 3.5f); 	
   	     this.missionAbgeschlossen(3);
 	     break;
 	     

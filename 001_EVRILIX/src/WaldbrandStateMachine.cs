@@ -86,7 +86,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 	public void resetZwischenziele() {
 		zwischenzielCounter=0;
 		currentZwischenziel=0;
-		missionsHinweis = BP_Sprache.Text(76) +" " + (currentZwischenziel+1) ;
+		missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN) +" " + (currentZwischenziel+1) ;
 	}
 	
 	
@@ -156,7 +156,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 					if (ohneZwischenpunkte || (!mitZwischenschritten)) {return;}
 					
 					// Waypoint numbers are shown 1-based, so index 0 is announced as waypoint 1.
-					showMessage(BP_Sprache.Text(76) + " " + (currentZwischenziel+1) + " " + BP_Sprache.Text(77),3.5f); 
+					showMessage(BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN) + " " + (currentZwischenziel+1) + " " + BP_Sprache.Text(BuschTexte.MISSION_ERREICHT),3.5f); 
 					
 					currentZwischenziel++;
 					if (currentZwischenziel<abwurfzoneAnZwischenziel) {
@@ -167,7 +167,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 						
 						
 						
-						missionsHinweis = BP_Sprache.Text(76) + " " + (currentZwischenziel+1) ;
+						missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN) + " " + (currentZwischenziel+1) ;
 					}
 					
 					else {enterState(1);}
@@ -240,7 +240,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 					if (currentZwischenziel!=abwurfzoneAnZwischenziel) {
 						if (ohneZwischenpunkte|| (!mitZwischenschritten) ) {return;}
 						
-						if (Time.time>schutzZeit) {showMessage(BP_Sprache.Text(76) + " " + (currentZwischenziel+1) + " " + BP_Sprache.Text(77), 3.5f);}
+						if (Time.time>schutzZeit) {showMessage(BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN) + " " + (currentZwischenziel+1) + " " + BP_Sprache.Text(BuschTexte.MISSION_ERREICHT), 3.5f);}
 					}
 					
 					currentZwischenziel++;
@@ -252,7 +252,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 						checkZwischenpfeile();
 						
 						
-						missionsHinweis = BP_Sprache.Text(76) + " " + (currentZwischenziel+1) ;
+						missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN) + " " + (currentZwischenziel+1) ;
 					}
 					else {
 						
@@ -281,7 +281,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 			checkLandemeldung(landebahn.nummer);
 			
 			if (checkMaxDistance()) {
-				missionsHinweis = BP_Sprache.Text(86);
+				missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZIEL_ANGEFLOGEN);
 				
 				// Landing counts only when the plane is inside the target distance and
 				// checkPlaneSpeed(0,1) holds.
@@ -291,7 +291,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 			}
 			
 			else {
-				missionsHinweis = BP_Sprache.Text(87);
+				missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG);
 				updateSize();
 			}
 				
@@ -309,7 +309,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 			// once.
 			if (pilot!=null && !pilot.istImFlieger()) {return;}
 			
-			missionsHinweis = BP_Sprache.Text(96);
+			missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_PILOT_AUFTRAG_AUSLADEN);
 		
 			showDauerMessage(missionsHinweis);
 			
@@ -333,7 +333,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 				if (currentZwischenziel < zwischenzielCounter) {
 				
 					if (checkMaxDistance()) {
-						showMessage(BP_Sprache.Text(78) + " " + (currentZwischenziel+1) + " " + BP_Sprache.Text(77),3.5f);
+						showMessage(BP_Sprache.Text(BuschTexte.MISSION_RUECKFLUG_ZWISCHENZIEL) + " " + (currentZwischenziel+1) + " " + BP_Sprache.Text(BuschTexte.MISSION_ERREICHT),3.5f);
 						
 						currentZwischenziel++;
 						if (currentZwischenziel < zwischenzielCounter) {
@@ -343,7 +343,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 							checkZwischenpfeile();
 							
 							
-							missionsHinweis = BP_Sprache.Text(76) + " " + (currentZwischenziel+1) ;
+							missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN) + " " + (currentZwischenziel+1) ;
 						}
 						else {
 							
@@ -370,7 +370,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 			checkLandemeldung(0);
 			
 			if (checkMaxDistance()) {
-				missionsHinweis = BP_Sprache.Text(86);
+				missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZIEL_ANGEFLOGEN);
 				// The final landing also needs rueckflugBereit.
 				if (checkPlaneSpeed(0,1) && rueckflugBereit) {
 					enterState(7);
@@ -378,7 +378,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 			}
 			
 			else {
-				missionsHinweis = BP_Sprache.Text(87);
+				missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG);
 				updateSize();
 			}
 			
@@ -395,7 +395,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 		//leave Outline Bedingungen
 		switch (stateToLeave) {
 		case 4: 
-			showMessage(BP_Sprache.Text(88));
+			showMessage(BP_Sprache.Text(BuschTexte.MISSION_AUSLADEN_OK));
 			
 			rueckflug();
 			
@@ -441,7 +441,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 		case 2:
 			//Unterstützung anfordern!
 			
-			missionsHinweis = BP_Sprache.Text(76) + " " + (currentZwischenziel+1) ;
+			missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN) + " " + (currentZwischenziel+1) ;
 			
 			tempPfeil =(LaufZielPfeilClass)laufzielPunkt.GetComponent("LaufZielPfeilClass");
 			tempPfeil.deactivateAll();
@@ -452,8 +452,8 @@ public class WaldbrandStateMachine : MissionStateMachine {
 			//Landung einleiten
 			
 			
-			missionsHinweis = BP_Sprache.Text(87);
-			if (Time.time>schutzZeit) {showMessage(BP_Sprache.Text(87));}
+			missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG);
+			if (Time.time>schutzZeit) {showMessage(BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG));}
 			
 			
 			currentZielObject = zielPunkt;
@@ -470,9 +470,9 @@ public class WaldbrandStateMachine : MissionStateMachine {
 			break;
 			
 		case 4:
-			missionsHinweis = BP_Sprache.Text(96);
+			missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_PILOT_AUFTRAG_AUSLADEN);
 						
-			showDauerMessage(BP_Sprache.Text(96));
+			showDauerMessage(BP_Sprache.Text(BuschTexte.MISSION_PILOT_AUFTRAG_AUSLADEN));
 			
 			missionsController.starteAussteigMeldung(2);		
 			break;
@@ -491,8 +491,8 @@ public class WaldbrandStateMachine : MissionStateMachine {
 			
 			//Landung einleiten
 			
-			missionsHinweis = BP_Sprache.Text(87);
-			showMessage(BP_Sprache.Text(87));
+			missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG);
+			showMessage(BP_Sprache.Text(BuschTexte.MISSION_FLUGZEUG_ANNAEHERUNG));
 			
 			
 			currentZielObject = zielPunkt;
@@ -509,8 +509,8 @@ public class WaldbrandStateMachine : MissionStateMachine {
 
 		case 7:
 			
-			missionsHinweis = BP_Sprache.Text(89);
-			showMessage(BP_Sprache.Text(89));
+			missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ERFOLGREICH);
+			showMessage(BP_Sprache.Text(BuschTexte.MISSION_ERFOLGREICH));
 			missionAbgeschlossen(3f);
 
 			break;
@@ -525,24 +525,24 @@ public class WaldbrandStateMachine : MissionStateMachine {
 				break;
 				
 			case BuschEnums.Abbruchgrund.zeit:
-				missionsHinweis = BP_Sprache.Text(91);
+				missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZEIT_ABGELAUFEN);
 				break;
 			
 			case BuschEnums.Abbruchgrund.absturz :
 				if (crashmelder.hatSpielerVollbezahlt()) {
-					missionsHinweis = BP_Sprache.Text(92) + " " + Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(),0) + " $";
+					missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_BERGUNG_BEZAHLT) + " " + Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(),0) + " $";
 						
 				}
 				else if (crashmelder.getBergekosten() != 0) {
-					missionsHinweis = BP_Sprache.Text(93) + " " + Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(),0) + " $ " + BP_Sprache.Text(94);
+					missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_BERGUNG_KOSTET) + " " + Hilfsfunktionen.FormatGTZ(crashmelder.getBergekosten(),0) + " $ " + BP_Sprache.Text(BuschTexte.MISSION_BERGUNG_RECHNUNG);
 				}
 				else {
-					missionsHinweis = BP_Sprache.Text(95);
+					missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_KEINE_BERGUNG_KOSTEN);
 						
 				}
 				break;
 			default:
-				missionsHinweis = BP_Sprache.Text(79);
+				missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ERFOLGLOS);
 				break;
 				
 			}	
