@@ -361,7 +361,7 @@ public class FotoStateMachine : MissionStateMachine {
 				}//endswitch
 
 
-		AnimController animController = (AnimController)an.GetComponent ("AnimController");
+		AnimController animController = (AnimController)pilotModell.GetComponent ("AnimController");
 
 		if(kameraGezueckt){
 			
@@ -524,13 +524,13 @@ public class FotoStateMachine : MissionStateMachine {
 					laufzielPfeil.gameObject.renderer.enabled=false;
 
 					//herde anschauen beim zücken
-					an.transform.LookAt (spawnPunktPos);
+					pilotModell.transform.LookAt (spawnPunktPos);
 					// LookAt can tilt the model toward a higher or lower spawn point. Only yaw is
 					// kept, so the pilot stays upright.
-					Vector3 modelRotation = an.transform.localEulerAngles;
+					Vector3 modelRotation = pilotModell.transform.localEulerAngles;
 					modelRotation.x = 0;
 					modelRotation.z = 0;
-					an.transform.localEulerAngles = modelRotation;
+					pilotModell.transform.localEulerAngles = modelRotation;
 
 					animController.setSonderSperrStatus();
 
@@ -588,7 +588,7 @@ public class FotoStateMachine : MissionStateMachine {
 				missionsHinweis = BP_Sprache.Text(115);
 				showMessage(BP_Sprache.Text(115),3.5f);
 				
-				AnimController animController = (AnimController)an.GetComponent ("AnimController");
+				AnimController animController = (AnimController)pilotModell.GetComponent ("AnimController");
 				animController.setSperrStatus(true);
 				shootingController.setSperrStatus(true);
 				
@@ -763,13 +763,13 @@ void initFotoGun(){
 
 	// When the pilot object is not yet known, only getPilot runs. The gun setup follows on a later
 	// frame, once it is found.
-	if (an != null) {
+	if (pilotModell != null) {
 
-		ActionController actionController = (ActionController)an.GetComponent ("ActionController");
+		ActionController actionController = (ActionController)pilotModell.GetComponent ("ActionController");
 		//hier wird die richtige ShootingController-Klasse gewählt
-		shootingController = (ShootingController)an.GetComponent ("ShootingController");
+		shootingController = (ShootingController)pilotModell.GetComponent ("ShootingController");
 
-		AnimController animController = (AnimController)an.GetComponent ("AnimController");
+		AnimController animController = (AnimController)pilotModell.GetComponent ("AnimController");
 
 		if (animController != null) {
 
@@ -1096,7 +1096,7 @@ void leaveState(int stateToLeave){
 		
 		case 4: //tier in die zoomansicht
 			
-			animController = (AnimController)an.GetComponent ("AnimController");
+			animController = (AnimController)pilotModell.GetComponent ("AnimController");
 
 			animController.setSperrStatus(false);
 			shootingController.setSperrStatus(false);
@@ -1128,7 +1128,7 @@ void leaveState(int stateToLeave){
 
 			hideDauerMessage();
 
-			animController = (AnimController)an.GetComponent ("AnimController");
+			animController = (AnimController)pilotModell.GetComponent ("AnimController");
 
 			animController.setSperrStatus(true);
 			shootingController.setSperrStatus(true);

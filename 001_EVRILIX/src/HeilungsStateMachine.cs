@@ -99,9 +99,9 @@ public class HeilungsStateMachine : MissionStateMachine {
 		if(!animationZurueckgesetzt && fotoGunReset){
 			animationZurueckgesetzt = true;
 			//Objecte deaktivieren
-			ActionController actCon = (ActionController) an.GetComponent("ActionController");
+			ActionController actCon = (ActionController) pilotModell.GetComponent("ActionController");
 			actCon.setAction(1);
-			AnimController animCon = (AnimController) an.GetComponent("AnimController");
+			AnimController animCon = (AnimController) pilotModell.GetComponent("AnimController");
 			animCon.gadget = AnimController.gadgetType.backPack0;
 			animCon.setSperrStatus(true);
 
@@ -196,7 +196,7 @@ public class HeilungsStateMachine : MissionStateMachine {
 				//warte aif die animation und dann zum personen
 		    if(ausgestiegenStatus){
 
-				AnimController animCon = (AnimController) an.GetComponent("AnimController");
+				AnimController animCon = (AnimController) pilotModell.GetComponent("AnimController");
 				string startMessage = string.Empty;
 
 				missionsHinweis = BP_Sprache.Text(100);
@@ -503,7 +503,7 @@ public class HeilungsStateMachine : MissionStateMachine {
             }
     }
 	private void sperreAnim(){
-		AnimController animCon = (AnimController) an.GetComponent("AnimController");
+		AnimController animCon = (AnimController) pilotModell.GetComponent("AnimController");
 		animCon.setSperrStatus(true);
 		hideDauerMessage();
 	}

@@ -125,14 +125,14 @@ public class LandeLaufStateMachine : MissionStateMachine {
 				// der Mission im deaktivierten Zustand.
 				animationZurueckgesetzt = true;
 				
-				AnimController animController = (AnimController) an.GetComponent("AnimController");
+				AnimController animController = (AnimController) pilotModell.GetComponent("AnimController");
 				
 				// The gadget is cleared before the switch. Targets in the second group then set
 				// the backpack again.
 				animController.gadget 	= AnimController.gadgetType.nothing;
 				animController.setSperrStatus(true);
 				
-				ActionController actController = (ActionController) an.GetComponent("ActionController");
+				ActionController actController = (ActionController) pilotModell.GetComponent("ActionController");
 				
 				// The action number selects the interaction animation for each kind of target. A
 				// target that is not listed gets no action, but the animator stays locked.
@@ -420,7 +420,7 @@ public class LandeLaufStateMachine : MissionStateMachine {
 				// In state 4, the animator is unlocked only while the player stands inside the
 				// radius. Walking away locks it again, so the interaction animation can only play
 				// at the target.
-				AnimController animController = (AnimController) an.GetComponent("AnimController");
+				AnimController animController = (AnimController) pilotModell.GetComponent("AnimController");
 				
 				if(checkMaxLaufDistance()) {
 					// The scan text is rebuilt every frame while in range. Leaving and then
@@ -883,7 +883,7 @@ public class LandeLaufStateMachine : MissionStateMachine {
 				missionsController.beendeAussteigMeldung ();
 				
 				// Animatorsperrung für Voruebergehend.
-				AnimController animController = (AnimController) an.GetComponent("AnimController");
+				AnimController animController = (AnimController) pilotModell.GetComponent("AnimController");
 				
 				// The animator stays locked while walking. State 4 unlocks it only inside the
 				// target radius.
@@ -1088,7 +1088,7 @@ public class LandeLaufStateMachine : MissionStateMachine {
 	/// locking the animator and clearing the scan message.
 	/// </summary>
 	private void sperreAnim() {
-		AnimController animController = (AnimController) an.GetComponent("AnimController");
+		AnimController animController = (AnimController) pilotModell.GetComponent("AnimController");
 				
 		animController.setSperrStatus(true);
 		hideDauerMessage();

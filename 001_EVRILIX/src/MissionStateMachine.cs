@@ -46,7 +46,7 @@ public class MissionStateMachine : MonoBehaviour
 	protected bool ausgestiegenStatus = false;
 	protected MissionsBedingungen missionsBedingungen = null;
 	protected int abwurfzoneAnZwischenziel = -1;
-	protected GameObject an = null;
+	protected GameObject pilotModell = null;
 	protected MissionsGUI missionsGUI;
 	protected bool wartetAufErfolg = false;
 	protected float erfolgsCountDown = 0;
@@ -119,15 +119,15 @@ public class MissionStateMachine : MonoBehaviour
 	/// </summary>
 	protected void resetFotoGun()
 	{
-		if (an != null)
+		if (pilotModell != null)
 		{
-			ActionController ac = ((ActionController)an.GetComponent("ActionController"));
+			ActionController ac = ((ActionController)pilotModell.GetComponent("ActionController"));
 			if (sightScript == null)
 			{
-				sightScript = ((ShootingController)an.GetComponent("ShootingController"));
+				sightScript = ((ShootingController)pilotModell.GetComponent("ShootingController"));
 			}
 
-			AnimController animscript = ((AnimController)an.GetComponent("AnimController"));
+			AnimController animscript = ((AnimController)pilotModell.GetComponent("AnimController"));
 			if (animscript != null)
 			{
 				sightScript.resetShootingController();
@@ -341,11 +341,11 @@ public class MissionStateMachine : MonoBehaviour
 		{
 			tempSteuerscript = ((SteuerScript)GameObject.Find("_MAIN").GetComponent("SteuerScript"));
 		}
-		if (an != null)
+		if (pilotModell != null)
 		{
 			if (sightScript == null)
 			{
-				sightScript = ((ShootingController)an.GetComponent("ShootingController"));
+				sightScript = ((ShootingController)pilotModell.GetComponent("ShootingController"));
 			}
 
 			sightScript.triggerTargetMode(false, true);
@@ -536,7 +536,7 @@ public class MissionStateMachine : MonoBehaviour
 
 	public void getPilot()
 	{
-		an = GameObject.Find("Model_Pilot");
+		pilotModell = GameObject.Find("Model_Pilot");
 	}
 
 	/// <summary>
@@ -727,7 +727,7 @@ public class MissionStateMachine : MonoBehaviour
 		missionsHinweis = BP_Sprache.Text(BuschTexte.MISSION_ZWISCHENZIEL_ANGEFLOGEN) + " " + (currentZwischenziel + 1);
 		if (ausgestiegenStatus)
 		{
-			PilotScript ps = (PilotScript)an.GetComponent("PilotScript");
+			PilotScript ps = (PilotScript)pilotModell.GetComponent("PilotScript");
 			ps.EinAussteigen();
 		}
 		StartCoroutine(umparken(delegate()
@@ -1046,7 +1046,7 @@ public class MissionStateMachine : MonoBehaviour
 	/// </summary>
 	protected void calculateLaufDistance()
 	{
-		if (an != null)
+		if (pilotModell != null)
 		{
 			if (laufzielPfeil == null)
 			{
@@ -1058,11 +1058,11 @@ public class MissionStateMachine : MonoBehaviour
 			}
 			if (currentZielObject == laufzielPunkt)
 			{
-				laufzielDistance = Vector3.Distance(an.transform.position, laufzielPfeil.getActiveObject().transform.position);
+				laufzielDistance = Vector3.Distance(pilotModell.transform.position, laufzielPfeil.getActiveObject().transform.position);
 			}
 			if (currentZielObject == flugzeugZielPunkt)
 			{
-				laufzielDistance = Vector3.Distance(an.transform.position, currentZielObject.transform.position);
+				laufzielDistance = Vector3.Distance(pilotModell.transform.position, currentZielObject.transform.position);
 			}
 		}
 		else
@@ -1084,9 +1084,9 @@ public class MissionStateMachine : MonoBehaviour
 	{
 		ZielPfeilClass zielPfeil;
 		bool hangarCheck = false, ansichtsCheck = false;
-		if (an != null)
+		if (pilotModell != null)
 		{
-			PilotScript ps = (PilotScript)an.GetComponent("PilotScript");
+			PilotScript ps = (PilotScript)pilotModell.GetComponent("PilotScript");
 			hangarCheck = ps.istImHangar();
 		}
 		else
