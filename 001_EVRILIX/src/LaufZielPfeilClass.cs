@@ -84,10 +84,10 @@ public class LaufZielPfeilClass : MonoBehaviour {
 	public GameObject fotopunkt;
 	public GameObject abwurfObjekt;
 	
-	private Texture2D Bild1_1;
-	private Texture2D Bild2_1;
-	private Texture2D Bild3_1;
-	private Texture2D Bild4_1;
+	private Texture2D BildLinks;
+	private Texture2D BildRechts;
+	private Texture2D BildHoch;
+	private Texture2D BildRunter;
 	
 	private Rect PixelPos;
 	private int PointerType;
@@ -119,10 +119,10 @@ public class LaufZielPfeilClass : MonoBehaviour {
 		_APix=Kammera.camera.pixelWidth/Kammera.camera.pixelHeight;
 		
 		// Bild laden (muss in einem Ordner namens Resources liegen)
-		Bild1_1 = (Texture2D)Resources.Load("gfx/controller/braun/links");
-		Bild2_1 = (Texture2D)Resources.Load("gfx/controller/braun/rechts");
-		Bild3_1 = (Texture2D)Resources.Load("gfx/controller/braun/hoch");
-		Bild4_1 = (Texture2D)Resources.Load("gfx/controller/braun/runter");
+		BildLinks = (Texture2D)Resources.Load("gfx/controller/braun/links");
+		BildRechts = (Texture2D)Resources.Load("gfx/controller/braun/rechts");
+		BildHoch = (Texture2D)Resources.Load("gfx/controller/braun/hoch");
+		BildRunter = (Texture2D)Resources.Load("gfx/controller/braun/runter");
 	}
 	
 	public void deactivateAll()
@@ -506,16 +506,16 @@ public class LaufZielPfeilClass : MonoBehaviour {
 			switch(PointerType)
 			{
 			case 1://links
-				GUI.DrawTexture(PixelPos,Bild1_1); 
+				GUI.DrawTexture(PixelPos,BildLinks); 
 				break;
 			case 2://rechts
-				GUI.DrawTexture(PixelPos,Bild2_1); 
+				GUI.DrawTexture(PixelPos,BildRechts); 
 				break;
 			case 3://oben
-				GUI.DrawTexture(PixelPos,Bild3_1); 
+				GUI.DrawTexture(PixelPos,BildHoch); 
 				break;
 			case 4://unten
-				GUI.DrawTexture(PixelPos,Bild4_1); 
+				GUI.DrawTexture(PixelPos,BildRunter); 
 				break;
 			}	
 		}
@@ -693,27 +693,27 @@ public class LaufZielPfeilClass : MonoBehaviour {
 			// All four directions size the rectangle from the left-arrow texture, so the four
 			// textures are expected to have the same size; the arrow is centred on the edge point
 			// and kept inside the screen.
-			PixelPos.xMax=XdPix+Bild1_1.width;
+			PixelPos.xMax=XdPix+BildLinks.width;
 			PixelPos.xMin=XdPix;
-			PixelPos.yMin=YdPix-Bild1_1.height/2;
-			PixelPos.yMax=YdPix+Bild1_1.height/2;
+			PixelPos.yMin=YdPix-BildLinks.height/2;
+			PixelPos.yMax=YdPix+BildLinks.height/2;
 			break;
 		case 2://rechts
 			PixelPos.xMax=XdPix;
-			PixelPos.xMin=XdPix-Bild1_1.width;
-			PixelPos.yMin=YdPix-Bild1_1.height/2;
-			PixelPos.yMax=YdPix+Bild1_1.height/2;
+			PixelPos.xMin=XdPix-BildLinks.width;
+			PixelPos.yMin=YdPix-BildLinks.height/2;
+			PixelPos.yMax=YdPix+BildLinks.height/2;
 			break;
 		case 3://oben
-			PixelPos.xMax=XdPix+Bild1_1.width/2; 
-			PixelPos.xMin=XdPix-Bild1_1.width/2;
+			PixelPos.xMax=XdPix+BildLinks.width/2; 
+			PixelPos.xMin=XdPix-BildLinks.width/2;
 			PixelPos.yMin=YdPix;
-			PixelPos.yMax=YdPix+Bild1_1.height;
+			PixelPos.yMax=YdPix+BildLinks.height;
 			break;
 		case 4://unten
-			PixelPos.xMax=XdPix+Bild1_1.width/2;
-			PixelPos.xMin=XdPix-Bild1_1.width/2;
-			PixelPos.yMin=YdPix-Bild1_1.height;
+			PixelPos.xMax=XdPix+BildLinks.width/2;
+			PixelPos.xMin=XdPix-BildLinks.width/2;
+			PixelPos.yMin=YdPix-BildLinks.height;
 			PixelPos.yMax=YdPix;
 			break;
 		}
