@@ -6,7 +6,7 @@ public class KameraSteuerung : MonoBehaviour
     public GameObject PersonCam;
     public Camera TerrainCam;
 
-    public GameObject Nuja_FlugCam;
+    public GameObject Nuaj_FlugCam;
     public GameObject UniStorm_Cam;
 
     public GameObject DetailCam;
@@ -54,8 +54,8 @@ public class KameraSteuerung : MonoBehaviour
 
     public enum AKTIVE_CAM
     {
-        Nuja_FlugCam,
-        Nuja_PersonCam,
+        Nuaj_FlugCam,
+        Nuaj_PersonCam,
         FlugCam,
         PersonCam,
         UniStorm_FlugCam,
@@ -67,21 +67,21 @@ public class KameraSteuerung : MonoBehaviour
 
 /// <summary>
 /// Keeps the inactive camera on the active one's pose. In the person views the weather camera
-/// follows PersonCam; in the Nuja flight view and the remaining cases PersonCam follows the flight
+/// follows PersonCam; in the Nuaj flight view and the remaining cases PersonCam follows the flight
 /// camera instead, so switching views does not jump.
 /// </summary>
 void KameraUpdate()
 {
-    if (aktiveCam == (int)AKTIVE_CAM.Nuja_PersonCam)
+    if (aktiveCam == (int)AKTIVE_CAM.Nuaj_PersonCam)
     {
-        // The Nuja camera is looked up lazily by name; on the frame it is found no pose is copied,
+        // The Nuaj camera is looked up lazily by name; on the frame it is found no pose is copied,
         // and syncing starts on the next call.
-        if(Nuja_FlugCam == null) { Nuja_FlugCam = GameObject.Find("NuajMainCamera"); }
+        if(Nuaj_FlugCam == null) { Nuaj_FlugCam = GameObject.Find("NuajMainCamera"); }
         else
         {
             //binden
-            Nuja_FlugCam.transform.position = PersonCam.transform.position;
-            Nuja_FlugCam.transform.rotation = PersonCam.transform.rotation;
+            Nuaj_FlugCam.transform.position = PersonCam.transform.position;
+            Nuaj_FlugCam.transform.rotation = PersonCam.transform.rotation;
 
         }
     }
@@ -103,14 +103,14 @@ void KameraUpdate()
         SkyCam.transform.position = PersonCam.transform.position;
         SkyCam.transform.rotation = PersonCam.transform.rotation;
     }
-    else if (aktiveCam == (int)AKTIVE_CAM.Nuja_FlugCam)
+    else if (aktiveCam == (int)AKTIVE_CAM.Nuaj_FlugCam)
     {
 
         //binden
-        if (Nuja_FlugCam != null && PersonCam != null)
+        if (Nuaj_FlugCam != null && PersonCam != null)
         {
-            PersonCam.transform.position = Nuja_FlugCam.transform.position;
-           PersonCam.transform.rotation = Nuja_FlugCam.transform.rotation;
+            PersonCam.transform.position = Nuaj_FlugCam.transform.position;
+           PersonCam.transform.rotation = Nuaj_FlugCam.transform.rotation;
         }
     }
 
@@ -145,7 +145,7 @@ void KameraUpdate()
 
                 case (int)AKTIVE_CAM.FlugCam:
                     SkyCam.SetActive(true);
-                    if (Nuja_FlugCam != null) { Nuja_FlugCam.SetActive(false); }
+                    if (Nuaj_FlugCam != null) { Nuaj_FlugCam.SetActive(false); }
                     if (PersonCam != null) { PersonCam.SetActive(false); }
                     if (UniStorm_Cam != null) { UniStorm_Cam.SetActive(false); }
                     
@@ -223,24 +223,24 @@ void KameraUpdate()
                     }
 
                     break;
-                case (int)AKTIVE_CAM.Nuja_FlugCam:
-                    if (Nuja_FlugCam == null)
+                case (int)AKTIVE_CAM.Nuaj_FlugCam:
+                    if (Nuaj_FlugCam == null)
                     {
-                        Nuja_FlugCam = GameObject.Find("NuajMainCamera");
+                        Nuaj_FlugCam = GameObject.Find("NuajMainCamera");
 
-                        FloatingOrigin DestinationFP = (FloatingOrigin)Nuja_FlugCam.GetComponent("FloatingOrigin");
+                        FloatingOrigin DestinationFP = (FloatingOrigin)Nuaj_FlugCam.GetComponent("FloatingOrigin");
                         FloatingOrigin VorlageFP = (FloatingOrigin)SkyCam.GetComponent("FloatingOrigin");
 
                         DestinationFP.CopyValue(VorlageFP);
                         // Destroys DetailCam for good; later cases that touch DetailCam.camera
-                        // (PersonCam, UniStorm views, CockpitCam) would then fail, so the Nuja
+                        // (PersonCam, UniStorm views, CockpitCam) would then fail, so the Nuaj
                         // path cannot be combined with them.
                         Destroy(DetailCam);
                         SkyCam.SetActive(false);
 
                     }
 
-                    ZielPfeilClass.Kammera = Nuja_FlugCam;
+                    ZielPfeilClass.Kammera = Nuaj_FlugCam;
                     ZielPfeilClass.KammeraDummy1 = GameObject.Find("NuajMainCamera/Cnt1_detectionDummy");
                     ZielPfeilClass.KammeraDummy2 = GameObject.Find("NuajMainCamera/Cnt2_detectionDummy");
 
@@ -249,14 +249,14 @@ void KameraUpdate()
                     LaufZielPfeilClass.setKammeraDummy2(GameObject.Find("NuajMainCamera/Pilot_detectionDummy2"));
 
 
-                    Nuja_FlugCam.camera.nearClipPlane = ClippingPlane;
+                    Nuaj_FlugCam.camera.nearClipPlane = ClippingPlane;
                     break;
 
-                case (int)AKTIVE_CAM.Nuja_PersonCam:
+                case (int)AKTIVE_CAM.Nuaj_PersonCam:
                     PersonCam.SetActive(true);
 
-                    Nuja_FlugCam.camera.nearClipPlane = ClippingPerson;
-                    Nuja_FlugCam.camera.fieldOfView = 60f;
+                    Nuaj_FlugCam.camera.nearClipPlane = ClippingPerson;
+                    Nuaj_FlugCam.camera.fieldOfView = 60f;
                     break;
             }
 

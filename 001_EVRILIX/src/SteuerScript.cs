@@ -22,14 +22,14 @@ public class SteuerScript : MonoBehaviour {
 	public int Wetter_System;
 
 	// Terrainkonfiguration
-	public bool Nujaan = false;
+	public bool Nuajan = false;
 	public bool UnistormAn = false;
 	public bool Terrainan = false;
 	public bool SkyboxAn = false;
 	public bool CloudSystemAn = false;
 	
 	public static bool Terraingeladen = false;
-	bool Nujageladen = false;
+	bool Nuajgeladen = false;
 	
 	public MissionController missionController;
 
@@ -75,19 +75,19 @@ public class SteuerScript : MonoBehaviour {
 		save_rot = QuelleObjekt.transform.rotation;
 		switch (Wetter_System) {
 		case 0:
-			Nujaan = true;
+			Nuajan = true;
 			UnistormAn = false;
 			SkyboxAn = false;
 			break;
 		
 		case 1:
-			Nujaan = false;
+			Nuajan = false;
 			UnistormAn = true;
 			SkyboxAn = false;
 			break;
 	
 		case 2:
-			Nujaan = false;
+			Nuajan = false;
 			UnistormAn = false;
 			SkyboxAn = true;
 			break;
@@ -104,12 +104,12 @@ public class SteuerScript : MonoBehaviour {
 		}
 		playerClass.initWetterSystem (Wetter_System);
 		
-		if (Nujaan && !UnistormAn) {
+		if (Nuajan && !UnistormAn) {
 			CloudSystemAn = false;
 			LoadNuajLevel ();
 		}
 
-		if (UnistormAn && !Nujaan) {
+		if (UnistormAn && !Nuajan) {
 			LoadUniStormLevel();
 		}
 
@@ -164,9 +164,9 @@ public class SteuerScript : MonoBehaviour {
 			SetzeLadeSchirm(70);
 		}
 
-		if (Nujageladen == false && Nujaan && (AOperation1 != null) && AOperation1.isDone) {
-			Nujageladen = true;
-			KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.Nuja_FlugCam;
+		if (Nuajgeladen == false && Nuajan && (AOperation1 != null) && AOperation1.isDone) {
+			Nuajgeladen = true;
+			KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.Nuaj_FlugCam;
 			SetzeLadeSchirm (10);
 		}
 
@@ -274,8 +274,8 @@ public class SteuerScript : MonoBehaviour {
 				planeChanger.aktflugzeug.AircraftEnabled = false; planeChanger.aktflugzeug.EnableControl(false); 
 			}
 			
-			if (Nujageladen && Nujaan) {
-				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.Nuja_FlugCam;
+			if (Nuajgeladen && Nuajan) {
+				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.Nuaj_FlugCam;
 			} else if (UnistormAn && UniStormgeladen) {
 				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.UniStorm_FlugCam;
 			} else {
@@ -284,8 +284,8 @@ public class SteuerScript : MonoBehaviour {
 			
 		} else {
 			planeChanger.aktflugzeug.AircraftEnabled = false; planeChanger.aktflugzeug.EnableControl(false); 
-			if (Nujageladen && Nujaan)  {
-				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.Nuja_PersonCam;
+			if (Nuajgeladen && Nuajan)  {
+				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.Nuaj_PersonCam;
 			} else if (UnistormAn && UniStormgeladen) {
 				KameraSteuerung.aktiveCam = (int)KameraSteuerung.AKTIVE_CAM.UniStorm_PersonCam;
 			} else {
