@@ -208,7 +208,7 @@ public class AbwurfStateMachine : MissionStateMachine {
 			// While the pilot is outside the plane, the state waits and the return flight cannot
 			// start.
 			if (pilot==null) {
-				getPilot();
+				getPilotScript();
 			}
 			if (pilot!=null && pilot.istImFlieger()==false) {
 				return;
@@ -407,7 +407,7 @@ public class AbwurfStateMachine : MissionStateMachine {
 	    }
 	}
 
-	void getPilot () {
+	void getPilotScript() {
 		GameObject pilotObject=GameObject.Find("Model_Pilot");
 		if (pilotObject!=null) {
 			pilot=(PilotScript)pilotObject.GetComponent ("PilotScript");

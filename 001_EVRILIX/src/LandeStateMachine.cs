@@ -123,7 +123,7 @@ public class LandeStateMachine : MissionStateMachine {
 	     break;
          
          case STATE_LAND:
-		  if (pilot == null) getPilot();
+		  if (pilot == null) getPilotScript();
 		  // Unloading waits until the pilot is back in the plane. If no pilot object is found,
 		  // this check is skipped and unloading is allowed at once.
 		  if (pilot != null && !pilot.istImFlieger()) return;
@@ -275,7 +275,7 @@ public class LandeStateMachine : MissionStateMachine {
 	/// Looks the pilot up by object name. pilot stays null if the object is absent, and the lookup
 	/// is retried on each frame in STATE_LAND.
 	/// </summary>
-	private void getPilot() {
+	private void getPilotScript() {
 	 	GameObject pilotObject = GameObject.Find("Model_Pilot");
 		if (pilotObject != null) {
 	 	 pilot = (PilotScript)pilotObject.GetComponent("PilotScript");

@@ -1440,16 +1440,16 @@ public class MissionController : MonoBehaviour
         switch (currentMission.getMissionsart())
         {
             case BuschEnums.Missionsart.zielflug:
-                ((MissionStateMachine)landemachine).getPilot();
+                landemachine.getPilot();
                 break;
             case BuschEnums.Missionsart.abwurf:
-                ((MissionStateMachine)abwurfStatemachine).getPilot();
+                abwurfStatemachine.getPilot();
                 break;
             case BuschEnums.Missionsart.heilung:
                 heilungsStatemachine.getPilot();
                 break;
             case BuschEnums.Missionsart.waldbrand:
-                ((MissionStateMachine)waldbrandStatemachine).getPilot();
+                waldbrandStatemachine.getPilot();
                 break;
             case BuschEnums.Missionsart.foto:
             case BuschEnums.Missionsart.schuss:

@@ -303,7 +303,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 			
 			//Warten, bis Spieler austeigt
 			
-			if (pilot==null) {getPilot();}
+			if (pilot==null) {getPilotScript();}
 			
 			// While no Model_Pilot is found, this check is skipped and the exit prompt shows at
 			// once.
@@ -560,7 +560,7 @@ public class WaldbrandStateMachine : MissionStateMachine {
 	/// <summary>
 	/// Called each frame in state 4 until the pilot is found. Inactive objects are not found.
 	/// </summary>
-	private void getPilot() {
+	private void getPilotScript() {
 		
 		GameObject pilotObject = GameObject.Find("Model_Pilot");
 		if (pilotObject!=null) {
