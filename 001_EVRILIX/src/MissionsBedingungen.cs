@@ -98,7 +98,7 @@ public class MissionsBedingungen : MonoBehaviour {
 	}
 	
 	
-	public BuschEnums.Tageszeit setTageszeit() {
+	public BuschEnums.Tageszeit getTageszeit() {
 		return zeit;
 	}
 	
