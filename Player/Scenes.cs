@@ -59,7 +59,7 @@ public static partial class Scenes
 		sprache.pr_Optionen = optionen;
 	}
 
-	/// <summary>A file of 001_EVRILIX/Resources as the inspector's TextAsset.</summary>
+	/// <summary>A file of Resources as the inspector's TextAsset.</summary>
 	internal static TextAsset Text(string path) { return TextAsset.FromFile(Path.Combine(Resources.Root, path)); }
 
 	/// <summary>Fills each empty texture and font field, and each empty slot of a texture array, with a blank named after it.</summary>

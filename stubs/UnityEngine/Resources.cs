@@ -1,4 +1,4 @@
-// Engine stand-in (resources): Resources.Load reads 001_EVRILIX/Resources; text files become
+// Engine stand-in (resources): Resources.Load reads the folder Resources; text files become
 // TextAssets, images blank textures named after the file, sounds empty clips.
 using System;
 using System.IO;
@@ -22,7 +22,7 @@ namespace UnityEngine
 	{
 		static string s_Root;
 
-		/// <summary>001_EVRILIX/Resources, found upwards from the program's folder or the working directory.</summary>
+		/// <summary>The folder Resources, found upwards from the program's folder or the working directory.</summary>
 		public static string Root
 		{
 			get { return s_Root ?? (s_Root = FindRoot()); }
@@ -34,10 +34,10 @@ namespace UnityEngine
 			foreach (string start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
 				for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
 				{
-					string p = Path.Combine(d.FullName, "001_EVRILIX", "Resources");
+					string p = Path.Combine(d.FullName, "Resources");
 					if (Directory.Exists(p)) return p;
 				}
-			return Path.Combine(Directory.GetCurrentDirectory(), "001_EVRILIX", "Resources");
+			return Path.Combine(Directory.GetCurrentDirectory(), "Resources");
 		}
 
 		public static Object Load(string path)
