@@ -283,7 +283,7 @@ public class MissionStateMachine : MonoBehaviour
 	/// </summary>
 	public void missionAbgeschlossen(float wartezeit)
 	{
-		if (wartezeit == 0 || wartezeit == 0)
+		if (wartezeit == 0)
 		{
 			gescheitert = false;
 			wartetAufErfolg = false;

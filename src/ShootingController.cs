@@ -152,7 +152,7 @@ public class ShootingController : MonoBehaviour {
 				SoundSource.volume = 1.0f * BP_Optionen.ELautf;
 				if(gunOrPhoto)							// Schussgeräusche abspielen + Reststatus bewachen
 				{
-					if(ammuCount>=0 && ammuCount >= 0 && !gesperrt) {SoundSource.PlayOneShot(AClips[1]);};
+					if(ammuCount>=0 && !gesperrt) {SoundSource.PlayOneShot(AClips[1]);};
 				}
 				else
 				{
