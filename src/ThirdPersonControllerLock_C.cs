@@ -41,7 +41,14 @@ public class ThirdPersonControllerLock_C : MonoBehaviour {
 		verticalSpeed = controller.isGrounded ? 0 : verticalSpeed + Physics.gravity.y * Time.deltaTime;
 		controller.Move((transform.forward * vor + Vector3.up * verticalSpeed) * Time.deltaTime);
 		speed = Mathf.Abs(vor);
+		KameraFolgen();
+	}
 
+	// The camera stands behind the pilot from the frame he is put out, not only from his next Update.
+	void OnEnable() {KameraFolgen();}
+
+	void KameraFolgen()
+	{
 		if(follow)
 		{
 			// Same placement as ThirdPersonCameraLock_C: distance behind and height above the pilot,

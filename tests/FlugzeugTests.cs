@@ -211,17 +211,26 @@ public class FlugzeugTests
 		Assert.EndsWith("_1_", profil[2]);
 		Assert.InRange(int.Parse(profil[8].Split('_')[0]), 76, 90);
 
-		// CB 34 with its body at 26 %, after the loading (the progress then stays at 110)
+		// CB 34 with its body at 26 % flies 1.5 km away, where a bird grounds it; after the landing the
+		// mission is aborted and the next one started, which puts the plane back on the start runway
 		string vogel = MitProfil("0=5000_0_1_", "3=1_1_0_0_", "8=100_26_100_100_");
-		output = PlayerRun.Flug(vogel, "wait 5", "place Vogel at Cessna", "wait 0.5", "show", "place Vogel 5000 600 5000", Wo("Model_Pilot"),
+		output = PlayerRun.Flug(vogel, "axis Throttle 1 3", "wait 10", "axis Pitch -0.6 1.5", "wait 7", "place Vogel 0 35.9 385.5", "wait 1.5",
+			"place Vogel 5000 600 5000", "axis Throttle -1 3", "axis Pitch 0.3 0.6", "wait 30", "button Brake 25", "wait 1", "button menu",
+			"wait 0.5", "click Abort mission", "wait 0.5", "click Yes", "wait 0.5", "click OK", "wait 0.5", "click OK", "wait 0.5", "click Start",
+			"wait 0.1", Wo("Cessna"), "show", Wo("Model_Pilot"),
 			"button Action", "wait 1", Wo("Model_Pilot"), "place Model_Pilot at HangarEingang", "wait 0.5", "key v", "wait 0.1", "show",
 			"click Repair", "wait 0.6", "click Repair", "wait 0.1", "click 447 211", "wait 0.1", "show", "click Leave hangar", "wait 1",
-			"place Model_Pilot at Cessna", "button Action", "wait 1", "show");
+			Wo("Model_Pilot"), "place Model_Pilot at Cessna", "button Action", "wait 1", "show");
 		string[] bilder = output.Split("Texture \"fensterKontoBG\"");
 		Assert.Contains("Label \"The plane is unable to fly!\\nHave it repaired in the hangar.\"", bilder[0]);
+		// the world is not shifted by the landing place, so no terrain has to load
+		Assert.DoesNotContain("Loading terrain...", bilder[0]);
 		float[][] orte = Orte(output);
-		Assert.Equal(new[] { -2f, 0f, 12.5f }, orte[0]);
-		Assert.Equal(orte[0], orte[1]);
+		Assert.Equal(new[] { 0f, 0.1f, 12f }, orte[0]);
+		Assert.Equal(new[] { -2f, 0f, 12.5f }, orte[1]);
+		Assert.Equal(orte[1], orte[2]);
+		// the pilot leaves the hangar on the ground
+		Assert.Equal(0f, orte[3][1]);
 		// the hangar lets the unflyable plane out only once repaired; then the pilot can board it
 		Assert.Contains("Label \"Unable to fly!\"", bilder[1]);
 		Assert.Contains("Button \"Leave hangar\" at 0,0 0x0", bilder[1]);
